@@ -1,0 +1,736 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Data;
+using System.Data.SqlClient;
+using grproLib;
+using Pub_Class;
+using DBUtility;
+using SQLHelper;
+
+namespace SelM
+{
+    public class Xs_SellOutBill_Sum_TeeChart : System.Windows.Forms.Form
+    {
+        #region 变量
+
+        public string ModName = "";
+        public string ModCaption = "销售综合查询分析";
+        //报表
+        private grproLib.GridppReport Report;
+        private System.ComponentModel.IContainer components;
+        public System.Windows.Forms.Timer timer1;
+        private ToolStrip Tool;
+        private ToolStripButton yl;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripButton dy;
+        private ToolStripButton view;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripButton cx;
+        private ToolStripButton tc;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripSeparator toolStripSeparator8;
+        private ToolStripButton mrlk;
+        private ToolStripSeparator toolStripSeparator7;
+        private ToolStripButton bclk;
+        private ToolStripSeparator toolStripSeparator9;
+        private Panel pPic;
+        private Label lblCaption;
+        private Pub_Class.ClsGridListSum oSumGrid = new ClsGridListSum();
+        private ToolStripSeparator toolStripSeparator5;
+        private Timer timer2;
+        private TabControl tabControl1;
+        private TabPage tabPage1;
+        private DataGridView grdSum;
+        private TabPage tabPage2;
+        private DataGridView grdMain;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripButton kh;
+        private ToolStripButton cp;
+        private Xs_SellOutBill_Sum_TeeChartDlg oDlg = new Xs_SellOutBill_Sum_TeeChartDlg();
+        #endregion
+
+        #region 主界面
+        public Xs_SellOutBill_Sum_TeeChart()
+        {
+            //
+            // Windows 窗体设计器支持所必需的
+            //
+            InitializeComponent();
+        }
+        #endregion
+
+        //初始化
+        private void initGrid()
+        {
+
+            Xt_BaseBillFun.initGridRpt(grdMain, this.Name);
+        }
+
+        //返回列号
+        private int Fun_GetCol(string sColName)
+        {
+            return DBUtility.Xt_BaseBillFun.Fun_GetCol(sColName, grdMain);
+        }
+
+        private void tc_Click(object sender, System.EventArgs e)
+        {
+            Close();
+        }
+
+        private void cx_Click(object sender, System.EventArgs e)
+        {
+
+            oDlg.ShowDialog();
+            if (oDlg.IsOk == 1)
+            {
+                timer1.Enabled = true;
+           }
+            
+        }
+
+
+        #region 加载
+        private void SetFormCaption()
+        {
+            this.Text = ModCaption;
+            lblCaption.Text = this.Text;
+            initGrid();
+            initHeadCaption();
+        }
+        #endregion
+
+        private void Frm_EasyReport_Load(object sender, System.EventArgs e)
+        {
+            SetFormCaption();
+            oSumGrid.ogrdMain= grdMain;
+            oSumGrid.oGridsum = grdSum;
+        }
+
+
+        #region 读数据
+        private void timer1_Tick(object sender, System.EventArgs e)
+        {
+            timer1.Enabled = false;
+            if (Fun_AllowQuery())
+            {
+                //初始化
+                initGrid();
+                DBUtility.Xt_Wait oWait = new DBUtility.Xt_Wait();
+                oWait.Show();
+                Application.DoEvents();
+                Display();
+                Application.DoEvents();
+                oWait.Close();
+                oWait.Dispose();
+            }
+          
+        }
+        #endregion
+
+
+
+
+        #region 热键
+        //热键
+        private void Xs_SellOutDayReport_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyValue == 13)
+            {
+                timer1.Enabled = true;
+            }
+        }
+
+        #endregion
+
+        //默认列宽
+        private void mrlk_Click(object sender, System.EventArgs e)
+        {
+            Xt_BaseBillFun.DefaultGridView(grdMain, this.Name);
+        }
+
+        //保存列宽
+        private void bclk_Click(object sender, System.EventArgs e)
+        {
+            Xt_BaseBillFun.SaveGrid(grdMain, this.Name);
+        }
+
+        //打印
+        private void dy_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        //预览
+        private void view_Click(object sender, System.EventArgs e)
+        {
+        }
+        #region 初始化报表抬头
+
+        private void initHeadCaption()
+        {
+
+        }
+        #endregion
+        #region 显示前的准备工作
+        private bool Fun_AllowQuery()
+        {
+            return true;
+        }
+        private void Display_TeeChart()
+        {
+        }
+        #endregion
+        private void Display()
+        {
+            ClsCN oDB = new ClsCN();
+            DataSet dsMain = new DataSet();
+
+            string str1 = "";
+
+            str1 = str1 + "," + "'" + ClsPub.isStrNull(oDlg.txtHBMaterID.Text).Replace("'", "''") + "'";
+            str1 = str1 + "," + "'" + ClsPub.isStrNull(oDlg.txtHEMaterID.Text).Replace("'", "''") + "'";
+            str1 = str1 + "," + "'" + ClsPub.isStrNull(oDlg.txtHBCusID.Text).Replace("'", "''") + "'";
+            str1 = str1 + "," + "'" + ClsPub.isStrNull(oDlg.txtHECusID.Text).Replace("'", "''") + "'";
+
+            if (str1.Trim().Length > 0)
+            {
+                str1 = str1.Substring(1, str1.Length - 1);
+            }
+
+            dsMain = oDB.RunProcReturn("exec h_p_Xs_SellOutBill_Sum " + str1, "Gy_Czygl", ref ClsPub.sExeReturnInfo);
+                
+               
+
+            if (dsMain == null)
+            {
+                MessageBox.Show("没有返回任何结果,尝试再次查询！" + ClsPub.sExeReturnInfo);
+                return;
+            }
+
+
+            grdMain.DataSource = dsMain.Tables[0].DefaultView;
+
+            //过滤合计
+            string sTmp = "";
+            sTmp = Gy_BaseFun.GetTotalCols(dsMain);
+            string[] sCols = sTmp.Split(Convert.ToChar(","));
+            oSumGrid.BuildTotalCols(sCols);
+            //设置格式
+            Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);
+            Xt_BaseBillFun.SetColNo(grdMain, true);
+            //读配置文件
+            Xt_BaseBillFun.GetGrid(grdMain, this.Name);
+
+            Total();
+
+        }
+
+        #region 报表
+
+
+        private void ReportBeforePostRecord()
+        {
+        }
+
+        private void ReportFetchRecordByDataTable()
+        {
+        }
+        #endregion
+
+        #region 引出
+
+        private void yc_Click(object sender, System.EventArgs e)
+        {
+            Gy_BaseFun.DataToExcel(this.Text, grdMain);
+        }
+        #endregion
+
+        #region 部件
+        private void timer2_Tick(object sender, System.EventArgs e)
+        {
+            timer2.Enabled = false;
+
+            oDlg.ShowDialog();
+            if (oDlg.IsOk == 1)
+            {
+                timer1.Enabled = true;
+            }
+
+        }
+        #endregion
+
+        #region 合计
+
+        private void Total()
+        {
+            if (grdMain.Rows.Count > 0 && grdMain.ColumnCount > 0)
+            {
+                oSumGrid.SetGridsum();
+                oSumGrid.Total();
+            }
+        }
+        #endregion
+
+        #region 列事件
+        private void grdMain_ColumnWidthChanged(object sender, System.Windows.Forms.DataGridViewColumnEventArgs e)
+        {
+            Total();
+        }
+        #endregion
+
+        #region 偶数行重画
+        private void grdMain_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            Total();
+        }
+
+        private void grdMain_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        {
+
+            Xt_BaseBillFun.GraphicsGrid(grdMain);
+
+        }
+        #endregion
+
+        private void grdMain_DoubleClick(object sender, EventArgs e)
+        {
+            if (grdMain.CurrentRow == null) return;
+            Xs_SellOutBill_Cus_TeeChart oFrm = new Xs_SellOutBill_Cus_TeeChart();
+
+            oFrm.oDlg.txtHBCusID.Text = oDlg.txtHBCusID.Text;
+            oFrm.oDlg.txtHECusID.Text = oDlg.txtHECusID.Text;
+            oFrm.oDlg.txtHBMaterID.Text = oDlg.txtHBMaterID.Text;
+            oFrm.oDlg.txtHEMaterID.Text = oDlg.txtHEMaterID.Text;
+            oFrm.timer1.Enabled = true;
+            oFrm.timer2.Enabled = false;
+
+            oFrm.Show();
+        }
+
+        private void cp_Click(object sender, EventArgs e)
+        {
+            if (grdMain.CurrentRow == null) return;
+            Xs_SellOutBill_CP_TeeChart oFrm = new Xs_SellOutBill_CP_TeeChart();
+            oFrm.oDlg.cmbYear.Text = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[Fun_GetCol("会计年")].Value);
+            oFrm.oDlg.txtHBCusID.Text = oDlg.txtHBCusID.Text;
+            oFrm.oDlg.txtHECusID.Text = oDlg.txtHECusID.Text;
+            oFrm.oDlg.txtHBMaterID.Text = oDlg.txtHBMaterID.Text;
+            oFrm.oDlg.txtHEMaterID.Text = oDlg.txtHEMaterID.Text;
+            oFrm.oDlg.timer1.Enabled = false;
+            oFrm.timer1.Enabled = false;
+            oFrm.timer2.Enabled = true;
+
+            oFrm.Show();
+        }
+
+        private void kh_Click(object sender, EventArgs e)
+        {
+            if (grdMain.CurrentRow == null) return;
+            Xs_SellOutBill_Cus_TeeChart oFrm = new Xs_SellOutBill_Cus_TeeChart();
+            oFrm.oDlg.cmbYear.Text = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[Fun_GetCol("会计年")].Value);
+            oFrm.oDlg.txtHBCusID.Text = oDlg.txtHBCusID.Text;
+            oFrm.oDlg.txtHECusID.Text = oDlg.txtHECusID.Text;
+            oFrm.oDlg.txtHBMaterID.Text = oDlg.txtHBMaterID.Text;
+            oFrm.oDlg.txtHEMaterID.Text = oDlg.txtHEMaterID.Text;
+            oFrm.oDlg.timer1.Enabled = false;
+            oFrm.timer1.Enabled = false;
+            oFrm.timer2.Enabled = true;
+
+            oFrm.Show();
+        }
+
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要使用代码编辑器修改
+        /// 此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Xs_SellOutBill_Sum_TeeChart));
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.Tool = new System.Windows.Forms.ToolStrip();
+            this.yl = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.dy = new System.Windows.Forms.ToolStripButton();
+            this.view = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.cx = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.tc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+            this.mrlk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.bclk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+            this.pPic = new System.Windows.Forms.Panel();
+            this.lblCaption = new System.Windows.Forms.Label();
+            this.timer2 = new System.Windows.Forms.Timer(this.components);
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.grdMain = new System.Windows.Forms.DataGridView();
+            this.grdSum = new System.Windows.Forms.DataGridView();
+            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.cp = new System.Windows.Forms.ToolStripButton();
+            this.kh = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.Tool.SuspendLayout();
+            this.pPic.SuspendLayout();
+            this.tabControl1.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // timer1
+            // 
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // Tool
+            // 
+            this.Tool.AutoSize = false;
+            this.Tool.BackColor = System.Drawing.SystemColors.Control;
+            this.Tool.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("Tool.BackgroundImage")));
+            this.Tool.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.Tool.ImageScalingSize = new System.Drawing.Size(22, 22);
+            this.Tool.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.yl,
+            this.toolStripSeparator4,
+            this.dy,
+            this.view,
+            this.toolStripSeparator2,
+            this.cx,
+            this.toolStripSeparator1,
+            this.kh,
+            this.cp,
+            this.toolStripSeparator5,
+            this.tc,
+            this.toolStripSeparator3,
+            this.toolStripSeparator8,
+            this.mrlk,
+            this.toolStripSeparator7,
+            this.bclk,
+            this.toolStripSeparator9});
+            this.Tool.Location = new System.Drawing.Point(0, 0);
+            this.Tool.Name = "Tool";
+            this.Tool.Padding = new System.Windows.Forms.Padding(0);
+            this.Tool.Size = new System.Drawing.Size(932, 47);
+            this.Tool.Stretch = true;
+            this.Tool.TabIndex = 16;
+            this.Tool.Text = "toolStrip1";
+            // 
+            // yl
+            // 
+            this.yl.AutoSize = false;
+            this.yl.Image = ((System.Drawing.Image)(resources.GetObject("yl.Image")));
+            this.yl.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.yl.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.yl.Name = "yl";
+            this.yl.Size = new System.Drawing.Size(35, 42);
+            this.yl.Text = "引出";
+            this.yl.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.yl.Click += new System.EventHandler(this.yc_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(6, 47);
+            // 
+            // dy
+            // 
+            this.dy.AutoSize = false;
+            this.dy.Image = ((System.Drawing.Image)(resources.GetObject("dy.Image")));
+            this.dy.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.dy.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.dy.Name = "dy";
+            this.dy.Size = new System.Drawing.Size(35, 42);
+            this.dy.Text = "打印";
+            this.dy.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.dy.Click += new System.EventHandler(this.dy_Click);
+            // 
+            // view
+            // 
+            this.view.AutoSize = false;
+            this.view.Image = ((System.Drawing.Image)(resources.GetObject("view.Image")));
+            this.view.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.view.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.view.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.view.Name = "view";
+            this.view.Size = new System.Drawing.Size(35, 42);
+            this.view.Text = "预览";
+            this.view.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.view.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.view.Click += new System.EventHandler(this.view_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 47);
+            // 
+            // cx
+            // 
+            this.cx.AutoSize = false;
+            this.cx.Image = ((System.Drawing.Image)(resources.GetObject("cx.Image")));
+            this.cx.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cx.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.cx.ImageTransparentColor = System.Drawing.Color.White;
+            this.cx.Name = "cx";
+            this.cx.Size = new System.Drawing.Size(35, 42);
+            this.cx.Text = "查询";
+            this.cx.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cx.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.cx.Click += new System.EventHandler(this.cx_Click);
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            this.toolStripSeparator5.Size = new System.Drawing.Size(6, 47);
+            // 
+            // tc
+            // 
+            this.tc.AutoSize = false;
+            this.tc.Image = ((System.Drawing.Image)(resources.GetObject("tc.Image")));
+            this.tc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tc.ImageTransparentColor = System.Drawing.Color.White;
+            this.tc.Name = "tc";
+            this.tc.Size = new System.Drawing.Size(35, 42);
+            this.tc.Text = "退出";
+            this.tc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.tc.Click += new System.EventHandler(this.tc_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 47);
+            // 
+            // toolStripSeparator8
+            // 
+            this.toolStripSeparator8.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator8.Name = "toolStripSeparator8";
+            this.toolStripSeparator8.Size = new System.Drawing.Size(6, 47);
+            // 
+            // mrlk
+            // 
+            this.mrlk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.mrlk.Image = ((System.Drawing.Image)(resources.GetObject("mrlk.Image")));
+            this.mrlk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.mrlk.ImageTransparentColor = System.Drawing.Color.White;
+            this.mrlk.Name = "mrlk";
+            this.mrlk.Size = new System.Drawing.Size(60, 44);
+            this.mrlk.Text = "默认列宽";
+            this.mrlk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.mrlk.Click += new System.EventHandler(this.mrlk_Click);
+            // 
+            // toolStripSeparator7
+            // 
+            this.toolStripSeparator7.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator7.Name = "toolStripSeparator7";
+            this.toolStripSeparator7.Size = new System.Drawing.Size(6, 47);
+            // 
+            // bclk
+            // 
+            this.bclk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.bclk.Image = ((System.Drawing.Image)(resources.GetObject("bclk.Image")));
+            this.bclk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.bclk.ImageTransparentColor = System.Drawing.Color.White;
+            this.bclk.Name = "bclk";
+            this.bclk.Size = new System.Drawing.Size(60, 44);
+            this.bclk.Text = "保存列宽";
+            this.bclk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.bclk.Click += new System.EventHandler(this.bclk_Click);
+            // 
+            // toolStripSeparator9
+            // 
+            this.toolStripSeparator9.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator9.Name = "toolStripSeparator9";
+            this.toolStripSeparator9.Size = new System.Drawing.Size(6, 47);
+            // 
+            // pPic
+            // 
+            this.pPic.BackColor = System.Drawing.Color.White;
+            this.pPic.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pPic.BackgroundImage")));
+            this.pPic.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.pPic.Controls.Add(this.lblCaption);
+            this.pPic.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pPic.Location = new System.Drawing.Point(0, 47);
+            this.pPic.Name = "pPic";
+            this.pPic.Size = new System.Drawing.Size(932, 55);
+            this.pPic.TabIndex = 17;
+            // 
+            // lblCaption
+            // 
+            this.lblCaption.AutoSize = true;
+            this.lblCaption.BackColor = System.Drawing.Color.Transparent;
+            this.lblCaption.Cursor = System.Windows.Forms.Cursors.No;
+            this.lblCaption.Font = new System.Drawing.Font("宋体", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblCaption.Location = new System.Drawing.Point(12, 16);
+            this.lblCaption.Name = "lblCaption";
+            this.lblCaption.Size = new System.Drawing.Size(152, 19);
+            this.lblCaption.TabIndex = 4;
+            this.lblCaption.Text = "ReportTemplet";
+            // 
+            // timer2
+            // 
+            this.timer2.Enabled = true;
+            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage2);
+            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl1.Location = new System.Drawing.Point(0, 102);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndex = 0;
+            this.tabControl1.Size = new System.Drawing.Size(932, 351);
+            this.tabControl1.TabIndex = 20;
+            // 
+            // tabPage1
+            // 
+            this.tabPage1.Controls.Add(this.grdMain);
+            this.tabPage1.Controls.Add(this.grdSum);
+            this.tabPage1.Location = new System.Drawing.Point(4, 22);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage1.Size = new System.Drawing.Size(924, 325);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Text = "报表";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            // 
+            // grdMain
+            // 
+            this.grdMain.AllowUserToAddRows = false;
+            this.grdMain.AllowUserToDeleteRows = false;
+            this.grdMain.BackgroundColor = System.Drawing.Color.White;
+            this.grdMain.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdMain.Location = new System.Drawing.Point(3, 3);
+            this.grdMain.Name = "grdMain";
+            this.grdMain.ReadOnly = true;
+            this.grdMain.RowTemplate.Height = 23;
+            this.grdMain.Size = new System.Drawing.Size(918, 300);
+            this.grdMain.TabIndex = 49;
+            this.grdMain.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grdMain_CellMouseUp);
+            this.grdMain.DoubleClick += new System.EventHandler(this.grdMain_DoubleClick);
+            this.grdMain.Paint += new System.Windows.Forms.PaintEventHandler(this.grdMain_Paint);
+            this.grdMain.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.grdMain_ColumnWidthChanged);
+            // 
+            // grdSum
+            // 
+            this.grdSum.AllowUserToAddRows = false;
+            this.grdSum.AllowUserToDeleteRows = false;
+            this.grdSum.BackgroundColor = System.Drawing.SystemColors.Control;
+            this.grdSum.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdSum.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.grdSum.Location = new System.Drawing.Point(3, 303);
+            this.grdSum.Name = "grdSum";
+            this.grdSum.ReadOnly = true;
+            this.grdSum.RowTemplate.Height = 23;
+            this.grdSum.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.grdSum.Size = new System.Drawing.Size(918, 19);
+            this.grdSum.TabIndex = 48;
+            // 
+            // tabPage2
+            // 
+            this.tabPage2.Location = new System.Drawing.Point(4, 22);
+            this.tabPage2.Name = "tabPage2";
+            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage2.Size = new System.Drawing.Size(924, 325);
+            this.tabPage2.TabIndex = 1;
+            this.tabPage2.Text = "图表";
+            this.tabPage2.UseVisualStyleBackColor = true;
+            // 
+            // cp
+            // 
+            this.cp.AutoSize = false;
+            this.cp.Image = ((System.Drawing.Image)(resources.GetObject("cp.Image")));
+            this.cp.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cp.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.cp.ImageTransparentColor = System.Drawing.Color.White;
+            this.cp.Name = "cp";
+            this.cp.Size = new System.Drawing.Size(35, 42);
+            this.cp.Text = "产品";
+            this.cp.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cp.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.cp.Click += new System.EventHandler(this.cp_Click);
+            // 
+            // kh
+            // 
+            this.kh.AutoSize = false;
+            this.kh.Image = ((System.Drawing.Image)(resources.GetObject("kh.Image")));
+            this.kh.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.kh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.kh.ImageTransparentColor = System.Drawing.Color.White;
+            this.kh.Name = "kh";
+            this.kh.Size = new System.Drawing.Size(35, 42);
+            this.kh.Text = "客户";
+            this.kh.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.kh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.kh.Click += new System.EventHandler(this.kh_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 47);
+            // 
+            // Xs_SellOutBill_Sum_TeeChart
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(932, 453);
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.pPic);
+            this.Controls.Add(this.Tool);
+            this.KeyPreview = true;
+            this.Name = "Xs_SellOutBill_Sum_TeeChart";
+            this.Text = "ReportTemplet";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.Frm_EasyReport_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Xs_SellOutDayReport_KeyUp);
+            this.Tool.ResumeLayout(false);
+            this.Tool.PerformLayout();
+            this.pPic.ResumeLayout(false);
+            this.pPic.PerformLayout();
+            this.tabControl1.ResumeLayout(false);
+            this.tabPage1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+
+
+        #endregion
+
+    }
+}

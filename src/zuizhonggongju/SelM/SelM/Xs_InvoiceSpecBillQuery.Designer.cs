@@ -1,0 +1,1504 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+namespace SelM
+{
+    partial class Xs_InvoiceSpecBillQuery
+    {
+        /// <summary>
+        /// 设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        DAL.ClsXs_InvoiceSpecBill oBill = new DAL.ClsXs_InvoiceSpecBill();
+        public string sDlgWhere = "";//自定义查询
+        Pub_Class.ClsGridListSum oSumGrid = new Pub_Class.ClsGridListSum();//单据合计
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #region Windows 窗体设计器生成的代码
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Xs_InvoiceSpecBillQuery));
+            this.pPic = new System.Windows.Forms.Panel();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.lbljl = new System.Windows.Forms.Label();
+            this.lbldj = new System.Windows.Forms.Label();
+            this.lblCaption = new System.Windows.Forms.Label();
+            this.Tool = new System.Windows.Forms.ToolStrip();
+            this.dc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
+            this.set = new System.Windows.Forms.ToolStripButton();
+            this.dy = new System.Windows.Forms.ToolStripButton();
+            this.yl = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.cx = new System.Windows.Forms.ToolStripButton();
+            this.sx = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.shc = new System.Windows.Forms.ToolStripButton();
+            this.xc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.xz = new System.Windows.Forms.ToolStripButton();
+            this.dj = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.sh = new System.Windows.Forms.ToolStripButton();
+            this.fsh = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.tc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator11 = new System.Windows.Forms.ToolStripSeparator();
+            this.mrlk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.bclk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.timer2 = new System.Windows.Forms.Timer(this.components);
+            this.grdMain = new System.Windows.Forms.DataGridView();
+            this.grdPrint = new System.Windows.Forms.DataGridView();
+            this.grdSum = new System.Windows.Forms.DataGridView();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.cmbHStatus = new System.Windows.Forms.ComboBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.dtpHBDate = new System.Windows.Forms.DateTimePicker();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtHSupID = new System.Windows.Forms.TextBox();
+            this.dtpHEDate = new System.Windows.Forms.DateTimePicker();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.txtHBillNo = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.grdSub = new System.Windows.Forms.DataGridView();
+            this.pPic.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.Tool.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdPrint)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).BeginInit();
+            this.groupBox1.SuspendLayout();
+            this.splitContainer1.Panel1.SuspendLayout();
+            this.splitContainer1.Panel2.SuspendLayout();
+            this.splitContainer1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSub)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // pPic
+            // 
+            this.pPic.BackColor = System.Drawing.Color.White;
+            this.pPic.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pPic.BackgroundImage")));
+            this.pPic.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.pPic.Controls.Add(this.panel1);
+            this.pPic.Controls.Add(this.lblCaption);
+            this.pPic.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pPic.Location = new System.Drawing.Point(0, 50);
+            this.pPic.Name = "pPic";
+            this.pPic.Size = new System.Drawing.Size(1151, 37);
+            this.pPic.TabIndex = 15;
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.lbljl);
+            this.panel1.Controls.Add(this.lbldj);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.panel1.Location = new System.Drawing.Point(937, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(214, 37);
+            this.panel1.TabIndex = 7;
+            // 
+            // lbljl
+            // 
+            this.lbljl.AutoSize = true;
+            this.lbljl.Location = new System.Drawing.Point(24, 24);
+            this.lbljl.Name = "lbljl";
+            this.lbljl.Size = new System.Drawing.Size(11, 12);
+            this.lbljl.TabIndex = 1;
+            this.lbljl.Text = " ";
+            // 
+            // lbldj
+            // 
+            this.lbldj.AutoSize = true;
+            this.lbldj.Location = new System.Drawing.Point(24, 6);
+            this.lbldj.Name = "lbldj";
+            this.lbldj.Size = new System.Drawing.Size(0, 12);
+            this.lbldj.TabIndex = 0;
+            // 
+            // lblCaption
+            // 
+            this.lblCaption.AutoSize = true;
+            this.lblCaption.BackColor = System.Drawing.Color.Transparent;
+            this.lblCaption.Cursor = System.Windows.Forms.Cursors.No;
+            this.lblCaption.Font = new System.Drawing.Font("宋体", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblCaption.Location = new System.Drawing.Point(12, 9);
+            this.lblCaption.Name = "lblCaption";
+            this.lblCaption.Size = new System.Drawing.Size(98, 21);
+            this.lblCaption.TabIndex = 4;
+            this.lblCaption.Text = "单据列表";
+            this.lblCaption.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // Tool
+            // 
+            this.Tool.AutoSize = false;
+            this.Tool.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("Tool.BackgroundImage")));
+            this.Tool.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.Tool.ImageScalingSize = new System.Drawing.Size(22, 22);
+            this.Tool.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.dc,
+            this.toolStripSeparator10,
+            this.set,
+            this.dy,
+            this.yl,
+            this.toolStripSeparator2,
+            this.cx,
+            this.sx,
+            this.toolStripSeparator1,
+            this.shc,
+            this.xc,
+            this.toolStripSeparator6,
+            this.xz,
+            this.dj,
+            this.toolStripSeparator5,
+            this.sh,
+            this.fsh,
+            this.toolStripSeparator4,
+            this.tc,
+            this.toolStripSeparator3,
+            this.toolStripSeparator9,
+            this.toolStripSeparator11,
+            this.mrlk,
+            this.toolStripSeparator7,
+            this.bclk,
+            this.toolStripSeparator8});
+            this.Tool.Location = new System.Drawing.Point(0, 0);
+            this.Tool.Name = "Tool";
+            this.Tool.Padding = new System.Windows.Forms.Padding(0);
+            this.Tool.Size = new System.Drawing.Size(1151, 50);
+            this.Tool.Stretch = true;
+            this.Tool.TabIndex = 16;
+            this.Tool.Text = "toolStrip1";
+            // 
+            // dc
+            // 
+            this.dc.AutoSize = false;
+            this.dc.Image = ((System.Drawing.Image)(resources.GetObject("dc.Image")));
+            this.dc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.dc.ImageTransparentColor = System.Drawing.Color.White;
+            this.dc.Name = "dc";
+            this.dc.Size = new System.Drawing.Size(36, 47);
+            this.dc.Text = "引出";
+            this.dc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.dc.Click += new System.EventHandler(this.dc_Click);
+            // 
+            // toolStripSeparator10
+            // 
+            this.toolStripSeparator10.Name = "toolStripSeparator10";
+            this.toolStripSeparator10.Size = new System.Drawing.Size(6, 50);
+            // 
+            // set
+            // 
+            this.set.AutoSize = false;
+            this.set.Image = ((System.Drawing.Image)(resources.GetObject("set.Image")));
+            this.set.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.set.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.set.ImageTransparentColor = System.Drawing.Color.White;
+            this.set.Name = "set";
+            this.set.Size = new System.Drawing.Size(36, 47);
+            this.set.Text = "设置";
+            this.set.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.set.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.set.Click += new System.EventHandler(this.set_Click);
+            // 
+            // dy
+            // 
+            this.dy.AutoSize = false;
+            this.dy.Image = ((System.Drawing.Image)(resources.GetObject("dy.Image")));
+            this.dy.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.dy.ImageTransparentColor = System.Drawing.Color.White;
+            this.dy.Name = "dy";
+            this.dy.Size = new System.Drawing.Size(36, 47);
+            this.dy.Text = "打印";
+            this.dy.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.dy.Click += new System.EventHandler(this.dy_Click);
+            // 
+            // yl
+            // 
+            this.yl.AutoSize = false;
+            this.yl.Image = ((System.Drawing.Image)(resources.GetObject("yl.Image")));
+            this.yl.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.yl.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.yl.Name = "yl";
+            this.yl.Size = new System.Drawing.Size(36, 47);
+            this.yl.Text = "预览";
+            this.yl.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.yl.Click += new System.EventHandler(this.yl_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 50);
+            // 
+            // cx
+            // 
+            this.cx.AutoSize = false;
+            this.cx.Image = ((System.Drawing.Image)(resources.GetObject("cx.Image")));
+            this.cx.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cx.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.cx.ImageTransparentColor = System.Drawing.Color.White;
+            this.cx.Name = "cx";
+            this.cx.Size = new System.Drawing.Size(36, 47);
+            this.cx.Text = "查询";
+            this.cx.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cx.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.cx.Click += new System.EventHandler(this.cx_Click);
+            // 
+            // sx
+            // 
+            this.sx.AutoSize = false;
+            this.sx.Image = ((System.Drawing.Image)(resources.GetObject("sx.Image")));
+            this.sx.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sx.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.sx.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.sx.Name = "sx";
+            this.sx.Size = new System.Drawing.Size(36, 47);
+            this.sx.Text = "刷新";
+            this.sx.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sx.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.sx.Click += new System.EventHandler(this.sx_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 50);
+            // 
+            // shc
+            // 
+            this.shc.AutoSize = false;
+            this.shc.Image = ((System.Drawing.Image)(resources.GetObject("shc.Image")));
+            this.shc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.shc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.shc.ImageTransparentColor = System.Drawing.Color.White;
+            this.shc.Name = "shc";
+            this.shc.Size = new System.Drawing.Size(36, 47);
+            this.shc.Text = "上查";
+            this.shc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.shc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.shc.Click += new System.EventHandler(this.shc_Click);
+            // 
+            // xc
+            // 
+            this.xc.AutoSize = false;
+            this.xc.Image = ((System.Drawing.Image)(resources.GetObject("xc.Image")));
+            this.xc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.xc.ImageTransparentColor = System.Drawing.Color.White;
+            this.xc.Name = "xc";
+            this.xc.Size = new System.Drawing.Size(36, 47);
+            this.xc.Text = "下查";
+            this.xc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.xc.ToolTipText = "下查";
+            this.xc.Click += new System.EventHandler(this.xc_Click);
+            // 
+            // toolStripSeparator6
+            // 
+            this.toolStripSeparator6.Name = "toolStripSeparator6";
+            this.toolStripSeparator6.Size = new System.Drawing.Size(6, 50);
+            // 
+            // xz
+            // 
+            this.xz.AutoSize = false;
+            this.xz.Image = ((System.Drawing.Image)(resources.GetObject("xz.Image")));
+            this.xz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.xz.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.xz.Name = "xz";
+            this.xz.Size = new System.Drawing.Size(36, 47);
+            this.xz.Text = "新增";
+            this.xz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.xz.Click += new System.EventHandler(this.xz_Click);
+            // 
+            // dj
+            // 
+            this.dj.AutoSize = false;
+            this.dj.Image = ((System.Drawing.Image)(resources.GetObject("dj.Image")));
+            this.dj.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dj.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.dj.ImageTransparentColor = System.Drawing.Color.White;
+            this.dj.Name = "dj";
+            this.dj.Size = new System.Drawing.Size(36, 47);
+            this.dj.Text = "单据";
+            this.dj.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dj.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.dj.Click += new System.EventHandler(this.dj_Click);
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            this.toolStripSeparator5.Size = new System.Drawing.Size(6, 50);
+            // 
+            // sh
+            // 
+            this.sh.AutoSize = false;
+            this.sh.Image = ((System.Drawing.Image)(resources.GetObject("sh.Image")));
+            this.sh.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.sh.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.sh.Name = "sh";
+            this.sh.Size = new System.Drawing.Size(35, 47);
+            this.sh.Text = "审核";
+            this.sh.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.sh.Click += new System.EventHandler(this.sh_Click_1);
+            // 
+            // fsh
+            // 
+            this.fsh.AutoSize = false;
+            this.fsh.Image = ((System.Drawing.Image)(resources.GetObject("fsh.Image")));
+            this.fsh.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.fsh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.fsh.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.fsh.Name = "fsh";
+            this.fsh.Size = new System.Drawing.Size(35, 47);
+            this.fsh.Text = "反审";
+            this.fsh.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.fsh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.fsh.Click += new System.EventHandler(this.fsh_Click_1);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(6, 50);
+            // 
+            // tc
+            // 
+            this.tc.AutoSize = false;
+            this.tc.Image = ((System.Drawing.Image)(resources.GetObject("tc.Image")));
+            this.tc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tc.ImageTransparentColor = System.Drawing.Color.White;
+            this.tc.Name = "tc";
+            this.tc.Size = new System.Drawing.Size(36, 47);
+            this.tc.Text = "退出";
+            this.tc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.tc.Click += new System.EventHandler(this.tc_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 50);
+            // 
+            // toolStripSeparator9
+            // 
+            this.toolStripSeparator9.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator9.Name = "toolStripSeparator9";
+            this.toolStripSeparator9.Size = new System.Drawing.Size(6, 50);
+            // 
+            // toolStripSeparator11
+            // 
+            this.toolStripSeparator11.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator11.Name = "toolStripSeparator11";
+            this.toolStripSeparator11.Size = new System.Drawing.Size(6, 50);
+            // 
+            // mrlk
+            // 
+            this.mrlk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.mrlk.Image = ((System.Drawing.Image)(resources.GetObject("mrlk.Image")));
+            this.mrlk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.mrlk.ImageTransparentColor = System.Drawing.Color.White;
+            this.mrlk.Name = "mrlk";
+            this.mrlk.Size = new System.Drawing.Size(60, 47);
+            this.mrlk.Text = "默认列宽";
+            this.mrlk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.mrlk.Click += new System.EventHandler(this.mrlk_Click);
+            // 
+            // toolStripSeparator7
+            // 
+            this.toolStripSeparator7.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator7.Name = "toolStripSeparator7";
+            this.toolStripSeparator7.Size = new System.Drawing.Size(6, 50);
+            // 
+            // bclk
+            // 
+            this.bclk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.bclk.Image = ((System.Drawing.Image)(resources.GetObject("bclk.Image")));
+            this.bclk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.bclk.ImageTransparentColor = System.Drawing.Color.White;
+            this.bclk.Name = "bclk";
+            this.bclk.Size = new System.Drawing.Size(60, 47);
+            this.bclk.Text = "保存列宽";
+            this.bclk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.bclk.Click += new System.EventHandler(this.bclk_Click);
+            // 
+            // toolStripSeparator8
+            // 
+            this.toolStripSeparator8.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator8.Name = "toolStripSeparator8";
+            this.toolStripSeparator8.Size = new System.Drawing.Size(6, 50);
+            // 
+            // timer1
+            // 
+            this.timer1.Enabled = true;
+            this.timer1.Interval = 500;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // timer2
+            // 
+            this.timer2.Enabled = true;
+            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+            // 
+            // grdMain
+            // 
+            this.grdMain.AllowUserToAddRows = false;
+            this.grdMain.AllowUserToDeleteRows = false;
+            this.grdMain.BackgroundColor = System.Drawing.SystemColors.InactiveCaption;
+            this.grdMain.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdMain.Location = new System.Drawing.Point(0, 0);
+            this.grdMain.Name = "grdMain";
+            this.grdMain.ReadOnly = true;
+            this.grdMain.RowTemplate.Height = 23;
+            this.grdMain.Size = new System.Drawing.Size(1151, 340);
+            this.grdMain.TabIndex = 19;
+            this.grdMain.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grdMain_CellMouseUp);
+            this.grdMain.Scroll += new System.Windows.Forms.ScrollEventHandler(this.grdMain_Scroll);
+            this.grdMain.DoubleClick += new System.EventHandler(this.grdMain_DblClick);
+            this.grdMain.Paint += new System.Windows.Forms.PaintEventHandler(this.grdMain_Paint);
+            this.grdMain.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.grdMain_ColumnWidthChanged);
+            // 
+            // grdPrint
+            // 
+            this.grdPrint.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdPrint.Location = new System.Drawing.Point(772, 146);
+            this.grdPrint.Name = "grdPrint";
+            this.grdPrint.RowTemplate.Height = 23;
+            this.grdPrint.Size = new System.Drawing.Size(25, 24);
+            this.grdPrint.TabIndex = 8;
+            this.grdPrint.Visible = false;
+            // 
+            // grdSum
+            // 
+            this.grdSum.AllowUserToAddRows = false;
+            this.grdSum.AllowUserToDeleteRows = false;
+            this.grdSum.BackgroundColor = System.Drawing.SystemColors.Control;
+            this.grdSum.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdSum.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.grdSum.Location = new System.Drawing.Point(0, 731);
+            this.grdSum.Name = "grdSum";
+            this.grdSum.ReadOnly = true;
+            this.grdSum.RowTemplate.Height = 23;
+            this.grdSum.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.grdSum.Size = new System.Drawing.Size(1151, 19);
+            this.grdSum.TabIndex = 47;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.BackColor = System.Drawing.Color.Lavender;
+            this.groupBox1.Controls.Add(this.cmbHStatus);
+            this.groupBox1.Controls.Add(this.label5);
+            this.groupBox1.Controls.Add(this.dtpHBDate);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.txtHSupID);
+            this.groupBox1.Controls.Add(this.dtpHEDate);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.btnOK);
+            this.groupBox1.Controls.Add(this.txtHBillNo);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.groupBox1.Location = new System.Drawing.Point(0, 87);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(1151, 41);
+            this.groupBox1.TabIndex = 50;
+            this.groupBox1.TabStop = false;
+            // 
+            // cmbHStatus
+            // 
+            this.cmbHStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbHStatus.FormattingEnabled = true;
+            this.cmbHStatus.Items.AddRange(new object[] {
+            "全部",
+            "未审核",
+            "已审核",
+            "未关闭",
+            "已关闭"});
+            this.cmbHStatus.Location = new System.Drawing.Point(48, 15);
+            this.cmbHStatus.Name = "cmbHStatus";
+            this.cmbHStatus.Size = new System.Drawing.Size(81, 20);
+            this.cmbHStatus.TabIndex = 10;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(13, 15);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(41, 12);
+            this.label5.TabIndex = 9;
+            this.label5.Text = "状态：";
+            // 
+            // dtpHBDate
+            // 
+            this.dtpHBDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpHBDate.Location = new System.Drawing.Point(217, 15);
+            this.dtpHBDate.Name = "dtpHBDate";
+            this.dtpHBDate.ShowCheckBox = true;
+            this.dtpHBDate.Size = new System.Drawing.Size(122, 21);
+            this.dtpHBDate.TabIndex = 3;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(146, 15);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(65, 12);
+            this.label2.TabIndex = 2;
+            this.label2.Text = "开始日期：";
+            // 
+            // txtHSupID
+            // 
+            this.txtHSupID.Location = new System.Drawing.Point(884, 14);
+            this.txtHSupID.Name = "txtHSupID";
+            this.txtHSupID.Size = new System.Drawing.Size(200, 21);
+            this.txtHSupID.TabIndex = 8;
+            // 
+            // dtpHEDate
+            // 
+            this.dtpHEDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpHEDate.Location = new System.Drawing.Point(417, 14);
+            this.dtpHEDate.Name = "dtpHEDate";
+            this.dtpHEDate.ShowCheckBox = true;
+            this.dtpHEDate.Size = new System.Drawing.Size(122, 21);
+            this.dtpHEDate.TabIndex = 5;
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(818, 14);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(65, 12);
+            this.label4.TabIndex = 7;
+            this.label4.Text = "往来单位：";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(558, 14);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(53, 12);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "单据号：";
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(1104, 10);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(73, 24);
+            this.btnOK.TabIndex = 6;
+            this.btnOK.Text = "快速查询";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // txtHBillNo
+            // 
+            this.txtHBillNo.Location = new System.Drawing.Point(622, 14);
+            this.txtHBillNo.Name = "txtHBillNo";
+            this.txtHBillNo.Size = new System.Drawing.Size(162, 21);
+            this.txtHBillNo.TabIndex = 1;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(345, 14);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(65, 12);
+            this.label3.TabIndex = 4;
+            this.label3.Text = "结束日期：";
+            // 
+            // splitContainer1
+            // 
+            this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer1.Location = new System.Drawing.Point(0, 128);
+            this.splitContainer1.Name = "splitContainer1";
+            this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.splitContainer1.Panel1.Controls.Add(this.grdMain);
+            this.splitContainer1.Panel2.Controls.Add(this.grdSub);
+            this.splitContainer1.Size = new System.Drawing.Size(1151, 603);
+            this.splitContainer1.SplitterDistance = 340;
+            this.splitContainer1.TabIndex = 51;
+            // 
+            // grdSub
+            // 
+            this.grdSub.AllowUserToAddRows = false;
+            this.grdSub.AllowUserToDeleteRows = false;
+            this.grdSub.BackgroundColor = System.Drawing.SystemColors.InactiveCaption;
+            this.grdSub.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdSub.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdSub.Location = new System.Drawing.Point(0, 0);
+            this.grdSub.Name = "grdSub";
+            this.grdSub.ReadOnly = true;
+            this.grdSub.RowTemplate.Height = 23;
+            this.grdSub.Size = new System.Drawing.Size(1151, 259);
+            this.grdSub.TabIndex = 20;
+            this.grdSub.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grdSub_CellMouseUp);
+            // 
+            // Xs_InvoiceSpecBillQuery
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1151, 750);
+            this.Controls.Add(this.splitContainer1);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.grdPrint);
+            this.Controls.Add(this.grdSum);
+            this.Controls.Add(this.pPic);
+            this.Controls.Add(this.Tool);
+            this.KeyPreview = true;
+            this.Name = "Xs_InvoiceSpecBillQuery";
+            this.Text = "采购入库单列表";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.Xs_InvoiceSpecBillQuery_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Xs_InvoiceSpecBillQuery_KeyDown);
+            this.pPic.ResumeLayout(false);
+            this.pPic.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.Tool.ResumeLayout(false);
+            this.Tool.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdPrint)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).EndInit();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.splitContainer1.Panel1.ResumeLayout(false);
+            this.splitContainer1.Panel2.ResumeLayout(false);
+            this.splitContainer1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grdSub)).EndInit();
+            this.ResumeLayout(false);
+        }
+        public int iTopRow = 0;//最顶行
+        /// <summary>
+        /// 初始化Grid列表
+        /// </summary>
+        private void initGrid()
+        {
+            DBUtility.Xt_BaseBillFun.initGridList(grdMain,this.Name);
+            DBUtility.Xt_BaseBillFun.initGridList(grdSub, this.Name + "grdSub");
+        }
+        private void Display()
+        {
+            SQLHelper.ClsCN oCN = new SQLHelper.ClsCN();
+            DataSet ds;
+            string SqlStr = "";
+            string StrWhere = "";
+            //附加条件
+            DBUtility.Xt_BaseBillFun.Sub_SQLWhere(ref StrWhere);
+
+            if (sDlgWhere == "")
+            {
+                if (frmCondition.SqlStr.Trim().Length == 0)
+                    return;
+                SqlStr = frmCondition.SqlStr  + StrWhere+ " order by 单据号 desc,hsubid ";
+            }
+            else
+            {
+                SqlStr = "Select * from " + ViewName + " Where 1=1 " + StrWhere + sDlgWhere + " order by 单据号 desc,hsubid ";
+
+            }
+            ds = oCN.RunProcReturn(SqlStr, ViewName, ref Pub_Class.ClsPub.sExeReturnInfo);
+            if (ds == null)
+            {
+                MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
+                return;
+            }
+            DBUtility.Xt_BaseBillFun.CancelFrozenCol(grdMain);
+            int i = 0;
+            if (grdMain.CurrentRow != null)
+            {
+                i = Pub_Class.ClsPub.isInt(grdMain.CurrentRow.Index);//当前行
+            }
+            grdMain.DataSource = ds.Tables[0].DefaultView;
+
+            if (grdMain.Rows.Count > this._ScrollValue)
+            {
+                grdMain.FirstDisplayedScrollingRowIndex = this._ScrollValue;
+            }
+
+            int intFrozenCol = Pub_Class.ClsPub.isInt(frmCondition.txtFrozenCol.Text);
+            string sMainComp = frmCondition.cmbHComplete.Text;
+            //根据设置,缺省位数
+            DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain,this.Name,sMainComp,intFrozenCol);
+            GraphLine();//绘制线
+            SetColor();//设置颜色
+            Sub_ShowSumMoney();//显示金额和
+
+        }
+        //显示邓录
+        private void DisplayEntry(long HMainID)
+        {
+            SQLHelper.ClsCN oCN = new SQLHelper.ClsCN();
+            DataSet ds;
+            string SqlStr = "";
+            string StrWhere = "";
+
+            SqlStr = "Select * from " + ViewNameSub + " Where HMainID=" + HMainID.ToString() + " order by HMainID desc,hsubid ";
+
+            ds = oCN.RunProcReturn(SqlStr, ViewNameSub, ref Pub_Class.ClsPub.sExeReturnInfo);
+            if (ds == null)
+            {
+                MessageBox.Show("没有返回任何结果,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
+                return;
+            }
+            DBUtility.Xt_BaseBillFun.CancelFrozenCol(grdSub);
+            grdSub.DataSource = ds.Tables[0].DefaultView;
+            string strTotalCols = "";
+            strTotalCols = DBUtility.Gy_BaseFun.GetTotalCols(ds);
+            string[] strAryTotalCols = strTotalCols.Split(Convert.ToChar(","));
+            oSumGrid.BuildTotalCols(strAryTotalCols);
+
+            int intFrozenCol = 1;//默认冻结固定列
+            string sMainComp = frmCondition.cmbHComplete.Text;
+           
+            DBUtility.Xt_BaseBillFun.DisplayGrid(grdSub, this.Name + "grdSub", sMainComp, intFrozenCol);
+            Total();
+        }
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            timer1.Enabled = false;
+            initGrid();
+            Sub_FastQuery();
+        }
+        private void tc_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void sx_Click(object sender, EventArgs e)
+        {
+            timer1.Enabled = true;
+        }
+
+        private void dj_Click(object sender, EventArgs e)
+        {
+            Sub_ShowBill();
+        }
+        private void Sub_ShowBill()
+        {
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
+            if (otmpBill.ShowBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                oFrm = new Xs_InvoiceSpecBill();
+                oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.edit;
+                oFrm.BillOld = otmpBill;
+                oFrm.ShowDialog();
+                if (oFrm.BillChange)
+                {
+                    timer1.Enabled = true;
+                }
+            }
+            else
+            {
+                MessageBox.Show("单据未找到", "提示");
+            }
+            otmpBill = null;
+        }
+        private int Fun_GetCol(string sCol)
+        {
+            return DBUtility.Xt_BaseBillFun.Fun_GetCol(sCol, grdMain);
+        }
+
+        private void Xs_InvoiceSpecBillQuery_Load(object sender, EventArgs e)
+        {
+            frmCondition = new DBUtility.frmBillQueryCondition_New();
+            this.Text = ModCaption;
+            lblCaption.Text = ModCaption;
+
+            oSumGrid.ogrdMain = grdSub;
+            oSumGrid.oGridsum = grdSum;
+            initGrid();//初始化Grid列表
+
+
+            dtpHBDate.Value = DateTime.Today.AddDays(-30);
+            dtpHEDate.Value = DateTime.Today;
+            cmbHStatus.Text = "全部";
+        }
+
+        private void grdMain_DblClick(object sender, EventArgs e)
+        {
+            Sub_ShowBill();
+        }
+
+        private void cx_Click(object sender, EventArgs e)
+        {
+            frmCondition = new DBUtility.frmBillQueryCondition_New();
+            SetCondition(this.frmCondition, ViewName, this.Name);
+            this.frmCondition.ShowDialog();
+            if (this.frmCondition.Tag.ToString() == "OK")
+            {
+                Display();
+            }
+        }
+        /// <summary>
+        /// 设置查询条件(默认主表有dDate,dtpHBDate,dtpHEDate)
+        /// </summary>
+        /// <param name="frmCondition">查询条件窗体</param>
+        /// <param name="ViewName">视图名称</param>
+        /// <param name="Name">界面名称</param>
+        public void SetCondition(DBUtility.frmBillQueryCondition_New frmCondition, string ViewName, string Name)
+        {
+            frmCondition.Tag = "";
+            frmCondition.ViewName = ViewName;
+            frmCondition.ModName = Name;
+        }
+
+        private void xz_Click(object sender, EventArgs e)
+        {
+            oFrm = new Xs_InvoiceSpecBill();
+            oFrm.ShowDialog();
+        }
+
+        private void sc_Click(object sender, EventArgs e)
+        {
+            Sub_DeleteBill();
+        }
+        private void Sub_DeleteBill()
+        {
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
+            if (otmpBill.ShowBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                if (otmpBill.omodel.HBillStatus > 1)
+                {
+                    MessageBox.Show("单据当前处于不能删除状态,不能删除！", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HChecker != "")
+                {
+                    MessageBox.Show("单据已经审核,不能删除！", "提示");
+                    return;
+                }
+                if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                {
+                    if (!otmpBill.DeleteBill(otmpBill.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+                    {
+                        MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                        return;
+                    }
+                    Display();
+                }
+            }
+            else
+            {
+                MessageBox.Show("单据未找到", "提示");
+            }
+        }
+
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            timer2.Enabled = false;
+        }
+
+        private void bclk_Click(object sender, EventArgs e)
+        {
+            DBUtility.Xt_BaseBillFun.SaveGrid(grdMain,this.Name);
+            DBUtility.Xt_BaseBillFun.SaveGrid(grdSub, this.Name+"grdSub");
+        }
+
+        private void mrlk_Click(object sender, EventArgs e)
+        {
+            DBUtility.Xt_BaseBillFun.DefaultGridView(grdMain ,this.Name);
+            DBUtility.Xt_BaseBillFun.DefaultGridView(grdSub, this.Name + "grdSub");
+        }
+        /// <summary>
+        /// 转换线条显示
+        /// </summary>
+        private  void GraphLine()
+        {
+            int intHMainID = Fun_GetCol("hmainid");
+            int intHSubID = Fun_GetCol("hsubid");
+            string sComp = frmCondition.cmbHComplete.Text;
+
+            long i = 0;
+            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, intHMainID, intHSubID, sComp, ref i);
+            lbldj.Text = "查询出 " + i.ToString() + " 张单据";
+        }
+        /// <summary>
+        /// 设置颜色
+        /// </summary>
+        public void  SetColor()
+        {
+            int icol = Fun_GetCol("审核状态");
+            int icol2 = Fun_GetCol("关闭状态");
+            if (grdMain.RowCount == 0)
+            {
+                return;
+            }
+            for (int i = 0; (i <= (grdMain.RowCount - 1)); i++)
+            {
+                if (Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[icol].Value) == "审核")
+                {
+                    grdMain.Rows[i].DefaultCellStyle.BackColor = Color.SkyBlue;
+                }
+                if (Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[icol2].Value) == "是")
+                {
+                    grdMain.Rows[i].DefaultCellStyle.BackColor = Color.PeachPuff;
+                }
+            }
+        }
+        /// <summary>
+        /// 显示金额合计
+        /// </summary>
+        public void Sub_ShowSumMoney()
+        {
+            double dsum = 0;
+            for (int i = 0; i < grdMain.RowCount; i++)
+            {
+                dsum = dsum + Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[Fun_GetCol("单据金额")].Value);
+            }
+            lbljl.Text = "总金额：" + Pub_Class.ClsPub.isDoule(dsum, 2);
+        }
+        /// <summary>
+        /// 转换线条显示
+        /// </summary>
+        private void GraphLineSub()
+        {
+            int intHMainID = Fun_GetCol("hmainid");
+            int intHSubID = Fun_GetCol("hsubid");
+            string sComp = frmCondition.cmbHComplete.Text;
+            long i = 0;
+            DBUtility.Xt_BaseBillFun.GraphLine(grdSub, intHMainID, intHSubID, sComp, ref i);
+        }
+
+        private void sh_Click(object sender, EventArgs e)//审核
+        {
+            Sub_CheckBill();
+        }
+        private void Sub_CheckBill()
+        {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
+
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
+            if (otmpBill.ShowBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                if (otmpBill.omodel.HChecker.Trim() != "")
+                {
+                    MessageBox.Show("单据已审核!不能再次审核", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HCloseMan.Trim() != "")
+                {
+                    MessageBox.Show("单据已关闭!不能再次审核", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HDeleteMan.Trim() != "")
+                {
+                    MessageBox.Show("单据已作废!不能再次审核", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HCheckStatus != 0)
+                {
+                    MessageBox.Show("单据已经核销，不能再次审核!", "提示");
+                    return;
+                }
+            }
+            else
+            {
+                MessageBox.Show("单据不存在!原因:"+ Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            if (otmpBill.CheckBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show( "审核成功!", "提示");
+            }
+            else
+            {
+                MessageBox.Show("审核失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+            }
+        }
+        private void Sub_AbandonCheck()//反审核
+        {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
+
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
+            if (otmpBill.ShowBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                if (otmpBill.omodel.HChecker.Trim() == "")
+                {
+                    MessageBox.Show("单据未审核!不需要反审核!", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HCloseMan.Trim() != "")
+                {
+                    MessageBox.Show("单据已关闭!不允许反审核", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HDeleteMan.Trim() != "")
+                {
+                    MessageBox.Show("单据已作废!不允许反审核", "提示");
+                    return;
+                }
+                if (otmpBill.omodel.HCheckStatus != 0)
+                {
+                    MessageBox.Show("单据已经核销，不允许反审核!", "提示");
+                    return;
+                }
+            }
+            else
+            {
+                MessageBox.Show("单据不存在!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            if (otmpBill.AbandonCheck(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("反审核成功!", "提示");
+            }
+            else
+            {
+                MessageBox.Show("反审核失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+            }
+        }
+
+        private void qsh_Click(object sender, EventArgs e)//反审核
+        {
+            Sub_AbandonCheck();
+        }
+
+        private void GraphicsGrid()
+        {
+            DBUtility.Xt_BaseBillFun.GraphicsGrid(grdMain);
+            DBUtility.Xt_BaseBillFun.GraphicsRowGrid(grdMain, iTopRow, iTopRow + 50, Fun_GetCol("hmainid"));
+        }
+
+        private void grdMain_Paint(object sender, PaintEventArgs e)
+        {
+            GraphicsGrid();
+        }
+
+        private void Total()
+        {
+            //如果行数大于0，列数大于0
+            if (grdSub.Rows.Count > 0 && grdSub.ColumnCount > 0)
+            {
+                //合计前设置
+                oSumGrid.SetGridsum();
+                //正在合计
+                oSumGrid.TotalAll();
+            }
+        }
+        private void grdMain_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+        }
+
+
+        private void grdMain_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            DisplayEntry(iHMainID);
+            Total();
+        }
+
+        private void dc_Click(object sender, EventArgs e)
+        {
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
+        }
+
+        private void set_Click(object sender, EventArgs e)
+        {
+            BLL.Gy_OpenTmp ofrm = new BLL.Gy_OpenTmp();
+            ofrm.sBillName = ModName;
+            ofrm.sBillModel = ModCaption;
+            ofrm.ShowDialog();
+        }
+
+        private void dy_Click(object sender, EventArgs e)
+        {
+            BLL.Gy_OpenTmp ofrm = new BLL.Gy_OpenTmp();
+            ofrm.sBillName = ModName;
+            ofrm.sBillModel = ModCaption;
+            ofrm.ShowDialog();
+            if (ofrm.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
+            {
+                Sub_SetReport(ofrm.sOpenTmp);
+                Report.Print(true);
+            }
+        }
+
+        private void yl_Click(object sender, EventArgs e)
+        {
+            BLL.Gy_OpenTmp ofrm = new BLL.Gy_OpenTmp();
+            ofrm.sBillName = ModName;
+            ofrm.sBillModel = ModCaption;
+            ofrm.ShowDialog();
+            if (ofrm.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
+            {
+                Sub_SetReport(ofrm.sOpenTmp);
+                Report.PrintPreview(true);
+            }
+        }
+
+        /// <summary>
+        /// 通过记录集设置报表值(主表通过RptitemName对绑)
+        /// </summary>
+        private void ReportFetchRecordByDataTable()
+        {
+            BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, 0);
+        }
+        private void Sub_CloseBill()//关闭
+        {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
+
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            if (otmpBill.CloseBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("关闭成功!", "提示");
+            }
+            else
+            {
+                MessageBox.Show("关闭失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+            }
+        }
+        private void Sub_Cancel()//反关闭
+        {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
+
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            if (otmpBill.CancelClose(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("反关闭成功!", "提示");
+            }
+            else
+            {
+                MessageBox.Show("反关闭失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+            }
+        }
+        private void Sub_Cancelltion()//作废
+        {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
+
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            if (otmpBill.Cancelltion(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("作废成功!", "提示");
+            }
+            else
+            {
+                MessageBox.Show("作废失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+            }
+        }
+        private void Sub_AbandonCancelltion()//反作废
+        {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
+
+            long iHMainID = 0;
+            if (grdMain.CurrentRow == null)
+                return;
+            iHMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (iHMainID == 0)
+                return;
+
+            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            if (otmpBill.AbandonCancelltion(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("反作废成功!", "提示");
+            }
+            else
+            {
+                MessageBox.Show("反作废失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+            }
+        }
+
+        private void shc_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void xc_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void yc_Click(object sender, EventArgs e)
+        {
+            //列表列隐藏设置
+            BLL.Gy_GridView_Hide ofrm = new BLL.Gy_GridView_Hide();
+            ofrm.KeyItem = this.Name;
+            ofrm.oGrd = grdMain;
+            ofrm.ShowDialog();
+            Pub_Class.ClsPub.HideGridView(grdMain,this.Name, Pub_Class.ClsPub.AppPath);
+        }
+
+        private void 关闭ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Sub_CloseBill();
+        }
+
+        private void 反关闭ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Sub_Cancel();
+
+        }
+
+        private void 审核ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Sub_CheckBill();
+
+        }
+
+        private void 反审核ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Sub_AbandonCheck();
+        }
+
+        private void 作废ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Sub_Cancelltion();
+        }
+
+        private void 撤销作废ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Sub_AbandonCancelltion();
+        }
+        //修改再重新打开界面，滚动条位置不变
+        private int _ScrollValue = 0;
+        private void grdMain_Scroll(object sender, ScrollEventArgs e)
+        {
+            if (e.ScrollOrientation == ScrollOrientation.VerticalScroll)
+            {
+                iTopRow = e.NewValue;
+                _ScrollValue = e.NewValue;
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            //快速查询
+            Sub_FastQuery();
+        }
+
+        private void Sub_FastQuery()
+        {
+            string sDlgWhere = "";//自定义查询
+
+            if (cmbHStatus.Text != "全部" && cmbHStatus.Text != "")
+            {
+                if (cmbHStatus.Text == "未审核")
+                    sDlgWhere = sDlgWhere + " and 审核人='' ";
+                if (cmbHStatus.Text == "已审核")
+                    sDlgWhere = sDlgWhere + " and 审核人<>'' ";
+                if (cmbHStatus.Text == "未关闭")
+                    sDlgWhere = sDlgWhere + " and 关闭人='' ";
+                if (cmbHStatus.Text == "已关闭")
+                    sDlgWhere = sDlgWhere + " and 关闭人<>'' ";
+            }
+
+            if (dtpHBDate.Checked)
+            {
+                sDlgWhere = sDlgWhere + " and 日期>='" + dtpHBDate.Value.ToShortDateString() + "'";
+            }
+            if (dtpHEDate.Checked)
+            {
+                sDlgWhere = sDlgWhere + " and 日期<='" + dtpHEDate.Value.ToShortDateString() + "'";
+            }
+            if (txtHBillNo.Text.Trim() != "")
+            {
+                sDlgWhere = sDlgWhere + " and 单据号 like '%" + txtHBillNo.Text.Replace("'", "''") + "%'";
+            }
+            if (txtHSupID.Text.Trim() != "")
+            {
+                sDlgWhere = sDlgWhere + " and 客户 like '%" + txtHSupID.Text.Replace("'", "''") + "%'";
+            }
+            if (sDlgWhere.Trim() == "")
+            {
+                MessageBox.Show("没有输入条件!");
+                return;
+            }
+            this.sDlgWhere = sDlgWhere;
+            Display();
+            this.sDlgWhere = "";
+
+        }
+
+        private void fsh_Click(object sender, EventArgs e)
+        {
+
+        }
+        private void grdSub_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            Total();
+        }
+
+        private void Xs_InvoiceSpecBillQuery_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Alt)
+            {
+                if (e.KeyCode == Keys.A)//Alt + A：新增
+                {
+                    oFrm = new Xs_InvoiceSpecBill();
+                    oFrm.ShowDialog();
+                }
+                if (e.KeyCode == Keys.F) //Alt + F：刷新
+                {
+                    timer1.Enabled = true;
+                }
+                if (e.KeyCode == Keys.C)//Alt + C：查看单据
+                {
+                    Sub_ShowBill();
+                }
+                if (e.KeyCode == Keys.S)//Alt + S：审核
+                {
+                    Sub_CheckBill();
+                    Sub_FastQuery();
+                }
+                if (e.KeyCode == Keys.X)//Alt + X：退出
+                {
+                    Close();
+                }
+            }
+        }
+
+        private void sh_Click_1(object sender, EventArgs e)
+        {
+            Sub_CheckBill();
+            Sub_FastQuery();
+        }
+
+        private void fsh_Click_1(object sender, EventArgs e)
+        {
+            Sub_AbandonCheck();
+            Sub_FastQuery();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pPic;
+        private System.Windows.Forms.Label lblCaption;
+        private System.Windows.Forms.ToolStrip Tool;
+        private System.Windows.Forms.ToolStripButton yl;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton cx;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripButton tc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        public System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.ToolStripButton sx;
+        private System.Windows.Forms.ToolStripButton dj;
+        private System.Windows.Forms.ToolStripButton xz;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripButton mrlk;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripButton bclk;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.DataGridView grdMain;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label lbljl;
+        private System.Windows.Forms.Label lbldj;
+        private System.Windows.Forms.DataGridView grdPrint;
+        private System.Windows.Forms.DataGridView grdSum;
+        private System.Windows.Forms.ToolStripButton dc;
+        private System.Windows.Forms.ToolStripButton shc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        private System.Windows.Forms.ToolStripButton set;
+        private System.Windows.Forms.ToolStripButton dy;
+        private System.Windows.Forms.ToolStripButton xc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
+        public System.Windows.Forms.Timer timer2;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.ComboBox cmbHStatus;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.DateTimePicker dtpHBDate;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox txtHSupID;
+        private System.Windows.Forms.DateTimePicker dtpHEDate;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.TextBox txtHBillNo;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.ToolStripButton sh;
+        private System.Windows.Forms.ToolStripButton fsh;
+        private System.Windows.Forms.SplitContainer splitContainer1;
+        private System.Windows.Forms.DataGridView grdSub;
+    }
+}
