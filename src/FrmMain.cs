@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+
+namespace SelM
+{
+    /// <summary>
+    /// 销售管理主窗口：每个顶层界面在其分组菜单下有一项，点击即创建并显示该窗体
+    /// </summary>
+    public class FrmMain : Form
+    {
+        private readonly MenuStrip mnuMain = new MenuStrip();
+
+        public FrmMain()
+        {
+            Text = "销售管理";
+            Name = "FrmMain";
+            IsMdiContainer = true;
+            WindowState = FormWindowState.Maximized;
+            MainMenuStrip = mnuMain;
+            Controls.Add(mnuMain);
+            //销售订单
+            //K3销售订单与订单评审
+            //发货通知与退货通知
+            //销售发票与专用发票
+            //销售合同
+            //销售计划与执行
+            //客户状态、信用额度变更与月度人均产值
+            //客户与应收报表
+            //销售分析图表
+        }
+
+        /// <summary>在分组 sGroup 下加入标题为 sCaption 的菜单项</summary>
+        public void AddEntry(string sGroup, string sCaption, Func<Form> oCreate)
+        {
+            ToolStripMenuItem oGroup = null;
+            foreach (ToolStripMenuItem o in mnuMain.Items)
+                if (o.Text == sGroup) oGroup = o;
+            if (oGroup == null)
+                mnuMain.Items.Add(oGroup = new ToolStripMenuItem(sGroup));
+            oGroup.DropDownItems.Add(sCaption, null, (s, e) =>
+            {
+                Form oFrm = oCreate();
+                oFrm.MdiParent = this;
+                oFrm.Show();
+            });
+        }
+    }
+}
