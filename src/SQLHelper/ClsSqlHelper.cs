@@ -19,6 +19,14 @@ namespace SQLHelper
             sConnName = sConnectionName;
         }
 
+        /// <summary>打开一个新连接（单据的事务读写用）</summary>
+        public MySqlConnection OpenConnection()
+        {
+            MySqlConnection cn = new MySqlConnection(ConfigurationManager.ConnectionStrings[sConnName].ConnectionString);
+            cn.Open();
+            return cn;
+        }
+
         public DataSet RunProcReturn(string sql, string sTableName)
         {
             return RunProcReturn(sql, sTableName, ref ClsPub.sExeReturnInfo);
@@ -32,7 +40,7 @@ namespace SQLHelper
                 sql = "CALL " + m.Groups[1].Value + "(" + m.Groups[2].Value.Trim() + ")";
             try
             {
-                using (MySqlConnection cn = new MySqlConnection(ConfigurationManager.ConnectionStrings[sConnName].ConnectionString))
+                using (MySqlConnection cn = OpenConnection())
                 using (MySqlDataAdapter da = new MySqlDataAdapter(sql, cn))
                 {
                     DataSet ds = new DataSet();
