@@ -18,15 +18,25 @@ namespace SelM
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = mnuMain;
             Controls.Add(mnuMain);
+
             //销售订单
+
             //K3销售订单与订单评审
+
             //发货通知与退货通知
+
             //销售发票与专用发票
+
             //销售合同
+
             //销售计划与执行
+
             //客户状态、信用额度变更与月度人均产值
+
             //客户与应收报表
+
             //销售分析图表
+
         }
 
         /// <summary>在分组 sGroup 下加入标题为 sCaption 的菜单项</summary>
