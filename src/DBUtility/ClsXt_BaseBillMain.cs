@@ -12,7 +12,7 @@ namespace DBUtility
         public DateTime HDate = DateTime.Today;
         public long HYear;
         public long HPeriod;
-        public int HBillStatus;
+        public int HBillStatus = 1;
         public string HInnerBillNo = "";
         public string HExplanation = "";
         public string HRemark = "";
