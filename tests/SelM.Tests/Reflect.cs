@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 
 namespace SelM.Tests
@@ -18,12 +19,12 @@ namespace SelM.Tests
         /// <summary>按钮事件处理：sHandler(sender, EventArgs.Empty)</summary>
         public static void Click(object o, string sHandler)
         {
-            Call(o, sHandler, null, System.EventArgs.Empty);
+            Call(o, sHandler, null, EventArgs.Empty);
         }
 
         public static T Get<T>(object o, string sField)
         {
-            for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
                 FieldInfo f = t.GetField(sField, All);
                 if (f != null) return (T)f.GetValue(o);
