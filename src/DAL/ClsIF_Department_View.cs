@@ -1,0 +1,10 @@
+using SQLHelper;
+
+namespace DAL
+{
+    /// <summary>部门（本库 Gy_Department）</summary>
+    public class ClsIF_Department_View : ClsBaseView
+    {
+        public ClsIF_Department_View() : base("Gy_Department", "部门", new ClsCN()) { }
+    }
+}
