@@ -66,14 +66,18 @@ namespace DAL
 
             Controls.AddRange(new Control[] { lblFilter, txtFilter, grdMain, cmdOK, cmdCancel });
 
+            //列在绑定完成时才生成
+            grdMain.DataBindingComplete += (s, e) =>
+            {
+                foreach (DataGridViewColumn oCol in grdMain.Columns)
+                {
+                    string sCaptionCol;
+                    oCol.Visible = Captions.TryGetValue(oCol.DataPropertyName, out sCaptionCol);
+                    if (oCol.Visible) oCol.HeaderText = sCaptionCol;
+                }
+            };
             dv = new DataView(dt);
             grdMain.DataSource = dv;
-            foreach (DataGridViewColumn oCol in grdMain.Columns)
-            {
-                string sCaptionCol;
-                oCol.Visible = Captions.TryGetValue(oCol.DataPropertyName, out sCaptionCol);
-                if (oCol.Visible) oCol.HeaderText = sCaptionCol;
-            }
             FormClosing += (s, e) => SelectedRow = DialogResult == DialogResult.OK && grdMain.CurrentRow != null
                 ? ((DataRowView)grdMain.CurrentRow.DataBoundItem).Row : null;
         }
