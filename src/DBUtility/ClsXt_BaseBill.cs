@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using MySqlConnector;
@@ -31,6 +32,19 @@ namespace DBUtility
         /// <summary>表体集合（即子类的 DetailColl），无表体时为 null</summary>
         protected virtual IList Details { get { return null; } }
 
+        /// <summary>其他表体（表名与集合，如销售合同的收款计划），与表体一同读写、删除</summary>
+        protected virtual KeyValuePair<string, IList>[] OtherDetails { get { return new KeyValuePair<string, IList>[0]; } }
+
+        /// <summary>表体与其他表体</summary>
+        private List<KeyValuePair<string, IList>> AllDetails()
+        {
+            List<KeyValuePair<string, IList>> oAll = new List<KeyValuePair<string, IList>>();
+            if (SubTable != null && Details != null)
+                oAll.Add(new KeyValuePair<string, IList>(SubTable, Details));
+            oAll.AddRange(OtherDetails);
+            return oAll;
+        }
+
         #region 读写
         public bool ShowBill(long lInterID, ref string sReturn)
         {
@@ -45,12 +59,12 @@ namespace DBUtility
                         return false;
                     }
                     ReadRow(dt.Rows[0], BaseMain);
-                    IList oList = Details;
-                    if (oList != null && SubTable != null)
+                    foreach (KeyValuePair<string, IList> oDetail in AllDetails())
                     {
+                        IList oList = oDetail.Value;
                         oList.Clear();
                         Type tSub = oList.GetType().GetGenericArguments()[0];
-                        foreach (DataRow r in Query(cn, null, "select * from " + SubTable + " where HInterID=" + lInterID + " order by HEntryID").Rows)
+                        foreach (DataRow r in Query(cn, null, "select * from " + oDetail.Key + " where HInterID=" + lInterID + " order by HEntryID").Rows)
                         {
                             object oSub = Activator.CreateInstance(tSub);
                             ReadRow(r, oSub);
@@ -90,22 +104,22 @@ namespace DBUtility
                     if (bModify)
                     {
                         Write(cn, tr, MainTable, oMain, true, "HInterID=" + oMain.HInterID);
-                        if (SubTable != null && Details != null)
-                            Exec(cn, tr, "delete from " + SubTable + " where HInterID=" + oMain.HInterID);
+                        foreach (KeyValuePair<string, IList> oDetail in AllDetails())
+                            Exec(cn, tr, "delete from " + oDetail.Key + " where HInterID=" + oMain.HInterID);
                     }
                     else
                         oMain.HInterID = Write(cn, tr, MainTable, oMain, oMain.HInterID == 0, null);
-                    if (SubTable != null && Details != null)
+                    foreach (KeyValuePair<string, IList> oDetail in AllDetails())
                     {
                         int i = 0;
-                        foreach (object oSub in Details)
+                        foreach (object oSub in oDetail.Value)
                         {
                             i++;
                             SetField(oSub, "HInterID", oMain.HInterID);
                             FieldInfo fEntry = oSub.GetType().GetField("HEntryID");
                             if (fEntry != null && ClsPub.isLong(fEntry.GetValue(oSub)) == 0)
                                 SetField(oSub, "HEntryID", i);
-                            Write(cn, tr, SubTable, oSub, false, null);
+                            Write(cn, tr, oDetail.Key, oSub, false, null);
                         }
                     }
                     tr.Commit();
@@ -122,8 +136,10 @@ namespace DBUtility
 
         public bool DeleteBill(long lInterID, ref string sReturn)
         {
-            return Run(ref sReturn, (SubTable == null ? "" : "delete from " + SubTable + " where HInterID=" + lInterID + ";")
-                + "delete from " + MainTable + " where HInterID=" + lInterID);
+            string sql = SubTable == null ? "" : "delete from " + SubTable + " where HInterID=" + lInterID + ";";
+            foreach (KeyValuePair<string, IList> oDetail in OtherDetails)
+                sql += "delete from " + oDetail.Key + " where HInterID=" + lInterID + ";";
+            return Run(ref sReturn, sql + "delete from " + MainTable + " where HInterID=" + lInterID);
         }
         #endregion
 

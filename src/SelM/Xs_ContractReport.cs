@@ -264,6 +264,29 @@ namespace  SelM
         }
         private void Sub_ShowBill( )
         {
+            long lngId = 0;
+            if (grdMain.CurrentRow == null) return;
+            lngId = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (lngId == 0) return;
+            DAL.ClsXs_ContractBill oldBill = new DAL.ClsXs_ContractBill();
+            if (oldBill.ShowBill(lngId, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                Xs_ContractBill oFrm = new Xs_ContractBill();
+                oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.bsBrowsing;
+                oFrm.BillOld = oldBill;
+                oFrm.ShowDialog();
+                if (oFrm.BillChange)
+                {
+                    if (MessageBox.Show("单据列表已经发生变化,是否刷新", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+                    {
+                        timer1.Enabled = true;
+                    }
+                }
+            }
+            else
+            {
+                MessageBox.Show("单据未找到", "提示");
+            }
         }
 
         private void Total()
@@ -290,6 +313,16 @@ namespace  SelM
         {
             DBUtility.Xt_BaseBillFun.GraphicsGrid(grdMain);
         }
+
+        #region 打印设置
+        private void Sub_SetReport()
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + Name + ".grf");
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
 
 	}
 }

@@ -450,7 +450,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
+            ClsXs_ContractBill bill = new ClsXs_ContractBill();
             if (bill.CloseBill(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -474,7 +474,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
+            ClsXs_ContractBill bill = new ClsXs_ContractBill();
             if (bill.CancelClose(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -498,7 +498,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
+            ClsXs_ContractBill bill = new ClsXs_ContractBill();
             if (bill.Cancelltion(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -522,7 +522,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
+            ClsXs_ContractBill bill = new ClsXs_ContractBill();
             if (bill.AbandonCancelltion(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -578,6 +578,14 @@ namespace SelM
 
         }
 
+        #region 打印设置
+        private void Sub_SetReport(string sTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sTmp);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
 
 
     }

@@ -1009,7 +1009,7 @@ namespace SelM
         private void initGridSec()
         {
             grdMainSec.ColumnCount = 15;
-            Xt_BaseBillFun.initGridFst(grdMainSec, this.Name + "2");
+            Xt_BaseBillFun.initGridFst(grdMainSec, this.Name + "Sec");
 
             grdMainSec.Columns[SecHDateCol].HeaderText = "收款日期";
             grdMainSec.Columns[SecHMoneyCol].HeaderText = "原币金额";
@@ -1558,5 +1558,139 @@ namespace SelM
             oForm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
         }
+
+        #region 单据显示
+        /// <summary>
+        /// 显示单据：表头、表体与收款计划取自 BillOld，名称取自列表视图与币别资料
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            System.Data.DataSet ds;
+            System.Data.DataRow oRow;
+            SQLHelper.ClsCN oCN = new SQLHelper.ClsCN();
+            ClsGy_Currency_View oCur = new ClsGy_Currency_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            //名称取自列表视图（每个合同行一条）
+            ds = oCN.RunProcReturn("select * from h_v_Xs_ContractBillList where hmainid=" + BillOld.omodel.HInterID.ToString() + " order by hsubid", "h_v_Xs_ContractBillList", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            oSumGrid.Changelock = true;
+            oSumGridSec.Changelock = true;
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            dtpHContractDate.Value = BillOld.omodel.HContractDate;
+            txtHContractName.Text = BillOld.omodel.HContractName;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                oRow = ds.Tables[0].Rows[0];
+                txtHCusID.Text = ClsPub.isStrNull(oRow["客户"]);
+                txtHSSID.Text = ClsPub.isStrNull(oRow["结算方式"]);
+                txtHCurID.Text = ClsPub.isStrNull(oRow["币别"]);
+                txtHEmpID.Text = ClsPub.isStrNull(oRow["业务员"]);
+                txtHDeptID.Text = ClsPub.isStrNull(oRow["部门"]);
+            }
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            //签名栏
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            int i = 0;
+            foreach (ClsXs_ContractBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                System.Data.DataRow[] oRows = ds.Tables[0].Select("hsubid=" + oSub.HEntryID.ToString());
+                if (oRows.Length > 0)
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = ClsPub.isStrNull(oRows[0]["物料代码"]);
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = ClsPub.isStrNull(oRows[0]["物料名称"]);
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = ClsPub.isStrNull(oRows[0]["规格型号"]);
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = ClsPub.isStrNull(oRows[0]["计量单位代码"]);
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = ClsPub.isStrNull(oRows[0]["计量单位"]);
+                }
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty;
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice;
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney;
+                grdMain.Rows[i].Cells[HTaxRateCol].Value = oSub.HTaxRate;
+                grdMain.Rows[i].Cells[HTaxMoneyCol].Value = oSub.HTaxMoney;
+                grdMain.Rows[i].Cells[HlineTotalCol].Value = oSub.HlineTotal;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                i++;
+            }
+            //收款计划
+            i = 0;
+            foreach (ClsXs_ContractBillScheme oScheme in BillOld.DetailEmpColl)
+            {
+                if (i >= grdMainSec.RowCount - 1)
+                {
+                    grdMainSec.Rows.Add();
+                }
+                grdMainSec.Rows[i].Cells[SecHTagCol].Value = "*";
+                grdMainSec.Rows[i].Cells[SecHDateCol].Value = oScheme.HDate.ToShortDateString();
+                grdMainSec.Rows[i].Cells[SecHMoneyCol].Value = oScheme.HMoney;
+                grdMainSec.Rows[i].Cells[SecHCurIDCol].Value = oScheme.HCurID.ToString();
+                if (oCur.GetInfoByID(oScheme.HCurID))
+                {
+                    grdMainSec.Rows[i].Cells[SecHCurNumberCol].Value = oCur.omodel.HNumber;
+                    grdMainSec.Rows[i].Cells[SecHCurNameCol].Value = oCur.omodel.HName;
+                }
+                grdMainSec.Rows[i].Cells[SecHExRateCol].Value = oScheme.HExRate;
+                grdMainSec.Rows[i].Cells[SecHRemarkCol].Value = oScheme.HRemark;
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            oSumGridSec.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);//控制表体的合计行位置
+            Xt_BaseBillFun.SetSumGrid(oSumGridSec);
+            Sub_OperStatus();
+        }
+        #endregion
+
+        #region 打印设置
+        private void Sub_SetReport(string sTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
     }
 }
