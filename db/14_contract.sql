@@ -39,6 +39,20 @@ CREATE PROCEDURE h_p_Xs_ContractReport(
   IN HBEmp VARCHAR(50), IN HEEmp VARCHAR(50), IN HContractName VARCHAR(200), IN HBCur VARCHAR(50), IN HECur VARCHAR(50),
   IN HBDept VARCHAR(50), IN HEDept VARCHAR(50), IN HFlag INT)
 BEGIN
+  -- 未作废的订单、发货通知单、销售发票（普通与专用）行：1 订货，2 发货，3 开票
+  DROP TEMPORARY TABLE IF EXISTS t_ContractExec;
+  CREATE TEMPORARY TABLE t_ContractExec AS
+    SELECT 1 AS HKind, om.HCusID, om.HDate, os.HMaterID, os.HQty, os.HlineTotal FROM Xs_SeOrderBillSub os
+      JOIN Xs_SeOrderBillMain om ON om.HInterID=os.HInterID WHERE om.HDeleteMan=''
+    UNION ALL
+    SELECT 2, fm.HCusID, fm.HDate, fs.HMaterID, fs.HQty, 0 FROM Xs_SeOutStockBillSub fs
+      JOIN Xs_SeOutStockBillMain fm ON fm.HInterID=fs.HInterID WHERE fm.HDeleteMan=''
+    UNION ALL
+    SELECT 3, im.HCusID, im.HDate, isb.HMaterID, isb.HQty, isb.HlineTotal FROM Xs_InvoiceBillSub isb
+      JOIN Xs_InvoiceBillMain im ON im.HInterID=isb.HInterID WHERE im.HDeleteMan=''
+    UNION ALL
+    SELECT 3, im.HCusID, im.HDate, isb.HMaterID, isb.HQty, isb.HlineTotal FROM Xs_InvoiceSpecBillSub isb
+      JOIN Xs_InvoiceSpecBillMain im ON im.HInterID=isb.HInterID WHERE im.HDeleteMan='';
   SELECT x.*, x.合同数量-x.订货数量 AS 未订货数量, x.合同数量-x.发货数量 AS 未发货数量,
     x.合同数量-x.开票数量 AS 未开票数量, x.合同金额-x.开票金额 AS 未开票金额
   FROM (
@@ -47,28 +61,14 @@ BEGIN
       IFNULL(c.HName,'') AS 客户, IFNULL(e.HName,'') AS 业务员, IFNULL(d.HName,'') AS 部门, IFNULL(r.HName,'') AS 币别,
       IFNULL(t.HNumber,'') AS 物料代码, IFNULL(t.HName,'') AS 物料名称, IFNULL(t.HModel,'') AS 规格型号,
       IFNULL(u.HName,'') AS 计量单位, s.HQty AS 合同数量, s.HPrice AS 单价, s.HlineTotal AS 合同金额,
-      IFNULL((SELECT SUM(os.HQty) FROM Xs_SeOrderBillSub os JOIN Xs_SeOrderBillMain om ON om.HInterID=os.HInterID
-        WHERE om.HCusID=m.HCusID AND os.HMaterID=s.HMaterID AND om.HDeleteMan='' AND om.HDate>=m.HDate),0) AS 订货数量,
-      IFNULL((SELECT SUM(os.HlineTotal) FROM Xs_SeOrderBillSub os JOIN Xs_SeOrderBillMain om ON om.HInterID=os.HInterID
-        WHERE om.HCusID=m.HCusID AND os.HMaterID=s.HMaterID AND om.HDeleteMan='' AND om.HDate>=m.HDate),0) AS 订货金额,
-      IFNULL((SELECT SUM(fs.HQty) FROM Xs_SeOutStockBillSub fs JOIN Xs_SeOutStockBillMain fm ON fm.HInterID=fs.HInterID
-        WHERE fm.HCusID=m.HCusID AND fs.HMaterID=s.HMaterID AND fm.HDeleteMan='' AND fm.HDate>=m.HDate),0) AS 发货数量,
-      IFNULL((SELECT SUM(iv.HQty) FROM (
-          SELECT im.HCusID, im.HDate, im.HDeleteMan, isb.HMaterID, isb.HQty, isb.HlineTotal
-          FROM Xs_InvoiceBillSub isb JOIN Xs_InvoiceBillMain im ON im.HInterID=isb.HInterID
-          UNION ALL
-          SELECT im.HCusID, im.HDate, im.HDeleteMan, isb.HMaterID, isb.HQty, isb.HlineTotal
-          FROM Xs_InvoiceSpecBillSub isb JOIN Xs_InvoiceSpecBillMain im ON im.HInterID=isb.HInterID) iv
-        WHERE iv.HCusID=m.HCusID AND iv.HMaterID=s.HMaterID AND iv.HDeleteMan='' AND iv.HDate>=m.HDate),0) AS 开票数量,
-      IFNULL((SELECT SUM(iv.HlineTotal) FROM (
-          SELECT im.HCusID, im.HDate, im.HDeleteMan, isb.HMaterID, isb.HQty, isb.HlineTotal
-          FROM Xs_InvoiceBillSub isb JOIN Xs_InvoiceBillMain im ON im.HInterID=isb.HInterID
-          UNION ALL
-          SELECT im.HCusID, im.HDate, im.HDeleteMan, isb.HMaterID, isb.HQty, isb.HlineTotal
-          FROM Xs_InvoiceSpecBillSub isb JOIN Xs_InvoiceSpecBillMain im ON im.HInterID=isb.HInterID) iv
-        WHERE iv.HCusID=m.HCusID AND iv.HMaterID=s.HMaterID AND iv.HDeleteMan='' AND iv.HDate>=m.HDate),0) AS 开票金额
+      IFNULL(SUM(CASE WHEN ex.HKind=1 THEN ex.HQty END),0) AS 订货数量,
+      IFNULL(SUM(CASE WHEN ex.HKind=1 THEN ex.HlineTotal END),0) AS 订货金额,
+      IFNULL(SUM(CASE WHEN ex.HKind=2 THEN ex.HQty END),0) AS 发货数量,
+      IFNULL(SUM(CASE WHEN ex.HKind=3 THEN ex.HQty END),0) AS 开票数量,
+      IFNULL(SUM(CASE WHEN ex.HKind=3 THEN ex.HlineTotal END),0) AS 开票金额
     FROM Xs_ContractBillMain m
     JOIN Xs_ContractBillSub s ON s.HInterID=m.HInterID
+    LEFT JOIN t_ContractExec ex ON ex.HCusID=m.HCusID AND ex.HMaterID=s.HMaterID AND ex.HDate>=m.HDate
     LEFT JOIN Gy_Customer c ON c.HItemID=m.HCusID
     LEFT JOIN Gy_Employee e ON e.HItemID=m.HEmpID
     LEFT JOIN Gy_Department d ON d.HItemID=m.HDeptID
@@ -82,8 +82,10 @@ BEGIN
       AND (HContractName='' OR m.HContractName LIKE CONCAT('%',HContractName,'%'))
       AND (HBCur='' OR IFNULL(r.HNumber,'')>=HBCur) AND (HECur='' OR IFNULL(r.HNumber,'')<=HECur)
       AND (HBDept='' OR IFNULL(d.HNumber,'')>=HBDept) AND (HEDept='' OR IFNULL(d.HNumber,'')<=HEDept)
+    GROUP BY m.HInterID, s.HEntryID
   ) x
   ORDER BY x.单据号, x.hsubid;
+  DROP TEMPORARY TABLE t_ContractExec;
 END //
 DELIMITER ;
 
