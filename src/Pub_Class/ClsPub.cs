@@ -161,5 +161,20 @@ namespace Pub_Class
             return (ds == null ? DateTime.Now : isDate(ds.Tables[0].Rows[0][0])).ToString();
         }
         #endregion
+
+        #region 表格
+        /// <summary>
+        /// 按“隐藏列设置”（BLL.Gy_GridView_Hide）保存的结果隐藏列。
+        /// 列布局存于数据库表 Xt_GridLayout（键 sFormName），sAppPath 不再使用
+        /// </summary>
+        public static void HideGridView(DataGridView grd, string sFormName, string sAppPath)
+        {
+            foreach (DataRow r in DBUtility.Xt_BaseBillFun.ReadLayout(sFormName).Rows)
+            {
+                DataGridViewColumn c = DBUtility.Xt_BaseBillFun.FindCol(grd, isStrNull(r["HColName"]));
+                if (c != null && isInt(r["HHide"]) == 1) c.Visible = false;
+            }
+        }
+        #endregion
     }
 }
