@@ -28,6 +28,8 @@ namespace SelM
             //销售发票与专用发票
 
             //销售合同
+            AddEntry("销售合同", "销售合同列表", () => new Xs_ContractBillList());
+            AddEntry("销售合同", "销售合同执行情况", () => new Xs_ContractReport());
 
             //销售计划与执行
 
