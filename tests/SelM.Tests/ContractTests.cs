@@ -125,6 +125,21 @@ namespace SelM.Tests
         }
 
         [Fact]
+        public void ContractBill_SchemeDateIsPickedFromTheCalendarWithF7()
+        {
+            Xs_ContractBill f = NewBillForm();
+            DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
+            Dialogs.Answer(() => Reflect.Call(f, "Sub_GridKeySec", (int)Keys.F7, 0, (int)Xs_ContractBill.SecHDateCol, oEdit), d =>
+            {
+                ((BLL.FrmMonthCalendar)d).MC1.SetDate(new DateTime(2027, 2, 28));
+                return false;
+            });
+            Assert.Equal("2027/2/28", Reflect.Get<DataGridView>(f, "grdMainSec").Rows[0].Cells[Xs_ContractBill.SecHDateCol].Value);
+            Assert.Equal("2027/2/28", oEdit.Text);
+            f.Close();
+        }
+
+        [Fact]
         public void ContractBill_CopySavesANewBillWithTheSameLinesAndScheme()
         {
             Xs_ContractBill f = NewBillForm();
