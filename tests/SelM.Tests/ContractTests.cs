@@ -140,6 +140,19 @@ namespace SelM.Tests
         }
 
         [Fact]
+        public void ContractBill_PrintPreviewGivesHeadAndLines()
+        {
+            Xs_ContractBill f = NewBillForm();
+            string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
+            EnterAndSave(f, "合同" + sBillNo);
+            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d => { ((Button)d.Controls["cmdOK"]).PerformClick(); return true; });
+            string sOut = System.IO.File.ReadAllText(ClsPub.AppPath + "/Report/1400/销售合同.grf.preview.txt");
+            Assert.Contains("单据号=" + sBillNo, sOut);
+            Assert.Contains("M002\t闸阀", sOut);
+            f.Close();
+        }
+
+        [Fact]
         public void ContractBill_CopySavesANewBillWithTheSameLinesAndScheme()
         {
             Xs_ContractBill f = NewBillForm();
