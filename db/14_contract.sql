@@ -6,8 +6,9 @@ CREATE OR REPLACE VIEW h_v_Xs_ContractBillList AS
 SELECT m.HInterID AS hmainid, s.HEntryID AS hsubid, '1400' AS 单据类型, m.HBillNo AS 单据号, m.HDate AS 日期,
   m.HContractName AS 合同名称, m.HContractDate AS 合同日期,
   m.HCusID, IFNULL(c.HNumber,'') AS 客户代码, IFNULL(c.HName,'') AS 客户,
-  m.HDeptID, IFNULL(d.HName,'') AS 部门, m.HEmpID, IFNULL(e.HName,'') AS 业务员,
-  m.HCurID, IFNULL(r.HName,'') AS 币别, m.HExRate AS 汇率, m.HSSID, IFNULL(ss.HName,'') AS 结算方式,
+  m.HDeptID, IFNULL(d.HNumber,'') AS 部门代码, IFNULL(d.HName,'') AS 部门,
+  m.HEmpID, IFNULL(e.HNumber,'') AS 业务员代码, IFNULL(e.HName,'') AS 业务员,
+  m.HCurID, IFNULL(r.HNumber,'') AS 币别代码, IFNULL(r.HName,'') AS 币别, m.HExRate AS 汇率, m.HSSID, IFNULL(ss.HName,'') AS 结算方式,
   m.HAddress AS 交货地址, m.HExplanation AS 摘要, m.HInnerBillNo AS 内部单号, m.HRemark AS 表头备注,
   s.HMaterID AS hmaterid, IFNULL(t.HNumber,'') AS 物料代码, IFNULL(t.HName,'') AS 物料名称, IFNULL(t.HModel,'') AS 规格型号,
   s.HUnitID, IFNULL(u.HNumber,'') AS 计量单位代码, IFNULL(u.HName,'') AS 计量单位,
@@ -28,7 +29,7 @@ LEFT JOIN Gy_SettleStyle ss ON ss.HItemID=m.HSSID
 LEFT JOIN Gy_Material t ON t.HItemID=s.HMaterID
 LEFT JOIN Gy_Unit u ON u.HItemID=s.HUnitID;
 
--- 销售合同执行情况：每个未作废合同行，对照同一客户、同一物料自合同日期（单据日期）起未作废的
+-- 销售合同执行情况：列表视图中每个未作废合同行，对照同一客户、同一物料自合同日期（单据日期）起未作废的
 -- 销售订单、发货通知单、销售发票（普通与专用）的数量与金额，及未完成部分
 -- 参数：日期起止（合同单据日期），物料、客户、业务员的代码范围，合同名称（包含即可），币别、部门的代码范围（空为不限），
 -- 末一参数调用方固定传 3（不用）
@@ -56,33 +57,23 @@ BEGIN
   SELECT x.*, x.合同数量-x.订货数量 AS 未订货数量, x.合同数量-x.发货数量 AS 未发货数量,
     x.合同数量-x.开票数量 AS 未开票数量, x.合同金额-x.开票金额 AS 未开票金额
   FROM (
-    SELECT m.HInterID AS hmainid, s.HEntryID AS hsubid, m.HBillNo AS 单据号, m.HDate AS 日期,
-      m.HContractName AS 合同名称, m.HContractDate AS 合同日期,
-      IFNULL(c.HName,'') AS 客户, IFNULL(e.HName,'') AS 业务员, IFNULL(d.HName,'') AS 部门, IFNULL(r.HName,'') AS 币别,
-      IFNULL(t.HNumber,'') AS 物料代码, IFNULL(t.HName,'') AS 物料名称, IFNULL(t.HModel,'') AS 规格型号,
-      IFNULL(u.HName,'') AS 计量单位, s.HQty AS 合同数量, s.HPrice AS 单价, s.HlineTotal AS 合同金额,
+    SELECT v.hmainid, v.hsubid, v.单据号, v.日期, v.合同名称, v.合同日期, v.客户, v.业务员, v.部门, v.币别,
+      v.物料代码, v.物料名称, v.规格型号, v.计量单位, v.数量 AS 合同数量, v.单价, v.价税合计 AS 合同金额,
       IFNULL(SUM(CASE WHEN ex.HKind=1 THEN ex.HQty END),0) AS 订货数量,
-      IFNULL(SUM(CASE WHEN ex.HKind=1 THEN ex.HlineTotal END),0) AS 订货金额,
+      ROUND(IFNULL(SUM(CASE WHEN ex.HKind=1 THEN ex.HlineTotal END),0),2) AS 订货金额,
       IFNULL(SUM(CASE WHEN ex.HKind=2 THEN ex.HQty END),0) AS 发货数量,
       IFNULL(SUM(CASE WHEN ex.HKind=3 THEN ex.HQty END),0) AS 开票数量,
-      IFNULL(SUM(CASE WHEN ex.HKind=3 THEN ex.HlineTotal END),0) AS 开票金额
-    FROM Xs_ContractBillMain m
-    JOIN Xs_ContractBillSub s ON s.HInterID=m.HInterID
-    LEFT JOIN t_ContractExec ex ON ex.HCusID=m.HCusID AND ex.HMaterID=s.HMaterID AND ex.HDate>=m.HDate
-    LEFT JOIN Gy_Customer c ON c.HItemID=m.HCusID
-    LEFT JOIN Gy_Employee e ON e.HItemID=m.HEmpID
-    LEFT JOIN Gy_Department d ON d.HItemID=m.HDeptID
-    LEFT JOIN Gy_Currency r ON r.HItemID=m.HCurID
-    LEFT JOIN Gy_Material t ON t.HItemID=s.HMaterID
-    LEFT JOIN Gy_Unit u ON u.HItemID=s.HUnitID
-    WHERE m.HDeleteMan='' AND m.HDate BETWEEN HBDate AND HEDate
-      AND (HBMater='' OR IFNULL(t.HNumber,'')>=HBMater) AND (HEMater='' OR IFNULL(t.HNumber,'')<=HEMater)
-      AND (HBCus='' OR IFNULL(c.HNumber,'')>=HBCus) AND (HECus='' OR IFNULL(c.HNumber,'')<=HECus)
-      AND (HBEmp='' OR IFNULL(e.HNumber,'')>=HBEmp) AND (HEEmp='' OR IFNULL(e.HNumber,'')<=HEEmp)
-      AND (HContractName='' OR m.HContractName LIKE CONCAT('%',HContractName,'%'))
-      AND (HBCur='' OR IFNULL(r.HNumber,'')>=HBCur) AND (HECur='' OR IFNULL(r.HNumber,'')<=HECur)
-      AND (HBDept='' OR IFNULL(d.HNumber,'')>=HBDept) AND (HEDept='' OR IFNULL(d.HNumber,'')<=HEDept)
-    GROUP BY m.HInterID, s.HEntryID
+      ROUND(IFNULL(SUM(CASE WHEN ex.HKind=3 THEN ex.HlineTotal END),0),2) AS 开票金额
+    FROM h_v_Xs_ContractBillList v
+    LEFT JOIN t_ContractExec ex ON ex.HCusID=v.HCusID AND ex.HMaterID=v.hmaterid AND ex.HDate>=v.日期
+    WHERE v.作废人='' AND v.日期 BETWEEN HBDate AND HEDate
+      AND (HBMater='' OR v.物料代码>=HBMater) AND (HEMater='' OR v.物料代码<=HEMater)
+      AND (HBCus='' OR v.客户代码>=HBCus) AND (HECus='' OR v.客户代码<=HECus)
+      AND (HBEmp='' OR v.业务员代码>=HBEmp) AND (HEEmp='' OR v.业务员代码<=HEEmp)
+      AND (HContractName='' OR v.合同名称 LIKE CONCAT('%',HContractName,'%'))
+      AND (HBCur='' OR v.币别代码>=HBCur) AND (HECur='' OR v.币别代码<=HECur)
+      AND (HBDept='' OR v.部门代码>=HBDept) AND (HEDept='' OR v.部门代码<=HEDept)
+    GROUP BY v.hmainid, v.hsubid
   ) x
   ORDER BY x.单据号, x.hsubid;
   DROP TEMPORARY TABLE t_ContractExec;
