@@ -145,7 +145,12 @@ namespace SelM.Tests
             Xs_ContractBill f = NewBillForm();
             string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             EnterAndSave(f, "合同" + sBillNo);
-            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d => { ((Button)d.Controls["cmdOK"]).PerformClick(); return true; });
+            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d =>
+            {
+                if (!(d is BLL.Gy_OpenTmp)) return false;
+                ((Button)d.Controls["cmdOK"]).PerformClick();
+                return true;
+            });
             string sOut = System.IO.File.ReadAllText(ClsPub.AppPath + "/Report/1400/销售合同.grf.preview.txt");
             Assert.Contains("单据号=" + sBillNo, sOut);
             Assert.Contains("M002\t闸阀", sOut);
