@@ -2471,5 +2471,90 @@ namespace SelM
                 this.Report.Print(true);
             }
         }
+
+        #region "单据显示"
+
+        /// <summary>
+        /// 按 BillOld.omodel.HInterID 重读单据并显示；名称取自列表视图
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (!this.BillOld.ShowBill(this.BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            System.Data.DataSet ds = new SQLHelper.ClsCN().RunProcReturn("select * from h_v_Xs_SellPlanBillList where hmainid=" + this.BillOld.omodel.HInterID + " order by hsubid", "h_v_Xs_SellPlanBillList", ref ClsPub.sExeReturnInfo);
+            if (ds == null || ds.Tables[0].Rows.Count == 0)
+            {
+                MessageBox.Show("单据未找到!" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            System.Data.DataTable oTable = ds.Tables[0];
+            this.Sub_ClearBill();
+            //表头
+            this.txtHBillNo.Text = this.BillOld.omodel.HBillNo;
+            this.dtpHDate.Value = this.BillOld.omodel.HDate;
+            this.txtHDeptID.Tag = this.BillOld.omodel.HDeptID.ToString();
+            this.txtHDeptID.Text = oTable.Rows[0]["部门名称"].ToString();
+            this.txtHEmpID.Tag = this.BillOld.omodel.HEmpID.ToString();
+            this.txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
+            this.txtHCurID.Tag = this.BillOld.omodel.HCurID.ToString();
+            this.txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
+            this.txtHExRate.Text = this.BillOld.omodel.HExRate.ToString();
+            this.txtHExplanation.Text = this.BillOld.omodel.HExplanation;
+            this.txtHInnerBillNo.Text = this.BillOld.omodel.HInnerBillNo;
+            this.txtHRemark.Text = this.BillOld.omodel.HRemark;
+            //制单、审核、关闭、作废、修改
+            this.txtHMaker.Text = this.BillOld.omodel.HMaker;
+            this.txtHMakeDate.Text = this.BillOld.omodel.HMakeDate;
+            this.txtHChecker.Text = this.BillOld.omodel.HChecker;
+            this.txtHCheckDate.Text = this.BillOld.omodel.HCheckDate;
+            this.txtHCloseMan.Text = this.BillOld.omodel.HCloseMan;
+            this.txtHCloseDate.Text = this.BillOld.omodel.HCloseDate;
+            this.txtHDeleteMan.Text = this.BillOld.omodel.HDeleteMan;
+            this.txtHDeleteDate.Text = this.BillOld.omodel.HDeleteDate;
+            this.txtHUpDater.Text = this.BillOld.omodel.HUpDater;
+            this.txtHUpDateDate.Text = this.BillOld.omodel.HUpDateDate;
+            //表体（关联数量为已执行数量）
+            this.oSumGrid.Changelock = true;
+            int i = 0;
+            foreach (ClsXs_SellPlanBillSub BillSub in this.BillOld.DetailColl)
+            {
+                System.Data.DataRow[] oRows = oTable.Select("hsubid=" + BillSub.HEntryID);
+                if (i >= this.grdMain.RowCount)
+                {
+                    this.grdMain.Rows.Add();
+                }
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HTagCol].Value = "*";
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HMaterIDCol].Value = BillSub.HMaterID.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HMaterNumberCol].Value = oRows[0]["产品代码"].ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HMaterNameCol].Value = oRows[0]["产品名称"].ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HMaterModelCol].Value = oRows[0]["规格型号"].ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HUnitIDCol].Value = BillSub.HUnitID.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HUnitNumberCol].Value = oRows[0]["单位代码"].ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HUnitNameCol].Value = oRows[0]["单位名称"].ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HQtyCol].Value = BillSub.HQty.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HPriceCol].Value = BillSub.HPrice.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HMoneyCol].Value = BillSub.HMoney.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HRemarkCol].Value = BillSub.HRemark;
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HSourceInterIDCol].Value = BillSub.HSourceInterID.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HSourceEntryIDCol].Value = BillSub.HSourceEntryID.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HSourceBillNoCol].Value = BillSub.HSourceBillNo;
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HSourceBillTypeCol].Value = BillSub.HSourceBillType;
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HRelationQtyCol].Value = oRows[0]["关联数量"].ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HRelationMoneyCol].Value = BillSub.HRelationMoney.ToString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HCloseManCol].Value = BillSub.HCloseMan;
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HEntryCloseDateCol].Value = BillSub.HEntryCloseDate.ToShortDateString();
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HCloseTypeCol].Value = BillSub.HCloseType;
+                this.grdMain.Rows[i].Cells[Xs_SellPlanBill.HEntryIDCol].Value = BillSub.HEntryID.ToString();
+                i++;
+            }
+            this.oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
+            this.Sub_OperStatus();
+        }
+
+        #endregion "单据显示"
     }
 }

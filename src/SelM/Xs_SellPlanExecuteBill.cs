@@ -88,7 +88,7 @@ namespace SelM
         private void Sub_EditBill()
         {
             string sErrInfo = "";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID,out sErrInfo))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID,ref sErrInfo))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
@@ -103,7 +103,7 @@ namespace SelM
                 MessageBox.Show("此单据处于不可编辑状态，不允许修改", "提示");
                 return;
             }
-            if (!Xt_BaseBillFun.Fun_AllowEditBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowEditBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许修改", "提示");
                 return;
@@ -124,7 +124,7 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sErrInfo))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
@@ -139,7 +139,7 @@ namespace SelM
                 MessageBox.Show("此单据处于不可删除状态，不允许删除", "提示");
                 return;
             }
-            if (!Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许删除", "提示");
                 return;
@@ -147,7 +147,7 @@ namespace SelM
 
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
@@ -245,7 +245,7 @@ namespace SelM
         {
             BillStatus = ClsPub.Enum_BillStatus.bsBrowse;
             BillOld = new ClsXs_SellPlanExecuteBill();
-            if (BillOld.GetFirstBill(out ClsPub.sExeReturnInfo))
+            if (BillOld.GetFirstBill(ref ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
                 return;
@@ -260,7 +260,7 @@ namespace SelM
         {
 
             BillStatus = ClsPub.Enum_BillStatus.bsBrowse;
-            if (BillOld.GetPrevousBill(out  ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetPrevousBill(ref  ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -269,7 +269,7 @@ namespace SelM
         private void Sub_Next()
         {
             BillStatus = ClsPub.Enum_BillStatus.bsBrowse;
-            if (BillOld.GetNextBill(out  ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetNextBill(ref  ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -279,7 +279,7 @@ namespace SelM
         {
             BillStatus = ClsPub.Enum_BillStatus.bsBrowse;
             BillOld = new ClsXs_SellPlanExecuteBill();
-            if (BillOld.GetLastBill(out ClsPub.sExeReturnInfo))
+            if (BillOld.GetLastBill(ref ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
             }
@@ -292,12 +292,12 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许审核", "提示");
                 return;
             }
-            if (BillOld.CheckBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -318,12 +318,12 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许反审核", "提示");
                 return;
             }
-            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -343,12 +343,12 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许关闭", "提示");
                 return;
             }
-            if (BillOld.CloseBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -368,12 +368,12 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许恢复", "提示");
                 return;
             }
-            if (BillOld.CancelClose(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -393,12 +393,12 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许作废", "提示");
                 return;
             }
-            if (BillOld.Cancelltion(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -418,12 +418,12 @@ namespace SelM
                 return;
             }
             string sErrInfo = "";
-            if (!Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo + "，不允许恢复正常", "提示");
                 return;
             }
-            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 //BillChange为true表示单据状态改变,回到单据管理窗体,重读数据,刷新界面。
                 BillChange = true;
@@ -522,7 +522,7 @@ namespace SelM
             
             BillStatus = ClsPub.Enum_BillStatus.bsAdd;
             Sub_OperStatus();
-            txtHBillNo.Text = ClsPub.CreateBillCode(this.BillNew.BillType, out ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(this.BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
             txtHMaker.Text = ClsPub.CurUserName;
@@ -576,7 +576,7 @@ namespace SelM
             BillStatus = ClsPub.Enum_BillStatus.bsAdd;
             Sub_OperStatus();
             Sub_ClearBill();
-            txtHBillNo.Text = ClsPub.CreateBillCode(this.BillNew.BillType, out ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(this.BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
@@ -751,7 +751,7 @@ namespace SelM
             }
             
             //单据号重复
-            if (BillNew.IsExistBillNo(out ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus,this.BillOld.omodel.HInterID))
+            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus,this.BillOld.omodel.HInterID))
             {
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
@@ -796,11 +796,11 @@ namespace SelM
                 BillNew.omodel.HInterID = this.BillOld.omodel.HInterID;
             }
             //会计年期
-            int iHYear;
-            int iHPeriod;
+            int iHYear = 0;
+            int iHPeriod = 0;
             string sErrInfo = "";
 
-            if (!Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, out iHYear, out iHPeriod, out sErrInfo))
+            if (!Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, ref iHYear, ref iHPeriod, ref sErrInfo))
             {
                 MessageBox.Show(sErrInfo, "提示");
                 return false;
@@ -848,7 +848,7 @@ namespace SelM
             }
             if (BillStatus == ClsPub.Enum_BillStatus.bsAdd)
             {
-                if (!BillNew.AddBill(out ClsPub.sExeReturnInfo))
+                if (!BillNew.AddBill(ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("保存失败!原因:" + ClsPub.sExeReturnInfo, "提示");
                     return false;
@@ -856,7 +856,7 @@ namespace SelM
             }
             else
             {
-                if (!BillNew.ModifyBill(BillNew.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (!BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("保存失败!原因:" + ClsPub.sExeReturnInfo, "提示");
                     return false;
@@ -1263,5 +1263,88 @@ namespace SelM
             this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["hbilltype"].ToString();
             this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
         }
+
+        #region 单据显示
+        //按 BillOld.omodel.HInterID 重读单据并显示,名称取自列表视图
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            ClsCN oCN = new ClsCN();
+            DataSet ds = oCN.RunProcReturn("select * from h_v_Xs_SellPlanExecuteBillList where hmainid=" + BillOld.omodel.HInterID + " order by hsubid", "h_v_Xs_SellPlanExecuteBillList", ref ClsPub.sExeReturnInfo);
+            if (ds == null || ds.Tables[0].Rows.Count == 0)
+            {
+                MessageBox.Show("单据未找到!" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            DataTable oTable = ds.Tables[0];
+            Sub_ClearBill();
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHDeptID.Text = oTable.Rows[0]["部门名称"].ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            //制单、审核、关闭、作废、修改
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            oSumGrid.Changelock = true;
+            int i = 0;
+            foreach (ClsXs_SellPlanExecuteBillSub oSub in BillOld.DetailColl)
+            {
+                DataRow[] oRows = oTable.Select("hsubid=" + oSub.HEntryID);
+                if (i >= grdMain.RowCount)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                grdMain.Rows[i].Cells[HMaterNumberCol].Value = oRows[0]["产品代码"].ToString();
+                grdMain.Rows[i].Cells[HMaterNameCol].Value = oRows[0]["产品名称"].ToString();
+                grdMain.Rows[i].Cells[HMaterModelCol].Value = oRows[0]["规格型号"].ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                grdMain.Rows[i].Cells[HUnitNumberCol].Value = oRows[0]["单位代码"].ToString();
+                grdMain.Rows[i].Cells[HUnitNameCol].Value = oRows[0]["单位名称"].ToString();
+                grdMain.Rows[i].Cells[HPlanQtyCol].Value = oSub.HPlanQty.ToString();
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty.ToString();
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice.ToString();
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney.ToString();
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        #endregion
     }
 }
