@@ -2556,5 +2556,20 @@ namespace SelM
         }
 
         #endregion "单据显示"
+
+        #region "报表设置"
+
+        /// <summary>
+        /// 载入打印模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            this.Report = new GridppReport();
+            this.Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            this.Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(this.ReportBeforePostRecord);
+            this.Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(this.ReportFetchRecordByDataTable);
+        }
+
+        #endregion "报表设置"
     }
 }

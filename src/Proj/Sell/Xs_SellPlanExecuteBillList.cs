@@ -524,7 +524,15 @@ namespace SelM
 
         }
 
+        #region 报表设置
 
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            this.Report = new GridppReport();
+            this.Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            this.Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
 
+        #endregion
     }
 }

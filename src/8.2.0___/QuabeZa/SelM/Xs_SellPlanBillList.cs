@@ -502,5 +502,14 @@ namespace SelM
         {
 
         }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            //载入打印模板并挂上取数事件
+            //+++++++++++++++++++++++++++++++++++++++++
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }
