@@ -30,6 +30,8 @@ namespace SelM
             //销售合同
 
             //销售计划与执行
+            AddEntry("销售计划与执行", "销售计划列表", () => new Xs_SellPlanBillList());
+            AddEntry("销售计划与执行", "销售计划执行列表", () => new Xs_SellPlanExecuteBillList());
 
             //客户状态、信用额度变更与月度人均产值
 
