@@ -32,6 +32,8 @@ namespace SelM
             //销售计划与执行
 
             //客户状态、信用额度变更与月度人均产值
+            AddEntry("客户变更与人均产值", "客户状态变更列表", () => new PlanM.Xs_CusStatusChangeBillList());
+            AddEntry("客户变更与人均产值", "客户信用额度申请单列表", () => new Xs_CusRatingChangeBillList());
 
             //客户与应收报表
 

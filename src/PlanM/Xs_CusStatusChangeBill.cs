@@ -664,9 +664,9 @@ namespace PlanM
             for (Ty = 0; Ty <= grdMain.RowCount - 1; Ty++)
             {
                 Model.ClsXs_CusStatusChangeBillSub pp = new Model.ClsXs_CusStatusChangeBillSub();
-                if (ClsPub.isLong(grdMain.Rows[Ty].Cells[HRemarkCol].Value) != 0)
+                if (ClsPub.isStrNull(grdMain.Rows[Ty].Cells[HRemarkCol].Value).Trim() != "")
                 {
-                    pp.HEntryID = Ty;
+                    pp.HEntryID = Ty + 1;
                     pp.HRemark = ClsPub.isStrNull(grdMain.Rows[Ty].Cells[HRemarkCol].Value);
                     pp.HSourceInterID = ClsPub.isLong(grdMain.Rows[Ty].Cells[HSourceInterIDCol].Value);
                     pp.HSourceEntryID = ClsPub.isLong(grdMain.Rows[Ty].Cells[HSourceEntryIDCol].Value);
@@ -941,5 +941,78 @@ namespace PlanM
                 txtHEmpID.Tag = "0";
             }
         }
+
+        #region 显示单据
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Customer_View CView = new DAL.ClsGy_Customer_View();
+            DAL.ClsGy_Employee_View EView = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View DView = new DAL.ClsGy_Department_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+
+            Sub_ClearBill();
+            oSumGrid.Changelock = true;
+
+            /*表头*/
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            if (CView.GetInfoByID(BillOld.omodel.HCusID))
+            {
+                txtHCusID.Text = CView.oModel.HName;
+                txtHCusID.Tag = CView.oModel.HItemID.ToString();
+            }
+            if (EView.GetInfoByID(BillOld.omodel.HEmpID))
+            {
+                txtHEmpID.Text = EView.oModel.HName;
+                txtHEmpID.Tag = EView.oModel.HItemID.ToString();
+            }
+            if (DView.GetInfoByID(BillOld.omodel.HDeptID))
+            {
+                txtHDeptID.Text = DView.oModel.HName;
+                txtHDeptID.Tag = DView.oModel.HItemID.ToString();
+            }
+            cmbHOldStatus.Text = BillOld.omodel.HOldStatus;
+            cmbHNewStatus.Text = BillOld.omodel.HNewStatus;
+            txtHReason.Text = BillOld.omodel.HReason;
+
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            /*表身*/
+            Int32 Ty = 0;
+            foreach (Model.ClsXs_CusStatusChangeBillSub pp in BillOld.DetailColl)
+            {
+                if (Ty >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[Ty].Cells[HTagCol].Value = "*";
+                grdMain.Rows[Ty].Cells[HRemarkCol].Value = pp.HRemark;
+                grdMain.Rows[Ty].Cells[HSourceInterIDCol].Value = pp.HSourceInterID.ToString();
+                grdMain.Rows[Ty].Cells[HSourceEntryIDCol].Value = pp.HSourceEntryID.ToString();
+                grdMain.Rows[Ty].Cells[HSourceBillNoCol].Value = pp.HSourceBillNo;
+                grdMain.Rows[Ty].Cells[HSourceBillTypeCol].Value = pp.HSourceBillType;
+                grdMain.Rows[Ty].Cells[HRelationQtyCol].Value = pp.HRelationQty;
+                grdMain.Rows[Ty].Cells[HRelationMoneyCol].Value = pp.HRelationMoney;
+                Ty++;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        #endregion
     }
 }

@@ -489,7 +489,7 @@ namespace  SelM
             }
             lngID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_MonthAvgValueBill oBill = new DAL.ClsXs_MonthAvgValueBill();
             if (oBill.CloseBill(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -514,7 +514,7 @@ namespace  SelM
             }
             lngID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_MonthAvgValueBill oBill = new DAL.ClsXs_MonthAvgValueBill();
             if (oBill.CancelClose(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -538,7 +538,7 @@ namespace  SelM
             }
             lngID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_MonthAvgValueBill oBill = new DAL.ClsXs_MonthAvgValueBill();
             if (oBill.Cancelltion(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -562,7 +562,7 @@ namespace  SelM
             }
             lngID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_MonthAvgValueBill oBill = new DAL.ClsXs_MonthAvgValueBill();
             if (oBill.AbandonCancelltion(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -611,6 +611,13 @@ namespace  SelM
         private void 撤销作废ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Sub_AbandonCancelltion();
+        }
+
+        void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
       

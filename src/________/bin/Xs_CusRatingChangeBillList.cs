@@ -462,7 +462,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oTempBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_CusRatingChangeBill oTempBill = new DAL.ClsXs_CusRatingChangeBill();
             if (oTempBill.CloseBill(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -492,7 +492,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oTempBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_CusRatingChangeBill oTempBill = new DAL.ClsXs_CusRatingChangeBill();
             if (oTempBill.CancelClose(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -521,7 +521,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oTempBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_CusRatingChangeBill oTempBill = new DAL.ClsXs_CusRatingChangeBill();
             if (oTempBill.Cancelltion(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -549,7 +549,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oTempBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_CusRatingChangeBill oTempBill = new DAL.ClsXs_CusRatingChangeBill();
             if (oTempBill.AbandonCancelltion(ID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -617,6 +617,14 @@ namespace SelM
         private void 撤销作废ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             Sub_AbandonCancelltion();
+        }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            //载入打印模板，挂上取数事件
+            this.Report = new GridppReport();
+            this.Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            this.Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
         /// <summary>

@@ -1293,5 +1293,104 @@ namespace SelM
                 grdMain.Rows[i].Cells[HAvgValue2Col].Value = "";
             }
         }
+
+        #region ************单据显示*******************
+        //显示单据
+        public void Sub_ShowBill()
+        {
+            DataSet oDataSet;
+            ClsCN oCN = new ClsCN();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            //产值项目名称
+            oDataSet = oCN.RunProcReturn("select * from Gy_Value", "Gy_Value", ref ClsPub.sExeReturnInfo);
+            if (oDataSet == null)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+
+            Sub_ClearBill();
+            oSumGrid.Changelock = true;
+
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            if (cmbYear.FindStringExact(BillOld.omodel.HYear.ToString()) < 0)
+            {
+                cmbYear.Items.Add(BillOld.omodel.HYear);
+            }
+            cmbYear.Text = BillOld.omodel.HYear.ToString();
+            cmbPeriod.Text = BillOld.omodel.HPeriod.ToString();
+            txtHQty.Text = BillOld.omodel.HQty.ToString();
+            txtHRate.Text = BillOld.omodel.HRate.ToString();
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            //表体
+            int i = 0;
+            foreach (ClsXs_MonthAvgValueBillSub omodelB in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HValueIDCol].Value = omodelB.HValueID;
+                DataRow[] oRows = oDataSet.Tables[0].Select("HItemID=" + omodelB.HValueID.ToString());
+                if (oRows.Length > 0)
+                {
+                    grdMain.Rows[i].Cells[HValueNameCol].Value = ClsPub.isStrNull(oRows[0]["HName"]);
+                }
+                grdMain.Rows[i].Cells[HSumValueCol].Value = omodelB.HSumValue;
+                grdMain.Rows[i].Cells[HQty_JJGCol].Value = omodelB.HQty_JJG;
+                grdMain.Rows[i].Cells[HQty_ZPCol].Value = omodelB.HQty_ZP;
+                grdMain.Rows[i].Cells[HQty_CJJSCol].Value = omodelB.HQty_CJJS;
+                grdMain.Rows[i].Cells[HQty_ZZYBCol].Value = omodelB.HQty_ZZYB;
+                grdMain.Rows[i].Cells[HQty_ZZSBCol].Value = omodelB.HQty_ZZSB;
+                grdMain.Rows[i].Cells[HQty_BMCLCol].Value = omodelB.HQty_BMCL;
+                grdMain.Rows[i].Cells[HQty_CKCol].Value = omodelB.HQty_CK;
+                grdMain.Rows[i].Cells[HQty_JHCol].Value = omodelB.HQty_JH;
+                grdMain.Rows[i].Cells[HQty_JYCol].Value = omodelB.HQty_JY;
+                grdMain.Rows[i].Cells[HQty_JSCol].Value = omodelB.HQty_JS;
+                grdMain.Rows[i].Cells[HQty_GYCol].Value = omodelB.HQty_GY;
+                grdMain.Rows[i].Cells[HlineTotalCol].Value = omodelB.HlineTotal;
+                grdMain.Rows[i].Cells[HAvgValueCol].Value = omodelB.HAvgValue;
+                grdMain.Rows[i].Cells[HQty_GLFTCol].Value = omodelB.HQty_GLFT;
+                grdMain.Rows[i].Cells[HSumTotalCol].Value = omodelB.HSumTotal;
+                grdMain.Rows[i].Cells[HAvgValue2Col].Value = omodelB.HAvgValue2;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = omodelB.HRemark;
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        #endregion
+
+        #region ************打印设置*******************
+        //载入打印模板，挂上取数事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
     }
 }

@@ -458,5 +458,16 @@ namespace PlanM
         {
             DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
+
+        /// <summary>
+        /// 载入打印模板，挂上取数事件
+        /// </summary>
+        /// <param name="sOpenTmp"></param>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            this.Report = new grproLib.GridppReport();
+            this.Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            this.Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }

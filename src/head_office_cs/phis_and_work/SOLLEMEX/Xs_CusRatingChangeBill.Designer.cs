@@ -2613,5 +2613,16 @@ namespace SelM
             HideForm.ShowDialog();
             Pub_Class.ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
         }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            /// <summary>
+            /// 载入打印模板，挂上取数事件
+            /// </summary>
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
 	}
 }

@@ -1,0 +1,41 @@
+using System;
+
+namespace Model
+{
+    /// <summary>
+    /// 月度人均产值表表体（Xs_MonthAvgValueBillSub）：每个产值项目一行
+    /// </summary>
+    public class ClsXs_MonthAvgValueBillSub
+    {
+        public long HInterID;
+        public int HEntryID;
+        public string HRemark = "";
+        public long HSourceInterID;//源单主内码
+        public long HSourceEntryID;//源单子内码
+        public string HSourceBillNo = "";//源单单号
+        public string HSourceBillType = "";//源单类型
+        public double HRelationQty;//关联数量
+        public double HRelationMoney;//关联金额
+        public string HCloseMan = "";//行关闭人
+        public DateTime HEntryCloseDate;//行关闭时间
+        public bool HCloseType;//手工关闭
+        public long HValueID;//产值项目（Gy_Value）
+        public double HSumValue;//总产值
+        public double HQty_JJG;//机加工人数
+        public double HQty_ZP;//装配人数
+        public double HQty_CJJS;//车间计时人数
+        public double HQty_ZZYB;//制造一部人数
+        public double HQty_ZZSB;//制造三部人数
+        public double HQty_BMCL;//表面处理车间人数
+        public double HQty_CK;//仓库人数
+        public double HQty_JH;//计划人数
+        public double HQty_JY;//检验人数
+        public double HQty_JS;//技术人员人数
+        public double HQty_GY;//工艺人员人数
+        public double HlineTotal;//小计人数
+        public double HAvgValue;//月人均产值
+        public double HQty_GLFT;//管理分摊人数
+        public double HSumTotal;//合计人数
+        public double HAvgValue2;//月人均产值2
+    }
+}
