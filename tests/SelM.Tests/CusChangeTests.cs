@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DAL;
+using Pub_Class;
+using SQLHelper;
+using Xunit;
+
+namespace SelM.Tests
+{
+    public class CusChangeTests
+    {
+        public CusChangeTests() { SelM.Program.Init(); ClsPub.CurUserName = "admin"; }
+
+        private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
+
+        private static DataTable Query(string sql)
+        {
+            return new ClsCN().RunProcReturn(sql, "t").Tables[0];
+        }
+
+        /// <summary>打开窗体但不让其定时器自行新增/显示单据或弹出过滤框</summary>
+        private static T Open<T>(T f, string sTimer) where T : Form
+        {
+            Reflect.Get<Timer>(f, sTimer).Enabled = false;
+            f.Show();
+            return f;
+        }
+
+        private static void SetRef(Form f, string sBox, string sID, string sName)
+        {
+            TextBox txt = Reflect.Get<TextBox>(f, sBox);
+            txt.Text = sName;
+            txt.Tag = sID;
+        }
+
+        /// <summary>预览：在模板选择框中选 sTmp 按“确定”，返回替身写出的预览文本</summary>
+        private static string Preview(Form f, string sTmp)
+        {
+            string sOut = Path.Combine(ClsPub.AppPath, sTmp + ".preview.txt");
+            File.Delete(sOut);
+            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d =>
+            {
+                if (!(d is BLL.Gy_OpenTmp)) return false;
+                ListBox lst = d.Controls.OfType<ListBox>().First();
+                lst.SelectedItem = Path.GetFileNameWithoutExtension(sTmp);
+                ((Button)d.AcceptButton).PerformClick();
+                return true;
+            });
+            return File.ReadAllText(sOut);
+        }
+
+        /// <summary>列表按单据号过滤显示（过滤框生成的语句）</summary>
+        private static DataGridView ShowList(Form f, string sView, string sBillNo)
+        {
+            DBUtility.frmBillQueryCondition_New frm = Reflect.Get<DBUtility.frmBillQueryCondition_New>(f, "frmCondition");
+            frm.SqlStr = "select * from " + sView + " where 1=1 and 单据号='" + sBillNo + "'";
+            Reflect.Call(f, "Display");
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            if (grd.RowCount > 0) grd.CurrentCell = grd.Rows[0].Cells[DBUtility.Xt_BaseBillFun.Fun_GetCol("单据号", grd)];
+            return grd;
+        }
+
+        /// <summary>从列表打开单据（模态），等单据显示出单据号后关闭，返回单据窗体</summary>
+        private static T OpenFromList<T>(Form fList) where T : Form
+        {
+            T fBill = null;
+            Dialogs.Answer(() => Reflect.Click(fList, "dj_Click"), d =>
+            {
+                if (!(d is T)) return false;
+                fBill = (T)d;
+                return Reflect.Get<TextBox>(d, "txtHBillNo").Text == "";
+            });
+            return fBill;
+        }
+
+        private static ClsXs_CusRatingChangeBill NewRating()
+        {
+            string sErr = "";
+            ClsXs_CusRatingChangeBill oBill = new ClsXs_CusRatingChangeBill();
+            oBill.omodel.HBillNo = NewNo("TXY");
+            oBill.omodel.HCusID = 2;
+            oBill.omodel.HDeptID = 1;
+            oBill.omodel.HEmpID = 1;
+            oBill.omodel.HOldRating = 50000;
+            oBill.omodel.HNewRating = 80000;
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+            return oBill;
+        }
+
+        [Fact]
+        public void CusStatusChangeBill_SavesTwoLines_BrowsesAndChecks()
+        {
+            PlanM.Xs_CusStatusChangeBill f = Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
+            Reflect.Call(f, "Sub_AddBill");
+            string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
+            Assert.StartsWith("KHZT", sNo);
+            SetRef(f, "txtHCusID", "3", "北京安泰工程");
+            SetRef(f, "txtHEmpID", "3", "王五");
+            SetRef(f, "txtHDeptID", "2", "销售二部");
+            Reflect.Get<ComboBox>(f, "cmbHOldStatus").Text = "暂停";
+            Reflect.Get<ComboBox>(f, "cmbHNewStatus").Text = "正常";
+            Reflect.Get<TextBox>(f, "txtHReason").Text = "欠款已还清";
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            grd.Rows[0].Cells[PlanM.Xs_CusStatusChangeBill.HRemarkCol].Value = "回款凭证";
+            grd.Rows[1].Cells[PlanM.Xs_CusStatusChangeBill.HRemarkCol].Value = "2";
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
+
+            DataTable dt = Query("select * from h_v_Xs_CusStatusChangeBillList where 单据号='" + sNo + "' order by hsubid");
+            Assert.Equal(new[] { "回款凭证", "2" }, dt.Rows.Cast<DataRow>().Select(r => r["表体备注"].ToString()));
+            Assert.Equal("北京安泰工程", dt.Rows[0]["客户"]);
+            Assert.Equal("正常", dt.Rows[0]["新状态"]);
+            //存盘后按单据重显
+            Assert.Equal("王五", Reflect.Get<TextBox>(f, "txtHEmpID").Text);
+            Assert.Equal("暂停", Reflect.Get<ComboBox>(f, "cmbHOldStatus").Text);
+            Assert.Equal("2", grd.Rows[1].Cells[PlanM.Xs_CusStatusChangeBill.HRemarkCol].Value);
+
+            Reflect.Click(f, "sh_Click");
+            Assert.Equal("admin", Reflect.Get<Label>(f, "txtHChecker").Text);
+            Assert.Equal("admin", Query("select HChecker from Xs_CusStatusChangeBillMain where HBillNo='" + sNo + "'").Rows[0][0]);
+            f.Close();
+        }
+
+        [Fact]
+        public void CusStatusChangeBill_RefusesDuplicateBillNo()
+        {
+            string sErr = "";
+            ClsXs_CusStatusChangeBill oOld = new ClsXs_CusStatusChangeBill();
+            oOld.omodel.HBillNo = NewNo("TZT");
+            Assert.True(oOld.AddBill(ref sErr), sErr);
+            PlanM.Xs_CusStatusChangeBill f = Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
+            Reflect.Call(f, "Sub_AddBill");
+            Reflect.Get<TextBox>(f, "txtHBillNo").Text = oOld.omodel.HBillNo;
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据号重复"));
+            Assert.Equal(1L, ClsPub.isLong(Query("select count(*) from Xs_CusStatusChangeBillMain where HBillNo='" + oOld.omodel.HBillNo + "'").Rows[0][0]));
+            f.Close();
+        }
+
+        [Fact]
+        public void CusStatusChangeBillList_ShowsRows_OpensTheBill_AndPrints()
+        {
+            string sErr = "";
+            ClsXs_CusStatusChangeBill oBill = new ClsXs_CusStatusChangeBill();
+            oBill.omodel.HBillNo = NewNo("TZT");
+            oBill.omodel.HCusID = 1;
+            oBill.omodel.HNewStatus = "预警";
+            oBill.DetailColl.Add(new Model.ClsXs_CusStatusChangeBillSub { HRemark = "甲" });
+            oBill.DetailColl.Add(new Model.ClsXs_CusStatusChangeBillSub { HRemark = "乙" });
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+
+            PlanM.Xs_CusStatusChangeBillList f = Open(new PlanM.Xs_CusStatusChangeBillList(), "timer2");
+            DataGridView grd = ShowList(f, "h_v_Xs_CusStatusChangeBillList", oBill.omodel.HBillNo);
+            Assert.Equal(2, grd.RowCount);
+            PlanM.Xs_CusStatusChangeBill fBill = OpenFromList<PlanM.Xs_CusStatusChangeBill>(f);
+            Assert.Equal("上海宏达机电", Reflect.Get<TextBox>(fBill, "txtHCusID").Text);
+
+            string sPreview = Preview(f, "Report/1409/客户状态变更列表.grf");
+            Assert.Contains(oBill.omodel.HBillNo + "\t", sPreview);
+            Assert.Contains("乙", sPreview);
+            f.Close();
+        }
+
+        [Fact]
+        public void CusRatingChangeBill_RefusesMissingCustomer_SavesAndPrints()
+        {
+            Xs_CusRatingChangeBill f = Open(new Xs_CusRatingChangeBill(), "timer1");
+            Reflect.Call(f, "Sub_AddBill");
+            string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
+            Assert.StartsWith("KHXY", sNo);
+            SetRef(f, "txtHDeptID", "1", "销售一部");
+            SetRef(f, "txtHEmpID", "1", "张三");
+            Reflect.Get<TextBox>(f, "txtHOldRating").Text = "100000";
+            Reflect.Get<TextBox>(f, "txtHNewRating").Text = "150000";
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("客户没有选择"));
+            SetRef(f, "txtHCusID", "1", "上海宏达机电");
+            Reflect.Get<TextBox>(f, "txtHReason").Text = "订单增加";
+            Reflect.Get<ComboBox>(f, "cmbHFinanceCheckStatus").Text = "通过";
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
+
+            DataRow r = Query("select * from h_v_Xs_CusRatingChangeBillList where 单据号='" + sNo + "'").Rows[0];
+            Assert.Equal(150000.0, ClsPub.isDoule(r["新额度"]));
+            Assert.Equal("上海宏达机电", r["客户"]);
+            Assert.Equal("通过", r["财务审批状态"]);
+
+            string sPreview = Preview(f, "Report/1413/客户信用额度申请单.grf");
+            Assert.Contains("单据号=" + sNo, sPreview);
+            Assert.Contains("部门=销售一部", sPreview);
+            f.Close();
+        }
+
+        [Fact]
+        public void CusRatingChangeBillList_OpensBillAsBrowse_ClosesAndVoidsItsOwnBill()
+        {
+            string sErr = "";
+            ClsXs_CusRatingChangeBill oBill = NewRating();
+            long lID = oBill.omodel.HInterID;
+            Assert.True(oBill.CheckBill(lID, ref sErr), sErr);
+
+            Xs_CusRatingChangeBillList f = Open(new Xs_CusRatingChangeBillList(), "timer2");
+            DataGridView grd = ShowList(f, "h_v_Xs_CusRatingChangeBillList", oBill.omodel.HBillNo);
+            Assert.Equal(1, grd.RowCount);
+            //列表以 BillShow 打开，单据按浏览显示
+            Xs_CusRatingChangeBill fBill = OpenFromList<Xs_CusRatingChangeBill>(f);
+            Assert.Equal("广州恒通贸易", Reflect.Get<TextBox>(fBill, "txtHCusID").Text);
+            Assert.Equal("80000", Reflect.Get<TextBox>(fBill, "txtHNewRating").Text);
+
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "关闭ToolStripMenuItem_Click")), t => t.Contains("关闭成功"));
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "作废ToolStripMenuItem_Click")), t => t.Contains("作废成功"));
+            DataRow r = Query("select HCloseMan, HDeleteMan from Xs_CusRatingChangeBillMain where HInterID=" + lID).Rows[0];
+            Assert.Equal("admin", r["HCloseMan"]);
+            Assert.Equal("admin", r["HDeleteMan"]);
+            //信用额度不因申请单而改
+            Assert.Equal(50000.0, ClsPub.isDoule(Query("select HCreditLimit from Gy_Customer where HItemID=2").Rows[0][0]));
+
+            string sPreview = Preview(f, "Report/1112/客户信用额度申请单列表.grf");
+            Assert.Contains(oBill.omodel.HBillNo + "\t", sPreview);
+            f.Close();
+        }
+    }
+}
