@@ -25,7 +25,8 @@ namespace SelM
             CultureInfo ci = new CultureInfo("zh-CN");
             Thread.CurrentThread.CurrentCulture = ci;
             CultureInfo.DefaultThreadCurrentCulture = ci;
-            ClsPub.AppPath = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            //CodeBase 为程序原位置（测试运行器影子复制时 Location 在临时目录，其中没有 Report、Pic）
+            ClsPub.AppPath = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath);
             ClsPub.CurUserName = ConfigurationManager.AppSettings["CurUserName"];
             ClsPub.EditColor = Color.FromName(ConfigurationManager.AppSettings["EditColor"]);
             ClsPub.ViewColor = Color.FromName(ConfigurationManager.AppSettings["ViewColor"]);
