@@ -15,6 +15,7 @@ namespace SelM
             Text = "销售管理";
             Name = "FrmMain";
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 700);
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = mnuMain;
             Controls.Add(mnuMain);
