@@ -87,14 +87,21 @@ namespace DBUtility
                 using (MySqlTransaction tr = cn.BeginTransaction())
                 {
                     ClsXt_BaseBillMain oMain = BaseMain;
+                    string sNow = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     if (bModify)
                     {
+                        oMain.HUpDater = ClsPub.CurUserName;
+                        oMain.HUpDateDate = sNow;
                         Write(cn, tr, MainTable, oMain, true, "HInterID=" + oMain.HInterID);
                         if (SubTable != null && Details != null)
                             Exec(cn, tr, "delete from " + SubTable + " where HInterID=" + oMain.HInterID);
                     }
                     else
+                    {
+                        oMain.HMaker = ClsPub.CurUserName;
+                        oMain.HMakeDate = sNow;
                         oMain.HInterID = Write(cn, tr, MainTable, oMain, oMain.HInterID == 0, null);
+                    }
                     if (SubTable != null && Details != null)
                     {
                         int i = 0;
@@ -272,6 +279,9 @@ namespace DBUtility
             }
         }
 
+        /// <summary>修改单据时保留的列：制单人与审核、关闭、作废的签名</summary>
+        private const string sKeepOnModify = ",HMaker,HMakeDate,HChecker,HCheckDate,HCloseMan,HCloseDate,HDeleteMan,HDeleteDate,HBillStatus,";
+
         /// <summary>把对象中与表列同名的字段写入表；sWhere 为空时插入并返回自增键</summary>
         private static long Write(MySqlConnection cn, MySqlTransaction tr, string sTable, object o, bool bSkipKey, string sWhere)
         {
@@ -280,7 +290,8 @@ namespace DBUtility
             string sCols = "", sVals = "", sSets = "";
             foreach (FieldInfo f in o.GetType().GetFields())
             {
-                if (!dtCols.Columns.Contains(f.Name) || (bSkipKey && f.Name == "HInterID"))
+                if (!dtCols.Columns.Contains(f.Name) || (bSkipKey && f.Name == "HInterID")
+                    || (sWhere != null && sKeepOnModify.Contains("," + f.Name + ",")))
                     continue;
                 sCols += (sCols == "" ? "" : ",") + f.Name;
                 sVals += (sVals == "" ? "" : ",") + "@" + f.Name;
