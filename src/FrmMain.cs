@@ -24,6 +24,10 @@ namespace SelM
             //K3销售订单与订单评审
 
             //发货通知与退货通知
+            AddEntry("发货通知与退货通知", "发货通知单列表", () => new Xs_SeOutStockBillList());
+            AddEntry("发货通知与退货通知", "发货通知单查询", () => new Xs_SeOutStockBillQuery());
+            AddEntry("发货通知与退货通知", "退货通知单列表", () => new Xs_SeOutStockBackBillList());
+            AddEntry("发货通知与退货通知", "退货通知单查询", () => new Xs_SeOutStockBackBillQuery());
 
             //销售发票与专用发票
 

@@ -1434,6 +1434,80 @@ namespace SelM
 
         }
 
+        #region 单据显示
+        /// <summary>
+        /// 按 BillOld.omodel.HInterID 重读单据并显示；名称取自列表视图
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            DataSet oData = new SQLHelper.ClsCN().RunProcReturn("select * from h_v_Xs_SeOutStockBackBillList where hmainid=" + BillOld.omodel.HInterID + " order by hsubid", "h_v_Xs_SeOutStockBackBillList", ref Pub_Class.ClsPub.sExeReturnInfo);
+            if (oData == null || oData.Tables[0].Rows.Count == 0)
+            {
+                MessageBox.Show("单据未找到!" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            DataTable oTable = oData.Tables[0];
+            Sub_ClearBill();
+            //表头
+            this.txtHBillNo.Text = BillOld.omodel.HBillNo;
+            this.dtpHDate.Value = BillOld.omodel.HDate;
+            this.txtHCusID.Text = oTable.Rows[0]["客户"].ToString();
+            this.txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            this.txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
+            this.txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            this.txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
+            this.txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            this.txtHMangerID.Text = oTable.Rows[0]["主管"].ToString();
+            this.txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            this.txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
+            this.txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            this.txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            this.txtHSSID.Text = oTable.Rows[0]["结算方式"].ToString();
+            this.txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            this.txtHWHID.Text = oTable.Rows[0]["仓库"].ToString();
+            this.txtHWHID.Tag = BillOld.omodel.HWHID.ToString();
+            this.txtHAddress.Text = BillOld.omodel.HAddress;
+            this.txtHExplanation.Text = BillOld.omodel.HExplanation;
+            this.txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            this.txtHRemark.Text = BillOld.omodel.HRemark;
+            //制单、审核、关闭、作废、修改
+            this.txtHMaker.Text = BillOld.omodel.HMaker;
+            this.txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            this.txtHChecker.Text = BillOld.omodel.HChecker;
+            this.txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            this.txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            this.txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            this.txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            this.txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            this.txtHUpDater.Text = BillOld.omodel.HUpDater;
+            this.txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            oSumGrid.Changelock = true;
+            Xs_SeOutStockBill.Sub_ShowRows(grdMain, BillOld.DetailColl, oTable);
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        #endregion
+
+        #region 打印设置
+        /// <summary>
+        /// 载入打印模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

@@ -67,7 +67,7 @@ namespace SelM
             }
             #endregion 获取查询条件
             #region 查询
-            MyDataSet = oCN.RunProcReturn(MyWhere, ViewName, out ClsPub.sExeReturnInfo);
+            MyDataSet = oCN.RunProcReturn(MyWhere, ViewName, ref ClsPub.sExeReturnInfo);
 			if (MyDataSet==null)
 			{
 				MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！"+ClsPub.sExeReturnInfo);
@@ -95,7 +95,7 @@ namespace SelM
             DataSet MyDataSet;
             string MyWhere = ""; string sMyWhere = "";
             MyWhere = "Select * from h_v_Xs_SeOutStockBillQuerySub Where HMainID=" + HMainID + " order by HMainID desc,hsubid ";
-            MyDataSet = oCN.RunProcReturn(MyWhere, ViewNameSub, out ClsPub.sExeReturnInfo);
+            MyDataSet = oCN.RunProcReturn(MyWhere, ViewNameSub, ref ClsPub.sExeReturnInfo);
             if (MyDataSet == null)
             {
                 MessageBox.Show("没有返回任何结果,尝试再次查询！" + ClsPub.sExeReturnInfo);
@@ -183,7 +183,7 @@ namespace SelM
 			if (nID == 0) return;
 			ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
 
-			if (oBill.ShowBill(nID, out ClsPub.sExeReturnInfo))
+			if (oBill.ShowBill(nID, ref ClsPub.sExeReturnInfo))
 			{
 				if (((ClsXt_BaseBillMain)oBill.omodel).HBillStatus > 1)
 				{
@@ -195,7 +195,7 @@ namespace SelM
 				}
 				else if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
-					if (!oBill.DeleteBill(((ClsXt_BaseBillMain)oBill.omodel).HInterID, out ClsPub.sExeReturnInfo))
+					if (!oBill.DeleteBill(((ClsXt_BaseBillMain)oBill.omodel).HInterID, ref ClsPub.sExeReturnInfo))
 					{
 						MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
 					}
@@ -229,7 +229,7 @@ namespace SelM
 			if (MyCode==0) return;
 			ClsXs_SeOutStockBill sBill=new ClsXs_SeOutStockBill();
 
-			if (sBill.ShowBill(MyCode,out ClsPub.sExeReturnInfo))
+			if (sBill.ShowBill(MyCode,ref ClsPub.sExeReturnInfo))
 			{
 				oFrm=new Xs_SeOutStockBill();
 				oFrm.BillStatus=ClsPub.Enum_BillStatus.ReadOnly;//只读打开单据
@@ -314,9 +314,9 @@ namespace SelM
             if (grdMain.CurrentRow == null) return;
             nID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (nID == 0) return;
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOutStockBill oBill = new DAL.ClsXs_SeOutStockBill();
 
-            if (oBill.CloseBill(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.CloseBill(nID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
             }
@@ -338,9 +338,9 @@ namespace SelM
             if (grdMain.CurrentRow == null) return;
             nID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (nID == 0) return;
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
                 
-            if (oBill.CancelClose(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.CancelClose(nID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
             }
@@ -362,9 +362,9 @@ namespace SelM
             if (grdMain.CurrentRow == null) return;
             nID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (nID == 0) return;
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
 
-            if (oBill.Cancelltion(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.Cancelltion(nID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
             }
@@ -387,10 +387,10 @@ namespace SelM
             if (grdMain.CurrentRow == null) return;
             nID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (nID == 0) return;
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
             
 
-            if (oBill.AbandonCancelltion(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.AbandonCancelltion(nID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
             }
@@ -632,7 +632,7 @@ namespace SelM
             if (nID == 0) return;
             ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
 
-            if (oBill.ShowBill(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.ShowBill(nID, ref ClsPub.sExeReturnInfo))
             {
                 if (((ClsXt_BaseBillMain)oBill.omodel).HChecker.Trim() != "")
                 {
@@ -655,7 +655,7 @@ namespace SelM
                 MessageBox.Show("单据不存在!原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
-            if (oBill.CheckBill(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.CheckBill(nID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("审核成功!", "提示");
             }
@@ -677,7 +677,7 @@ namespace SelM
             if (nID == 0) return;
             ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
 
-            if (oBill.ShowBill(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.ShowBill(nID, ref ClsPub.sExeReturnInfo))
             {
                 if (((ClsXt_BaseBillMain)oBill.omodel).HChecker.Trim() == "")
                 {
@@ -700,7 +700,7 @@ namespace SelM
                 MessageBox.Show("单据不存在!原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
-            if (oBill.AbandonCheck(nID, out ClsPub.sExeReturnInfo))
+            if (oBill.AbandonCheck(nID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反审核成功!", "提示");
             }
@@ -727,7 +727,7 @@ namespace SelM
 			int hSubIdCol=Fun_GetCol("hsubid");
 			string HComplete=frmCondition.cmbHComplete.Text;
 			long iBillCount=0;
-			Xt_BaseBillFun.GraphLine(grdMain,HMainIDCol,hSubIdCol,HComplete,out iBillCount);
+			Xt_BaseBillFun.GraphLine(grdMain,HMainIDCol,hSubIdCol,HComplete,ref iBillCount);
 			lbldj.Text="查询出 "+iBillCount.ToString()+" 张单据";
 		}
 		#endregion
@@ -774,7 +774,7 @@ namespace SelM
 			int hSubIdCol=Fun_GetCol("hsubid");
 			string HComplete=frmCondition.cmbHComplete.Text;
 			long iBillCount=0;
-			Xt_BaseBillFun.GraphLine(grdSub,HMainIDCol,hSubIdCol,HComplete,out iBillCount);
+			Xt_BaseBillFun.GraphLine(grdSub,HMainIDCol,hSubIdCol,HComplete,ref iBillCount);
 		}
 		#endregion
         private void GraphicsGrid()
@@ -801,6 +801,14 @@ namespace SelM
         private void grdMain_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
         }
+        #region 载入打印模板
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion 载入打印模板
 
         #endregion
     }

@@ -1470,6 +1470,126 @@ namespace SelM
         {
             Sub_AbandonCancelltion();
         }
-        
+
+        #region 单据显示
+        /// <summary>
+        /// 按 BillOld.omodel.HInterID 重读单据并显示；名称取自列表视图
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            DataSet Set = new SQLHelper.ClsCN().RunProcReturn("select * from h_v_Xs_SeOutStockBillList where hmainid=" + BillOld.omodel.HInterID + " order by hsubid", "h_v_Xs_SeOutStockBillList", ref ClsPub.sExeReturnInfo);
+            if (Set == null || Set.Tables[0].Rows.Count == 0)
+            {
+                MessageBox.Show("单据未找到!" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            DataTable oTable = Set.Tables[0];
+            Sub_ClearBill();
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHCusID.Text = oTable.Rows[0]["客户"].ToString();
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHMangerID.Text = oTable.Rows[0]["主管"].ToString();
+            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            txtHSSID.Text = oTable.Rows[0]["结算方式"].ToString();
+            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            txtHWHID.Text = oTable.Rows[0]["仓库"].ToString();
+            txtHWHID.Tag = BillOld.omodel.HWHID.ToString();
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            //制单、审核、关闭、作废、修改
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            oSumGrid.Changelock = true;
+            Sub_ShowRows(grdMain, BillOld.DetailColl, oTable);
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>
+        /// 按表体集合填表格各行，名称取自列表视图 oTable（hsubid 对应 HEntryID）；退货通知单的表格列与本单相同，共用此函数
+        /// </summary>
+        public static void Sub_ShowRows(DataGridView grdMain, IEnumerable<Model.ClsXs_SeOutStockBillSub> oColl, DataTable oTable)
+        {
+            int i = 0;
+            foreach (Model.ClsXs_SeOutStockBillSub oSub in oColl)
+            {
+                DataRow[] oRows = oTable.Select("hsubid=" + oSub.HEntryID);
+                if (i >= grdMain.RowCount)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                grdMain.Rows[i].Cells[HMaterNumberCol].Value = oRows[0]["物料代码"].ToString();
+                grdMain.Rows[i].Cells[HMaterNameCol].Value = oRows[0]["物料名称"].ToString();
+                grdMain.Rows[i].Cells[HMaterModelCol].Value = oRows[0]["规格型号"].ToString();
+                grdMain.Rows[i].Cells[HSubjoinCol].Value = oRows[0]["附加属性"].ToString();
+                grdMain.Rows[i].Cells[HColorCol].Value = oRows[0]["颜色"].ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                grdMain.Rows[i].Cells[HUnitNumberCol].Value = oRows[0]["计量单位代码"].ToString();
+                grdMain.Rows[i].Cells[HUnitNameCol].Value = oRows[0]["计量单位"].ToString();
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty.ToString();
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice.ToString();
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney.ToString();
+                grdMain.Rows[i].Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                grdMain.Rows[i].Cells[HWHNumberCol].Value = oRows[0]["仓库代码"].ToString();
+                grdMain.Rows[i].Cells[HWHNameCol].Value = oRows[0]["发货仓库"].ToString();
+                grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID.ToString();
+                grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID.ToString();
+                grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.Year > 1900 ? oSub.HEntryCloseDate.ToShortDateString() : "";
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+        }
+        #endregion
+
+        #region 打印设置
+        /// <summary>
+        /// 载入打印模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
     }
 }

@@ -516,7 +516,7 @@ namespace SelM
             HMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (HMainID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOutStockBackBill oBill = new DAL.ClsXs_SeOutStockBackBill();
             if (oBill.CloseBill(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -536,7 +536,7 @@ namespace SelM
             HMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (HMainID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOutStockBackBill oBill = new DAL.ClsXs_SeOutStockBackBill();
             if (oBill.CancelClose(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -556,7 +556,7 @@ namespace SelM
             HMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (HMainID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOutStockBackBill oBill = new DAL.ClsXs_SeOutStockBackBill();
             if (oBill.Cancelltion(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -577,7 +577,7 @@ namespace SelM
             HMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (HMainID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOutStockBackBill oBill = new DAL.ClsXs_SeOutStockBackBill();
             if (oBill.AbandonCancelltion(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -750,6 +750,13 @@ namespace SelM
         {
             Sub_AbandonCheck();
             Sub_FastQuery();
+        }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new gregn6Lib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
     }

@@ -510,7 +510,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
             if (oBill.CloseBill(MainIndex,ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -535,7 +535,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
             if (oBill.CancelClose(MainIndex,ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -560,7 +560,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
             if (oBill.Cancelltion(MainIndex,ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -585,7 +585,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
             if (oBill.AbandonCancelltion(MainIndex,ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -630,6 +630,13 @@ namespace SelM
         private void 撤销作废ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Sub_AbandonCancelltion();
+        }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
  
         protected override void Dispose(bool disposing)

@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using DAL;
+using Model;
+using Pub_Class;
+using SQLHelper;
+using Xunit;
+
+namespace SelM.Tests
+{
+    public class SeOutStockTests
+    {
+        public SeOutStockTests() { SelM.Program.Init(); ClsPub.CurUserName = "admin"; }
+
+        private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
+
+        private static DataTable Query(string sql)
+        {
+            string sErr = "";
+            DataSet ds = new ClsCN().RunProcReturn(sql, "t", ref sErr);
+            Assert.True(ds != null, sErr);
+            return ds.Tables[0];
+        }
+
+        /// <summary>经 DAL 存一张两行的销售订单（数量 10、4，单价 5、2.5）</summary>
+        private static ClsXs_SeOrderBill NewOrder()
+        {
+            string sErr = "";
+            ClsXs_SeOrderBill oBill = new ClsXs_SeOrderBill();
+            oBill.omodel.HBillNo = NewNo("TDD");
+            oBill.omodel.HCusID = 1;
+            oBill.omodel.HDeptID = 1;
+            oBill.omodel.HEmpID = 1;
+            oBill.omodel.HCurID = 1;
+            oBill.omodel.HExRate = 1;
+            oBill.omodel.HSSID = 1;
+            oBill.omodel.HAddress = "上海";
+            oBill.DetailColl.Add(new ClsXs_SeOrderBillSub { HMaterID = 1, HUnitID = 1, HQty = 10, HPrice = 5, HMoney = 50 });
+            oBill.DetailColl.Add(new ClsXs_SeOrderBillSub { HMaterID = 2, HUnitID = 1, HQty = 4, HPrice = 2.5, HMoney = 10 });
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+            return oBill;
+        }
+
+        /// <summary>经 DAL 存一张两行的发货通知单（数量 10、4，金额 50、10），行上仓库为成品仓</summary>
+        private static ClsXs_SeOutStockBill NewDelivery()
+        {
+            string sErr = "";
+            ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
+            oBill.omodel.HBillNo = NewNo("TFH");
+            oBill.omodel.HCusID = 1;
+            oBill.omodel.HDeptID = 1;
+            oBill.omodel.HEmpID = 1;
+            oBill.omodel.HSSID = 1;
+            oBill.omodel.HWHID = 1;
+            oBill.omodel.HAddress = "上海";
+            oBill.DetailColl.Add(new ClsXs_SeOutStockBillSub { HMaterID = 1, HUnitID = 1, HQty = 10, HPrice = 5, HMoney = 50, HWHID = 1, HSeOrderInterID = 7, HSeOrderEntryID = 1, HSeOrderBillNo = "DD7" });
+            oBill.DetailColl.Add(new ClsXs_SeOutStockBillSub { HMaterID = 2, HUnitID = 1, HQty = 4, HPrice = 2.5, HMoney = 10, HWHID = 1 });
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+            return oBill;
+        }
+
+        /// <summary>选源单窗口中选中单据号为 sBillNo 的各行，按确定</summary>
+        private static bool PickSource(Form f, string sBillNo)
+        {
+            DataGridView grd = null;
+            foreach (Control c in f.Controls)
+                if (c is DataGridView) grd = (DataGridView)c;
+            if (grd == null) return false;
+            if (grd.Rows.Count == 0) return true;   //列表尚未绑定好，下次再选
+            grd.ClearSelection();
+            foreach (DataGridViewRow r in grd.Rows)
+                r.Selected = ClsPub.isStrNull(((DataRowView)r.DataBoundItem)["单据号"]) == sBillNo;
+            f.DialogResult = DialogResult.OK;
+            return true;
+        }
+
+        /// <summary>打印模板选择窗口按确定；打印结果（替身的文本输出）</summary>
+        private static string Print(Form frm, string sModName, string sCaption)
+        {
+            string sOut = ClsPub.AppPath + "/Report/" + sModName + "/" + sCaption + ".grf.print.txt";
+            File.Delete(sOut);
+            Dialogs.Answer(() => Reflect.Click(frm, "dy_Click"), f =>
+            {
+                if (!(f is BLL.Gy_OpenTmp)) return false;
+                ((Button)f.Controls["cmdOK"]).PerformClick();
+                return true;
+            });
+            return File.ReadAllText(sOut);
+        }
+
+        private static T Ctl<T>(Form frm, string sName) where T : Control
+        {
+            return (T)frm.Controls.Find(sName, true)[0];
+        }
+
+        private static DataGridView SelectFirstRow(Form frm)
+        {
+            DataGridView grd = Reflect.Get<DataGridView>(frm, "grdMain");
+            foreach (DataGridViewColumn c in grd.Columns)
+                if (c.Visible) { grd.CurrentCell = grd.Rows[0].Cells[c.Index]; break; }
+            return grd;
+        }
+
+        [Fact]
+        public void DeliveryNotice_PullsTwoOrderLines_RefusesMissingCustomer_SavesShowsAndChecks()
+        {
+            ClsXs_SeOrderBill oOrder = NewOrder();
+            Xs_SeOutStockBill frm = new Xs_SeOutStockBill();
+            frm.Show();
+            Reflect.Click(frm, "timer1_Tick");                          //新增
+            Ctl<ComboBox>(frm, "cmbSourceBillType").Text = "销售订单";
+            Dialogs.Answer(() => Reflect.Click(frm, "cmdSourceBillNo_Click"), f => PickSource(f, oOrder.omodel.HBillNo));
+            DataGridView grd = Reflect.Get<DataGridView>(frm, "grdMain");
+            Assert.Equal(50.0, ClsPub.isDoule(grd.Rows[0].Cells[Xs_SeOutStockBill.HMoneyCol].Value));
+            Assert.Equal(4.0, ClsPub.isDoule(grd.Rows[1].Cells[Xs_SeOutStockBill.HQtyCol].Value));
+            //表头仓库带到各行
+            Dialogs.Answer(() => Reflect.Click(frm, "cmdHWHID_Click"), f => { ((FrmBaseSelect)f).txtFilter.Text = "成品仓"; return false; });
+            Assert.Equal("1", ClsPub.isStrNull(grd.Rows[1].Cells[Xs_SeOutStockBill.HWHIDCol].Value));
+            Ctl<TextBox>(frm, "txtHCusID").Text = "";
+            List<string> texts = Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
+            Assert.Contains(texts, t => t.Contains("客户没有选择"));
+
+            Ctl<TextBox>(frm, "txtHCusID").Text = "上海宏达机电";
+            Ctl<TextBox>(frm, "txtHCusID").Tag = "1";
+            texts = Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
+            Assert.Contains(texts, t => t.Contains("单据存盘完毕"));
+            long lID = frm.BillOld.omodel.HInterID;
+            DataTable dt = Query("select * from h_v_Xs_SeOutStockBillList where hmainid=" + lID + " order by hsubid");
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(oOrder.omodel.HBillNo, dt.Rows[1]["销售订单号"]);
+            Assert.Equal("成品仓", dt.Rows[1]["发货仓库"]);
+            Assert.Equal(4.0, ClsPub.isDoule(Query("select 发货数量 from h_v_Xs_SeOrderBillList where hmainid=" + oOrder.omodel.HInterID + " and hsubid=2").Rows[0][0]));
+            //存盘后重读显示
+            Assert.Equal("球阀", ClsPub.isStrNull(grd.Rows[0].Cells[Xs_SeOutStockBill.HMaterNameCol].Value));
+            Assert.Equal("上海宏达机电", Ctl<TextBox>(frm, "txtHCusID").Text);
+
+            Dialogs.Answer(() => Reflect.Click(frm, "sh_Click"));
+            Assert.Equal("admin", Ctl<TextBox>(frm, "txtHChecker").Text);
+            texts = Dialogs.Answer(() => Reflect.Click(frm, "xg_Click"));
+            Assert.Contains(texts, t => t.Contains("已经被审核"));
+            frm.Close();
+        }
+
+        [Fact]
+        public void ReturnNotice_PullsDeliveryLines_ReturnedQtyStopsFurtherPulls_UntilVoided()
+        {
+            ClsXs_SeOutStockBill oOut = NewDelivery();
+            long lOut = oOut.omodel.HInterID;
+            Xs_SeOutStockBackBill frm = new Xs_SeOutStockBackBill();
+            frm.Show();
+            Reflect.Click(frm, "timer1_Tick");
+            Ctl<ComboBox>(frm, "cmbSourceBillType").Text = "发货通知单";
+            Dialogs.Answer(() => Reflect.Click(frm, "cmdSourceBillNo_Click"), f => PickSource(f, oOut.omodel.HBillNo));
+            DataGridView grd = Reflect.Get<DataGridView>(frm, "grdMain");
+            Assert.Equal("成品仓", ClsPub.isStrNull(grd.Rows[0].Cells[Xs_SeOutStockBackBill.HWHNameCol].Value));
+            Assert.Equal("DD7", ClsPub.isStrNull(grd.Rows[0].Cells[Xs_SeOutStockBackBill.HSeOrderBillNoCol].Value));
+            Ctl<TextBox>(frm, "txtHAddress").Text = "上海";
+            List<string> texts = Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
+            Assert.Contains(texts, t => t.Contains("单据存盘完毕"));
+
+            string sSource = "select * from h_v_Xs_SeOutStockBillList where hmainid=" + lOut;
+            DataTable dt = Query(sSource + " order by hsubid");
+            Assert.Equal(10.0, ClsPub.isDoule(dt.Rows[0]["退货数量"]));
+            Assert.Equal(0, Query(sSource + " And 数量>退货数量 ").Rows.Count);   //选单条件
+            Dialogs.Answer(() => Reflect.Click(frm, "zf_Click"));                 //作废的退货不计
+            Assert.Equal(2, Query(sSource + " And 数量>退货数量 ").Rows.Count);
+            frm.Close();
+        }
+
+        [Fact]
+        public void DeliveryList_ShowsTheBillsRows_ClosesAndVoidsTheDeliveryNotice_Prints()
+        {
+            ClsXs_SeOutStockBill oOut = NewDelivery();
+            string sErr = "";
+            Assert.True(oOut.CheckBill(oOut.omodel.HInterID, ref sErr), sErr);
+            Xs_SeOutStockBillList frm = new Xs_SeOutStockBillList();
+            frm.sDlgWhere = " and 单据号='" + oOut.omodel.HBillNo + "'";
+            Reflect.Get<Timer>(frm, "timer2").Enabled = false;
+            frm.Show();
+            Reflect.Click(frm, "timer1_Tick");
+            Assert.Equal(2, SelectFirstRow(frm).Rows.Count);
+            Assert.Equal("查询出 1 张单据", Ctl<Label>(frm, "lbldj").Text);
+
+            string sMain = "select HCloseMan,HDeleteMan from Xs_SeOutStockBillMain where HInterID=" + oOut.omodel.HInterID;
+            Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));
+            Assert.Equal("admin", Query(sMain).Rows[0]["HCloseMan"]);
+            Dialogs.Answer(() => Reflect.Click(frm, "作废ToolStripMenuItem_Click"));
+            Assert.Equal("admin", Query(sMain).Rows[0]["HDeleteMan"]);
+
+            string sOut = Print(frm, "1402", "发货通知单");
+            Assert.Contains("单据号=" + oOut.omodel.HBillNo, sOut);
+            Assert.Contains("球阀", sOut);
+            frm.Close();
+        }
+
+        [Fact]
+        public void DeliveryQuery_FindsTheBillWithItsAmount_ChecksAndClosesIt()
+        {
+            ClsXs_SeOutStockBill oOut = NewDelivery();
+            Xs_SeOutStockBillQuery frm = new Xs_SeOutStockBillQuery();
+            Reflect.Get<Timer>(frm, "timer1").Enabled = false;
+            frm.Show();
+            Ctl<TextBox>(frm, "txtHBillNo").Text = oOut.omodel.HBillNo;
+            Reflect.Click(frm, "btnOK_Click");
+            DataGridView grd = SelectFirstRow(frm);
+            Assert.Equal(1, grd.Rows.Count);
+            Assert.Equal(60.0, ClsPub.isDoule(grd.Rows[0].Cells[Col(grd, "单据金额")].Value));
+
+            string sMain = "select HChecker,HCloseMan from Xs_SeOutStockBillMain where HInterID=" + oOut.omodel.HInterID;
+            Dialogs.Answer(() => Reflect.Click(frm, "审核ToolStripMenuItem_Click"));
+            Assert.Equal("admin", Query(sMain).Rows[0]["HChecker"]);
+            List<string> texts = Dialogs.Answer(() => Reflect.Click(frm, "审核ToolStripMenuItem_Click"));
+            Assert.Contains(texts, t => t.Contains("单据已审核"));
+            Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));
+            Assert.Equal("admin", Query(sMain).Rows[0]["HCloseMan"]);
+            frm.Close();
+        }
+
+        [Fact]
+        public void ReturnListAndQuery_ShowTheReturnNotice_QueryClosesIt()
+        {
+            string sErr = "";
+            ClsXs_SeOutStockBackBill oBack = new ClsXs_SeOutStockBackBill();
+            oBack.omodel.HBillNo = NewNo("TTH");
+            oBack.omodel.HCusID = 2;
+            oBack.DetailColl.Add(new ClsXs_SeOutStockBackBillSub { HMaterID = 3, HUnitID = 1, HQty = 2, HPrice = 8, HMoney = 16, HWHID = 2 });
+            oBack.DetailColl.Add(new ClsXs_SeOutStockBackBillSub { HMaterID = 1, HUnitID = 1, HQty = 1, HPrice = 4, HMoney = 4, HWHID = 2 });
+            Assert.True(oBack.AddBill(ref sErr), sErr);
+
+            Xs_SeOutStockBackBillList frmList = new Xs_SeOutStockBackBillList();
+            frmList.sDlgWhere = " and 单据号='" + oBack.omodel.HBillNo + "'";
+            Reflect.Get<Timer>(frmList, "timer2").Enabled = false;
+            frmList.Show();
+            Reflect.Click(frmList, "timer1_Tick");
+            Assert.Equal(2, Reflect.Get<DataGridView>(frmList, "grdMain").Rows.Count);
+            frmList.Close();
+
+            Xs_SeOutStockBackBillQuery frm = new Xs_SeOutStockBackBillQuery();
+            Reflect.Get<Timer>(frm, "timer1").Enabled = false;
+            frm.Show();
+            Ctl<TextBox>(frm, "txtHBillNo").Text = oBack.omodel.HBillNo;
+            Reflect.Click(frm, "btnOK_Click");
+            DataGridView grd = SelectFirstRow(frm);
+            Assert.Equal(20.0, ClsPub.isDoule(grd.Rows[0].Cells[Col(grd, "单据金额")].Value));
+            Assert.Equal("广州恒通贸易", ClsPub.isStrNull(grd.Rows[0].Cells[Col(grd, "客户")].Value));
+            Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));
+            Assert.Equal("admin", Query("select HCloseMan from Xs_SeOutStockBackBillMain where HInterID=" + oBack.omodel.HInterID).Rows[0][0]);
+            frm.Close();
+        }
+
+        private static int Col(DataGridView grd, string sCol)
+        {
+            return DBUtility.Xt_BaseBillFun.Fun_GetCol(sCol, grd);
+        }
+    }
+}
