@@ -11,9 +11,22 @@ using Xunit;
 
 namespace SelM.Tests
 {
+    /// <summary>不与其他测试类并行：ClsPub.AppPath 是静态的，别的类初始化时会把它改回影子目录</summary>
+    [CollectionDefinition("SeOutStock", DisableParallelization = true)]
+    public class SeOutStockCollection
+    {
+    }
+
+    [Collection("SeOutStock")]
     public class SeOutStockTests
     {
-        public SeOutStockTests() { SelM.Program.Init(); ClsPub.CurUserName = "admin"; }
+        public SeOutStockTests()
+        {
+            SelM.Program.Init();
+            ClsPub.CurUserName = "admin";
+            //xunit 影子复制时程序集不在输出目录；图片与打印模板在输出目录
+            ClsPub.AppPath = Path.GetDirectoryName(new Uri(typeof(SelM.Program).Assembly.CodeBase).LocalPath);
+        }
 
         private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
 
@@ -63,8 +76,9 @@ namespace SelM.Tests
         }
 
         /// <summary>选源单窗口中选中单据号为 sBillNo 的各行，按确定</summary>
-        private static bool PickSource(Form f, string sBillNo)
+        private static bool PickSource(Form f, string sBillType, string sBillNo)
         {
+            if (f.Name != "Cls_S_" + sBillType) return true;
             DataGridView grd = null;
             foreach (Control c in f.Controls)
                 if (c is DataGridView) grd = (DataGridView)c;
@@ -112,12 +126,17 @@ namespace SelM.Tests
             frm.Show();
             Reflect.Click(frm, "timer1_Tick");                          //新增
             Ctl<ComboBox>(frm, "cmbSourceBillType").Text = "销售订单";
-            Dialogs.Answer(() => Reflect.Click(frm, "cmdSourceBillNo_Click"), f => PickSource(f, oOrder.omodel.HBillNo));
+            Dialogs.Answer(() => Reflect.Click(frm, "cmdSourceBillNo_Click"), f => PickSource(f, "1401", oOrder.omodel.HBillNo));
             DataGridView grd = Reflect.Get<DataGridView>(frm, "grdMain");
             Assert.Equal(50.0, ClsPub.isDoule(grd.Rows[0].Cells[Xs_SeOutStockBill.HMoneyCol].Value));
             Assert.Equal(4.0, ClsPub.isDoule(grd.Rows[1].Cells[Xs_SeOutStockBill.HQtyCol].Value));
             //表头仓库带到各行
-            Dialogs.Answer(() => Reflect.Click(frm, "cmdHWHID_Click"), f => { ((FrmBaseSelect)f).txtFilter.Text = "成品仓"; return false; });
+            Dialogs.Answer(() => Reflect.Click(frm, "cmdHWHID_Click"), f =>
+            {
+                if (!(f is FrmBaseSelect)) return true;
+                ((FrmBaseSelect)f).txtFilter.Text = "成品仓";
+                return false;
+            });
             Assert.Equal("1", ClsPub.isStrNull(grd.Rows[1].Cells[Xs_SeOutStockBill.HWHIDCol].Value));
             Ctl<TextBox>(frm, "txtHCusID").Text = "";
             List<string> texts = Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
@@ -138,7 +157,7 @@ namespace SelM.Tests
             Assert.Equal("上海宏达机电", Ctl<TextBox>(frm, "txtHCusID").Text);
 
             Dialogs.Answer(() => Reflect.Click(frm, "sh_Click"));
-            Assert.Equal("admin", Ctl<TextBox>(frm, "txtHChecker").Text);
+            Assert.Equal("admin", Ctl<Label>(frm, "txtHChecker").Text);
             texts = Dialogs.Answer(() => Reflect.Click(frm, "xg_Click"));
             Assert.Contains(texts, t => t.Contains("已经被审核"));
             frm.Close();
@@ -153,7 +172,7 @@ namespace SelM.Tests
             frm.Show();
             Reflect.Click(frm, "timer1_Tick");
             Ctl<ComboBox>(frm, "cmbSourceBillType").Text = "发货通知单";
-            Dialogs.Answer(() => Reflect.Click(frm, "cmdSourceBillNo_Click"), f => PickSource(f, oOut.omodel.HBillNo));
+            Dialogs.Answer(() => Reflect.Click(frm, "cmdSourceBillNo_Click"), f => PickSource(f, "1402", oOut.omodel.HBillNo));
             DataGridView grd = Reflect.Get<DataGridView>(frm, "grdMain");
             Assert.Equal("成品仓", ClsPub.isStrNull(grd.Rows[0].Cells[Xs_SeOutStockBackBill.HWHNameCol].Value));
             Assert.Equal("DD7", ClsPub.isStrNull(grd.Rows[0].Cells[Xs_SeOutStockBackBill.HSeOrderBillNoCol].Value));
