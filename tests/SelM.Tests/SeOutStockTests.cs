@@ -11,7 +11,7 @@ using Xunit;
 
 namespace SelM.Tests
 {
-    /// <summary>不与其他测试类并行：ClsPub.AppPath 是静态的，别的类初始化时会把它改回影子目录</summary>
+    /// <summary>不与其他测试类并行：Dialogs.Answer 会应答同时打开的任何模态窗口，ClsPub 的当前用户等也是静态的</summary>
     [CollectionDefinition("SeOutStock", DisableParallelization = true)]
     public class SeOutStockCollection
     {
@@ -24,8 +24,6 @@ namespace SelM.Tests
         {
             SelM.Program.Init();
             ClsPub.CurUserName = "admin";
-            //xunit 影子复制时程序集不在输出目录；图片与打印模板在输出目录
-            ClsPub.AppPath = Path.GetDirectoryName(new Uri(typeof(SelM.Program).Assembly.CodeBase).LocalPath);
         }
 
         private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
