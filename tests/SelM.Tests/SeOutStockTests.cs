@@ -158,6 +158,15 @@ namespace SelM.Tests
             Assert.Equal("admin", Ctl<Label>(frm, "txtHChecker").Text);
             texts = Dialogs.Answer(() => Reflect.Click(frm, "xg_Click"));
             Assert.Contains(texts, t => t.Contains("已经被审核"));
+            string sOut = Print(frm, "1402", "发货通知单");
+            Assert.Contains("单据号=" + Ctl<TextBox>(frm, "txtHBillNo").Text, sOut);
+            Assert.Contains("闸阀", sOut);
+
+            //复制为新单据：新单号，两行照存
+            Reflect.Click(frm, "fz_Click");
+            Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
+            Assert.NotEqual(lID, frm.BillOld.omodel.HInterID);
+            Assert.Equal(2, Query("select * from Xs_SeOutStockBillSub where HInterID=" + frm.BillOld.omodel.HInterID).Rows.Count);
             frm.Close();
         }
 
