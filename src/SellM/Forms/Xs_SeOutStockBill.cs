@@ -1591,5 +1591,6 @@ namespace SelM
             Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
         #endregion
+        
     }
 }
