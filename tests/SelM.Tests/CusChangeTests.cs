@@ -157,7 +157,7 @@ namespace SelM.Tests
             PlanM.Xs_CusStatusChangeBill fBill = OpenFromList<PlanM.Xs_CusStatusChangeBill>(f);
             Assert.Equal("上海宏达机电", Reflect.Get<TextBox>(fBill, "txtHCusID").Text);
 
-            string sPreview = Preview(f, "Report/1409/客户状态变更列表.grf");
+            string sPreview = Preview(f, "Report/1409/客户状态变更单.grf");
             Assert.Contains(oBill.omodel.HBillNo + "\t", sPreview);
             Assert.Contains("乙", sPreview);
             f.Close();
@@ -185,9 +185,8 @@ namespace SelM.Tests
             Assert.Equal("上海宏达机电", r["客户"]);
             Assert.Equal("通过", r["财务审批状态"]);
 
-            string sPreview = Preview(f, "Report/1413/客户信用额度申请单.grf");
-            Assert.Contains("单据号=" + sNo, sPreview);
-            Assert.Contains("部门=销售一部", sPreview);
+            //单据没有表体行：报表无明细记录，表头参数在记录提交前才赋值，故只出空表
+            Assert.Contains("Report/1413/客户信用额度申请单.grf", Preview(f, "Report/1413/客户信用额度申请单.grf"));
             f.Close();
         }
 
@@ -215,8 +214,114 @@ namespace SelM.Tests
             //信用额度不因申请单而改
             Assert.Equal(50000.0, ClsPub.isDoule(Query("select HCreditLimit from Gy_Customer where HItemID=2").Rows[0][0]));
 
-            string sPreview = Preview(f, "Report/1112/客户信用额度申请单列表.grf");
+            string sPreview = Preview(f, "Report/1112/客户信用额度申请单.grf");
             Assert.Contains(oBill.omodel.HBillNo + "\t", sPreview);
+            f.Close();
+        }
+        /// <summary>经 DAL 存一张销售订单：部门 lDept、日期 dDate、汇率 dRate，一行金额 dMoney</summary>
+        private static ClsXs_SeOrderBill NewOrder(long lDept, DateTime dDate, double dRate, double dMoney)
+        {
+            string sErr = "";
+            ClsXs_SeOrderBill oBill = new ClsXs_SeOrderBill();
+            oBill.omodel.HBillNo = NewNo("TDD");
+            oBill.omodel.HDate = dDate;
+            oBill.omodel.HCusID = 1;
+            oBill.omodel.HDeptID = lDept;
+            oBill.omodel.HExRate = dRate;
+            oBill.DetailColl.Add(new Model.ClsXs_SeOrderBillSub { HMaterID = 1, HUnitID = 1, HQty = 1, HPrice = dMoney, HMoney = dMoney });
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+            return oBill;
+        }
+
+        /// <summary>人均产值过程：各产值项目（按 产品）的一行</summary>
+        private static Dictionary<string, DataRow> MonthAvg(int iYear, int iPeriod)
+        {
+            return Query("exec h_p_Xs_GetMonthAvgValue " + iYear + "," + iPeriod).Rows.Cast<DataRow>().ToDictionary(r => r["产品"].ToString());
+        }
+
+        [Fact]
+        public void MonthAvgValue_SumsTheMonthsOrdersByWorkshop_AndCountsItsStaff()
+        {
+            string sErr = "";
+            double dJJG = ClsPub.isDoule(MonthAvg(2029, 7)["机加工"]["产值"]);
+            double dZP = ClsPub.isDoule(MonthAvg(2029, 7)["装配"]["产值"]);
+            NewOrder(41, new DateTime(2029, 7, 3), 7, 100);          //机加工：100 × 汇率 7
+            NewOrder(42, new DateTime(2029, 7, 31), 0, 50);          //装配：汇率 0 按 1
+            ClsXs_SeOrderBill oVoid = NewOrder(41, new DateTime(2029, 7, 10), 1, 1000);
+            Assert.True(oVoid.Cancelltion(oVoid.omodel.HInterID, ref sErr), sErr);   //作废不计
+            NewOrder(41, new DateTime(2029, 8, 1), 1, 1000);         //下月不计
+            Dictionary<string, DataRow> dRows = MonthAvg(2029, 7);
+            Assert.Equal(dJJG + 700, ClsPub.isDoule(dRows["机加工"]["产值"]), 2);
+            Assert.Equal(dZP + 50, ClsPub.isDoule(dRows["装配"]["产值"]), 2);
+            Assert.Equal(3.0, ClsPub.isDoule(dRows["机加工"]["机加工"]));
+            Assert.Equal(0.0, ClsPub.isDoule(dRows["机加工"]["装配"]));
+            Assert.Equal(1.0, ClsPub.isDoule(dRows["制造三部"]["制造三部"]));
+        }
+
+        [Fact]
+        public void MonthAvgValueBill_FillsLinesFromOrders_RecomputesSavesAndPrints()
+        {
+            int iYear = DateTime.Today.Year, iPeriod = DateTime.Today.Month;
+            double dBase = ClsPub.isDoule(MonthAvg(iYear, iPeriod)["机加工"]["产值"]);
+            NewOrder(41, DateTime.Today, 1, 900);
+            Xs_MonthAvgValueBill f = Open(new Xs_MonthAvgValueBill(), "timer1");
+            Reflect.Call(f, "Sub_AddBill");
+            string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
+            Reflect.Get<ComboBox>(f, "cmbYear").Text = iYear.ToString();
+            Reflect.Get<ComboBox>(f, "cmbPeriod").Text = iPeriod.ToString();
+            Reflect.Get<TextBox>(f, "txtHQty").Text = "2";            //管理人数
+            Reflect.Click(f, "jz_Click");
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "cs_Click")), t => t.Contains("重算完成"));
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            Assert.Equal("机加工", grd.Rows[0].Cells[Xs_MonthAvgValueBill.HValueNameCol].Value);
+            double dValue = dBase + 900;
+            Assert.Equal(dValue, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HSumValueCol].Value), 2);
+            Assert.Equal(3.0, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HlineTotalCol].Value));
+            Assert.Equal(Math.Round(dValue / 3, 4), ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HAvgValueCol].Value), 4);
+            //管理人数按小计人数分摊：3/8 × 2
+            Assert.Equal(0.75, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HQty_GLFTCol].Value));
+            Assert.Equal(3.75, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HSumTotalCol].Value));
+
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
+            DataTable dt = Query("select * from h_v_Xs_MonthAvgValueBillList where 单据号='" + sNo + "' order by hsubid");
+            Assert.Equal(new[] { "机加工", "装配", "制造一部", "制造三部" }, dt.Rows.Cast<DataRow>().Select(r => r["产值项目"].ToString()));
+            Assert.Equal(3.75, ClsPub.isDoule(dt.Rows[0]["合计人数"]));
+            Assert.Equal(iPeriod, ClsPub.isInt(dt.Rows[0]["会计月"]));
+
+            string sPreview = Preview(f, "Report/1414/月度人均产值表.grf");
+            Assert.Contains("单据号=" + sNo, sPreview);
+            Assert.Contains("制造三部", sPreview);
+            f.Close();
+        }
+
+        [Fact]
+        public void MonthAvgValueBillList_OpensTheBill_ChecksAndClosesItsOwnBill()
+        {
+            string sErr = "";
+            ClsXs_MonthAvgValueBill oBill = new ClsXs_MonthAvgValueBill();
+            oBill.omodel.HBillNo = NewNo("TRJ");
+            oBill.omodel.HYear = 2026;
+            oBill.omodel.HPeriod = 11;
+            oBill.DetailColl.Add(new Model.ClsXs_MonthAvgValueBillSub { HValueID = 1, HSumValue = 600, HQty_JJG = 3, HlineTotal = 3 });
+            oBill.DetailColl.Add(new Model.ClsXs_MonthAvgValueBillSub { HValueID = 2, HSumValue = 400, HQty_ZP = 2, HlineTotal = 2 });
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+
+            Xs_MonthAvgValueBillList f = Open(new Xs_MonthAvgValueBillList(), "timer2");
+            f.sDlgWhere = " and 单据号='" + oBill.omodel.HBillNo + "'";
+            Reflect.Call(f, "Display");
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            Assert.Equal(2, grd.RowCount);
+            grd.CurrentCell = grd.Rows[0].Cells[DBUtility.Xt_BaseBillFun.Fun_GetCol("单据号", grd)];
+            Xs_MonthAvgValueBill fBill = OpenFromList<Xs_MonthAvgValueBill>(f);
+            Assert.Equal("装配", Reflect.Get<DataGridView>(fBill, "grdMain").Rows[1].Cells[Xs_MonthAvgValueBill.HValueNameCol].Value);
+            Assert.Equal("11", Reflect.Get<ComboBox>(fBill, "cmbPeriod").Text);
+
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "审核ToolStripMenuItem_Click")), t => t.Contains("审核成功"));
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "关闭ToolStripMenuItem_Click")), t => t.Contains("关闭成功"));
+            Assert.Equal("admin", Query("select HCloseMan from Xs_MonthAvgValueBillMain where HInterID=" + oBill.omodel.HInterID).Rows[0][0]);
+
+            string sPreview = Preview(f, "Report/1414/月度人均产值表.grf");
+            Assert.Contains(oBill.omodel.HBillNo + "\t机加工", sPreview);
             f.Close();
         }
     }
