@@ -36,6 +36,11 @@ namespace SelM
             //客户与应收报表
 
             //销售分析图表
+            AddEntry("销售分析", "销售综合查询分析", () => new Xs_SellOutBill_Sum_TeeChart());
+            AddEntry("销售分析", "销售分析(金额)－客户", () => new Xs_SellOutBill_Cus2_TeeChart());
+            AddEntry("销售分析", "销售分析(金额)－产品", () => new Xs_SellOutBill_CP2_TeeChart());
+            AddEntry("销售分析", "销售分析－大类", () => new Xs_SellOutBill_Type_TeeChart());
+            AddEntry("销售分析", "销售分析－区域", () => new Xs_SellOutBill_Quyu_TeeChart());
 
         }
 

@@ -179,7 +179,7 @@ namespace SelM
             sParameter = sParameter + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'";
             sParameter = sParameter + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'";
             sParameter = sParameter + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
-            sParameter = sParameter + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
+            sParameter = sParameter + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'";
             sParameter = sParameter + "," + Pub_Class.ClsPub.isLong(oDlg.cmbHLevel.Text);
             sParameter = sParameter +","+ Pub_Class.ClsPub.BoolToString(oDlg.chkHSumFlag.Checked)+ "";
             if (sParameter.Trim().Length > 0)

@@ -519,7 +519,7 @@ namespace SelM
             sTxt = sTxt + "," + "'" + ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'";
             sTxt = sTxt + "," + "'" + ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'";
             sTxt = sTxt + "," + "'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
-            sTxt = sTxt + "," + "'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
+            sTxt = sTxt + "," + "'" + ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'";
             sTxt = sTxt + "," + ClsPub.BoolToString(oDlg.chkHSumFlag.Checked) + "";
             if (sTxt.Trim().Length > 0)
             {

@@ -156,7 +156,7 @@ namespace SelM
             SQL = SQL + ",'" + ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'";
             SQL = SQL + ",'" + ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'";
             SQL = SQL + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
-            SQL = SQL + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
+            SQL = SQL + ",'" + ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'";
             if (SQL.Trim().Length > 0)
                 SQL = SQL.Substring(1, SQL.Length - 1);
             ds = oCN.RunProcReturn("exec h_p_Xs_SellOutBill_Mx " + SQL, "Gy_Czygl", ref  ClsPub.sExeReturnInfo);

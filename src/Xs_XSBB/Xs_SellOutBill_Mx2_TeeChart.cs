@@ -154,7 +154,7 @@ namespace SelM
             sid = sid + ",'" + ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'"; //5
             sid = sid + ",'" + ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'"; //6
             sid = sid + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'"; //7
-            sid = sid + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'"; //8
+            sid = sid + ",'" + ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'"; //8
             if (sid.Trim().Length > 0)
             {
                 sid = sid.Substring(1, sid.Length - 1);

@@ -164,7 +164,7 @@ namespace SelM
             sPara = sPara + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'";
             sPara = sPara + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'";
             sPara = sPara + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
-            sPara = sPara + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
+            sPara = sPara + ",'" + Pub_Class.ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'";
             sPara = sPara + "," + Pub_Class.ClsPub.BoolToString(oDlg.chkHSumFlag.Checked) + "";
 
             if (sPara.Trim().Length > 0)//存在条件

@@ -142,7 +142,7 @@ namespace SelM
             strFilter = strFilter + ",'" + ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'";
             strFilter = strFilter + ",'" + ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'";
             strFilter = strFilter + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
-            strFilter = strFilter + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
+            strFilter = strFilter + ",'" + ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'";
             strFilter = strFilter + "," +ClsPub.isLong(oDlg.cmbHLevel.Text);
             strFilter = strFilter + "," + ClsPub.BoolToString(oDlg.chkHSumFlag.Checked) + "";
             if (strFilter.Trim().Length > 0)

@@ -158,7 +158,7 @@ namespace SelM
             share = share + ",'" + ClsPub.isStrNull(oDlg.txtHBTypeID.Text).Replace("'", "''") + "'";
             share = share + ",'" + ClsPub.isStrNull(oDlg.txtHETypeID.Text).Replace("'", "''") + "'";
             share = share + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
-            share = share + ",'" + ClsPub.isStrNull(oDlg.txtHBRegionID.Text).Replace("'", "''") + "'";
+            share = share + ",'" + ClsPub.isStrNull(oDlg.txtHERegionID.Text).Replace("'", "''") + "'";
             share = share + "," + ClsPub.isLong(oDlg.cmbHLevel.Text).ToString();
             share = share + "," + ClsPub.BoolToString(oDlg.chkHSumFlag.Checked) + "";
             if (share.Trim().Length > 0)
