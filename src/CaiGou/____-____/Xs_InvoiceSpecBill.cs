@@ -1476,6 +1476,33 @@ namespace SelM
             ClsPub.HideGridView(this.grdMain, this.Name, ClsPub.AppPath);
         }
 
+        /// <summary>
+        /// 显示单据（与销售发票共用写入窗体的部分）
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo) == false)
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            this.redblue.Checked = BillOld.omodel.HRedBlueFlag;
+            Sub_ClearBill();
+            Xs_InvoiceBill.Sub_WriteBill(this, BillOld.omodel, BillOld.DetailColl, "h_v_Xs_InvoiceSpecBillList");
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>
+        /// 报表设置：载入模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 
 }

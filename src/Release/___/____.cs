@@ -483,7 +483,7 @@ namespace SelM
             if (lngMainID == 0)
                 return;
 
-            DAL.ClsKf_InceptEntOutBill oExecMod = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceBill oExecMod = new DAL.ClsXs_InvoiceBill();
             if (oExecMod.CloseBill(lngMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 MessageBox.Show("关闭成功!", "提示");
             else
@@ -503,7 +503,7 @@ namespace SelM
             lngMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngMainID == 0)
                 return;
-            DAL.ClsKf_InceptEntOutBill oExecMod = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceBill oExecMod = new DAL.ClsXs_InvoiceBill();
             if (oExecMod.CancelClose(lngMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 MessageBox.Show("反关闭成功!", "提示");
             else
@@ -528,7 +528,7 @@ namespace SelM
             if (lngMainID == 0)
                 return;
 
-            DAL.ClsKf_InceptEntOutBill oExecMod = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceBill oExecMod = new DAL.ClsXs_InvoiceBill();
             if (oExecMod.Cancelltion(lngMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 MessageBox.Show("作废成功!", "提示");
             else
@@ -548,7 +548,7 @@ namespace SelM
             lngMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngMainID == 0)
                 return;
-            DAL.ClsKf_InceptEntOutBill oExecMod = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceBill oExecMod = new DAL.ClsXs_InvoiceBill();
             if (oExecMod.AbandonCancelltion(lngMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 MessageBox.Show("反作废成功!", "提示");
             else
@@ -595,5 +595,15 @@ namespace SelM
             Sub_AbandonCancelltion();
         }
         #endregion
+
+        /// <summary>
+        /// 报表设置：载入模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }

@@ -754,7 +754,7 @@ namespace SelM
 
             if (intHMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_InvoiceBill oBill = new ClsXs_InvoiceBill();
 
            
             if (oBill.CloseBill(intHMainID, ref ClsPub.sExeReturnInfo) == true)
@@ -784,7 +784,7 @@ namespace SelM
 
             if (intHMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_InvoiceBill oBill = new ClsXs_InvoiceBill();
 
             if (oBill.CancelClose(intHMainID, ref ClsPub.sExeReturnInfo) == true)
             {
@@ -815,7 +815,7 @@ namespace SelM
 
             if (intHMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_InvoiceBill oBill = new ClsXs_InvoiceBill();
 
             if (oBill.Cancelltion(intHMainID, ref ClsPub.sExeReturnInfo) == true)
             {
@@ -845,7 +845,7 @@ namespace SelM
 
             if (intHMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_InvoiceBill oBill = new ClsXs_InvoiceBill();
 
             if (oBill.AbandonCancelltion(intHMainID, ref ClsPub.sExeReturnInfo) == true)
             {
@@ -1051,5 +1051,15 @@ namespace SelM
         }
 
      
+
+        /// <summary>
+        /// 报表设置：载入模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }

@@ -1478,5 +1478,120 @@ namespace SelM
             Pub_Class.ClsPub.HideGridView(grdMain, Name, Pub_Class.ClsPub.AppPath);
         }
         #endregion
+        #region 显示单据
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            redblue.Checked = BillOld.omodel.HRedBlueFlag;
+            Sub_ClearBill();
+            Sub_WriteBill(this, BillOld.omodel, BillOld.DetailColl, "h_v_Xs_InvoiceBillList");
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>
+        /// 把单据写入窗体：销售发票与销售专用发票共用（两窗体的控件同名，表格列同序）。
+        /// 名称取自单据的列表视图 sViewName；红字发票存为负数，窗体上显示为正数
+        /// </summary>
+        public static void Sub_WriteBill(Form oFrm, Model.ClsXs_InvoiceBillMain omodel, IEnumerable<Model.ClsXs_InvoiceBillSub> oDetails, string sViewName)
+        {
+            Func<string, Control> F = sName => oFrm.Controls.Find(sName, true)[0];
+            DataSet ds = new SQLHelper.ClsCN().RunProcReturn("select * from " + sViewName + " where hmainid=" + omodel.HInterID + " order by hsubid", sViewName);
+            DataRowCollection oRows = ds.Tables[0].Rows;
+            if (oRows.Count > 0)
+            {
+                F("txtHSSID").Text = ClsPub.isStrNull(oRows[0]["结算方式"]);
+                F("txtHCusID").Text = ClsPub.isStrNull(oRows[0]["客户"]);
+                F("txtHCurID").Text = ClsPub.isStrNull(oRows[0]["币别"]);
+                F("txtHEmpID").Text = ClsPub.isStrNull(oRows[0]["业务员"]);
+                F("txtHMangerID").Text = ClsPub.isStrNull(oRows[0]["主管"]);
+                F("txtHDeptID").Text = ClsPub.isStrNull(oRows[0]["部门"]);
+            }
+            F("txtHSSID").Tag = omodel.HSSID.ToString();
+            F("txtHCusID").Tag = omodel.HCusID.ToString();
+            F("txtHCurID").Tag = omodel.HCurID.ToString();
+            F("txtHEmpID").Tag = omodel.HEmpID.ToString();
+            F("txtHMangerID").Tag = omodel.HMangerID.ToString();
+            F("txtHDeptID").Tag = omodel.HDeptID.ToString();
+            F("txtHExRate").Text = omodel.HExRate.ToString();
+            F("txtHBillNo").Text = omodel.HBillNo;
+            ((DateTimePicker)F("dtpHDate")).Value = omodel.HDate;
+            ((DateTimePicker)F("dtpHReceiveDate")).Value = omodel.HReceiveDate;
+            F("txtHExplanation").Text = omodel.HExplanation;
+            F("txtHInnerBillNo").Text = omodel.HInnerBillNo;
+            F("txtHRemark").Text = omodel.HRemark;
+            F("txtHMaker").Text = omodel.HMaker;
+            F("txtHMakeDate").Text = omodel.HMakeDate;
+            F("txtHChecker").Text = omodel.HChecker;
+            F("txtHCheckDate").Text = omodel.HCheckDate;
+            F("txtHCloseMan").Text = omodel.HCloseMan;
+            F("txtHCloseDate").Text = omodel.HCloseDate;
+            F("txtHDeleteMan").Text = omodel.HDeleteMan;
+            F("txtHDeleteDate").Text = omodel.HDeleteDate;
+            F("txtHUpDater").Text = omodel.HUpDater;
+            F("txtHUpDateDate").Text = omodel.HUpDateDate;
+
+            DataGridView grdMain = (DataGridView)F("grdMain");
+            double dSign = omodel.HRedBlueFlag ? -1 : 1;
+            int i = 0;
+            foreach (Model.ClsXs_InvoiceBillSub oSub in oDetails)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewCellCollection oCells = grdMain.Rows[i].Cells;
+                oCells[HTagCol].Value = "*";
+                oCells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                oCells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (i < oRows.Count)
+                {
+                    oCells[HMaterNumberCol].Value = oRows[i]["物料代码"].ToString();
+                    oCells[HMaterNameCol].Value = oRows[i]["物料名称"].ToString();
+                    oCells[HMaterModelCol].Value = oRows[i]["规格型号"].ToString();
+                    oCells[HUnitNumberCol].Value = oRows[i]["计量单位代码"].ToString();
+                    oCells[HUnitNameCol].Value = oRows[i]["计量单位"].ToString();
+                }
+                oCells[HQtyCol].Value = (dSign * oSub.HQty).ToString();
+                oCells[HPriceCol].Value = oSub.HPrice.ToString();
+                oCells[HMoneyCol].Value = (dSign * oSub.HMoney).ToString();
+                oCells[HTaxRateCol].Value = oSub.HTaxRate.ToString();
+                oCells[HTaxMoneyCol].Value = oSub.HTaxMoney.ToString();
+                oCells[HlineTotalCol].Value = oSub.HlineTotal.ToString();
+                oCells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
+                oCells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
+                oCells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
+                oCells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID.ToString();
+                oCells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID.ToString();
+                oCells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                oCells[HRemarkCol].Value = oSub.HRemark;
+                oCells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oCells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oCells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oCells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oCells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                oCells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                oCells[HCloseManCol].Value = oSub.HCloseMan;
+                oCells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oCells[HCloseTypeCol].Value = oSub.HCloseType;
+                oCells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                i++;
+            }
+        }
+        #endregion
+
+        #region 报表
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
     }
 }

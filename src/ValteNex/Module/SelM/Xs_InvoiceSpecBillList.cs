@@ -589,5 +589,15 @@ namespace SelM
             Sub_AbandonCancelltion();
         }
 
+
+        /// <summary>
+        /// 报表设置：载入模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }

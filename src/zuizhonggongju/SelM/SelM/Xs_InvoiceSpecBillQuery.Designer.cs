@@ -1211,7 +1211,7 @@ namespace SelM
             if (iHMainID == 0)
                 return;
 
-            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
             if (otmpBill.CloseBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -1233,7 +1233,7 @@ namespace SelM
             if (iHMainID == 0)
                 return;
 
-            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
             if (otmpBill.CancelClose(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -1255,7 +1255,7 @@ namespace SelM
             if (iHMainID == 0)
                 return;
 
-            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
             if (otmpBill.Cancelltion(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -1277,7 +1277,7 @@ namespace SelM
             if (iHMainID == 0)
                 return;
 
-            DAL.ClsKf_InceptEntOutBill otmpBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_InvoiceSpecBill otmpBill = new DAL.ClsXs_InvoiceSpecBill();
             if (otmpBill.AbandonCancelltion(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");

@@ -30,5 +30,15 @@ namespace SelM
             InitializeComponent();
         }
 
+
+        /// <summary>
+        /// 报表设置：载入模板并挂上取数事件
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }
