@@ -26,6 +26,10 @@ namespace SelM
             //发货通知与退货通知
 
             //销售发票与专用发票
+            AddEntry("销售发票", "销售发票列表", () => new Xs_InvoiceBillList());
+            AddEntry("销售发票", "销售发票查询", () => new Xs_InvoiceBillQuery());
+            AddEntry("销售发票", "销售专用发票列表", () => new Xs_InvoiceSpecBillList());
+            AddEntry("销售发票", "销售专用发票查询", () => new Xs_InvoiceSpecBillQuery());
 
             //销售合同
 
