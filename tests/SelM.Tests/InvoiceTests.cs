@@ -136,7 +136,7 @@ namespace SelM.Tests
             string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             f.Close();
             DataTable dt = Rows("select m.HRedBlueFlag, sum(s.HQty) q, sum(s.HMoney) a from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' group by m.HInterID");
-            Assert.Equal(1L, ClsPub.isLong(dt.Rows[0]["HRedBlueFlag"]));
+            Assert.True(Convert.ToBoolean(dt.Rows[0]["HRedBlueFlag"]));
             Assert.Equal(-12.0, ClsPub.isDoule(dt.Rows[0]["q"]));
             Assert.Equal(-390.0, ClsPub.isDoule(dt.Rows[0]["a"]));
 
@@ -152,7 +152,8 @@ namespace SelM.Tests
             string sQty = null;
             Dialogs.Answer(() => Reflect.Click(l, "dj_Click"), d =>
             {
-                if (!(d is Xs_InvoiceBill) || Reflect.Get<System.Windows.Forms.Timer>(d, "timer1").Enabled) return true;
+                if (!(d is Xs_InvoiceBill)) return false;
+                if (Reflect.Get<System.Windows.Forms.Timer>(d, "timer1").Enabled) return true;
                 sQty = ClsPub.isStrNull(Reflect.Get<DataGridView>(d, "grdMain").Rows[0].Cells[9].Value);
                 return false;
             });

@@ -1520,7 +1520,10 @@ namespace SelM
             F("txtHExRate").Text = omodel.HExRate.ToString();
             F("txtHBillNo").Text = omodel.HBillNo;
             ((DateTimePicker)F("dtpHDate")).Value = omodel.HDate;
-            ((DateTimePicker)F("dtpHReceiveDate")).Value = omodel.HReceiveDate;
+            if (omodel.HReceiveDate >= DateTimePicker.MinimumDateTime)
+            {
+                ((DateTimePicker)F("dtpHReceiveDate")).Value = omodel.HReceiveDate;
+            }
             F("txtHExplanation").Text = omodel.HExplanation;
             F("txtHInnerBillNo").Text = omodel.HInnerBillNo;
             F("txtHRemark").Text = omodel.HRemark;
