@@ -113,10 +113,13 @@ namespace SelM.Tests
             Assert.Equal(ClsPub.CurUserName, Reflect.Get<Label>(f, "txtHChecker").Text);
             Assert.Contains("已经被审核", string.Join("\n", Dialogs.Answer(() => Reflect.Click(f, "xg_Click"))));
 
+            bool bChosen = false;
             Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d =>
             {
-                if (d is BLL.Gy_OpenTmp) ((Button)d.Controls["cmdOK"]).PerformClick();
-                return d is BLL.Gy_OpenTmp;
+                if (!(d is BLL.Gy_OpenTmp) || bChosen) return false;
+                bChosen = true;
+                ((Button)d.Controls["cmdOK"]).PerformClick();
+                return true;
             });
             string sOut = File.ReadAllText(ClsPub.AppPath + "/Report/1404/销售发票.grf.preview.txt");
             Assert.Contains(sBillNo, sOut);
