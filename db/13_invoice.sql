@@ -4,7 +4,7 @@
 
 -- 两种发票的每个发票行一行；红字发票的数量、金额为负数
 CREATE OR REPLACE VIEW h_v_Xs_InvoiceEntry AS
-SELECT m.hbilltype, m.HInterID AS hmainid, s.HEntryID AS hsubid, m.HBillNo AS 单据号, m.HDate AS 日期,
+SELECT m.hbilltype AS 单据类型, m.HInterID AS hmainid, s.HEntryID AS hsubid, m.HBillNo AS 单据号, m.HDate AS 日期,
   CASE WHEN m.HRedBlueFlag=1 THEN '红字' ELSE '蓝字' END AS 红蓝字,
   m.HCusID, IFNULL(c.HNumber,'') AS 客户代码, IFNULL(c.HName,'') AS 客户,
   m.HDeptID, IFNULL(d.HName,'') AS 部门, m.HEmpID, IFNULL(e.HName,'') AS 业务员,
@@ -33,28 +33,28 @@ LEFT JOIN Gy_SettleStyle ss ON ss.HItemID=m.HSSID
 LEFT JOIN Gy_Material t ON t.HItemID=s.HMaterID
 LEFT JOIN Gy_Unit u ON u.HItemID=s.HUnitID;
 
-CREATE OR REPLACE VIEW h_v_Xs_InvoiceBillList AS SELECT * FROM h_v_Xs_InvoiceEntry WHERE hbilltype='1404';
-CREATE OR REPLACE VIEW h_v_Xs_InvoiceSpecBillList AS SELECT * FROM h_v_Xs_InvoiceEntry WHERE hbilltype='1406';
+CREATE OR REPLACE VIEW h_v_Xs_InvoiceBillList AS SELECT * FROM h_v_Xs_InvoiceEntry WHERE 单据类型='1404';
+CREATE OR REPLACE VIEW h_v_Xs_InvoiceSpecBillList AS SELECT * FROM h_v_Xs_InvoiceEntry WHERE 单据类型='1406';
 
 -- 查询：表头每张单据一行（hsubid=0），单据金额 = 各行金额之和
 CREATE OR REPLACE VIEW h_v_Xs_InvoiceQuery AS
-SELECT hbilltype, hmainid, 0 AS hsubid, 单据号, 日期, 红蓝字, 客户代码, 客户, 部门, 业务员, 主管, 币别, 汇率, 结算方式, 收款日期,
+SELECT 单据类型, hmainid, 0 AS hsubid, 单据号, 日期, 红蓝字, 客户代码, 客户, 部门, 业务员, 主管, 币别, 汇率, 结算方式, 收款日期,
   摘要, 内部单号, 表头备注 AS 备注, SUM(金额) AS 单据金额, SUM(税额) AS 税额, SUM(价税合计) AS 价税合计,
   制单人, 制单日期, 审核人, 审核日期, 关闭人, 关闭日期, 作废人, 作废日期, 审核状态, 关闭状态, 作废状态
 FROM h_v_Xs_InvoiceEntry
-GROUP BY hbilltype, hmainid;
+GROUP BY 单据类型, hmainid;
 
-CREATE OR REPLACE VIEW h_v_Xs_InvoiceBillQuery AS SELECT * FROM h_v_Xs_InvoiceQuery WHERE hbilltype='1404';
-CREATE OR REPLACE VIEW h_v_Xs_InvoiceSpecBillQuery AS SELECT * FROM h_v_Xs_InvoiceQuery WHERE hbilltype='1406';
+CREATE OR REPLACE VIEW h_v_Xs_InvoiceBillQuery AS SELECT * FROM h_v_Xs_InvoiceQuery WHERE 单据类型='1404';
+CREATE OR REPLACE VIEW h_v_Xs_InvoiceSpecBillQuery AS SELECT * FROM h_v_Xs_InvoiceQuery WHERE 单据类型='1406';
 
 -- 查询的明细：每个发票行一行
 CREATE OR REPLACE VIEW h_v_Xs_InvoiceQuerySub AS
-SELECT hbilltype, hmainid, hsubid, hmaterid, 物料代码, 物料名称, 规格型号, 计量单位, 数量, 单价, 金额, 税率, 税额, 价税合计,
+SELECT 单据类型, hmainid, hsubid, hmaterid, 物料代码, 物料名称, 规格型号, 计量单位, 数量, 单价, 金额, 税率, 税额, 价税合计,
   源单类型, 源单单号, 销售订单号, 表体备注 AS 备注
 FROM h_v_Xs_InvoiceEntry;
 
-CREATE OR REPLACE VIEW h_v_Xs_InvoiceBillQuerySub AS SELECT * FROM h_v_Xs_InvoiceQuerySub WHERE hbilltype='1404';
-CREATE OR REPLACE VIEW h_v_Xs_InvoiceSpecBillQuerySub AS SELECT * FROM h_v_Xs_InvoiceQuerySub WHERE hbilltype='1406';
+CREATE OR REPLACE VIEW h_v_Xs_InvoiceBillQuerySub AS SELECT * FROM h_v_Xs_InvoiceQuerySub WHERE 单据类型='1404';
+CREATE OR REPLACE VIEW h_v_Xs_InvoiceSpecBillQuerySub AS SELECT * FROM h_v_Xs_InvoiceQuerySub WHERE 单据类型='1406';
 
 -- 仓库销售出库单（源单，单据类型 1205）：每个出库行一行；客户内码在 HSupID 列（发票窗体按此列名读）；
 -- 开票数量 = 以该行为源单、未作废的两种发票的数量之和（红字为负）

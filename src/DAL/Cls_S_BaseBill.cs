@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DBUtility;
 using Pub_Class;
@@ -44,6 +45,12 @@ namespace DAL
                 grd.AllowUserToAddRows = false;
                 grd.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 grd.MultiSelect = true;
+                //内码列（英文列名）不显示，列在绑定完成时才生成
+                grd.DataBindingComplete += (s, e) =>
+                {
+                    foreach (DataGridViewColumn oCol in grd.Columns)
+                        oCol.Visible = !Regex.IsMatch(oCol.Name, "^[A-Za-z]+$");
+                };
                 grd.DataSource = ds.Tables[0];
                 grd.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) oFrm.DialogResult = DialogResult.OK; };
                 Button cmdOK = new Button();
