@@ -112,6 +112,10 @@ namespace SelM.Tests
             Dialogs.Answer(() => Reflect.Click(f, "sh_Click"));
             Assert.Equal(ClsPub.CurUserName, Reflect.Get<Label>(f, "txtHChecker").Text);
             Assert.Contains("已经被审核", string.Join("\n", Dialogs.Answer(() => Reflect.Click(f, "xg_Click"))));
+            Dialogs.Answer(() => Reflect.Click(f, "gb_Click"));
+            Assert.Equal(ClsPub.CurUserName, Reflect.Get<Label>(f, "txtHCloseMan").Text);
+            Dialogs.Answer(() => Reflect.Click(f, "hf_Click"));
+            Assert.Equal("", Reflect.Get<Label>(f, "txtHCloseMan").Text);
 
             bool bChosen = false;
             Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d =>
@@ -179,6 +183,10 @@ namespace SelM.Tests
             Rows("insert into Xs_InvoiceBillMain (HBillNo,HDate) values ('" + sUsed + "','2026-12-01')");
             Reflect.Get<TextBox>(f, "txtHBillNo").Text = sUsed;
             Assert.Contains("单据号重复", Save(f));
+            Reflect.Get<TextBox>(f, "txtHBillNo").Text = sUsed + "B";
+            Assert.Contains("单据存盘完毕", Save(f));
+            Dialogs.Answer(() => Reflect.Click(f, "sc_Click"));
+            Assert.Empty(Rows("select * from Xs_InvoiceBillMain where HBillNo='" + sUsed + "B'").Rows);
             f.Close();
         }
         [Fact]
@@ -197,6 +205,10 @@ namespace SelM.Tests
             DataGridView g = Reflect.Get<DataGridView>(f, "grdMain");
             Assert.Equal("法兰组件", g.Rows[1].Cells[4].Value);
             Assert.Equal(440.0, ClsPub.isDoule(g.Rows[1].Cells[11].Value));
+            Reflect.Click(f, "fz_Click");                                    //复制为新单
+            Assert.Contains("单据存盘完毕", Save(f));
+            Assert.Equal(2, Rows("select s.* from Xs_InvoiceSpecBillMain m join Xs_InvoiceSpecBillSub s on s.HInterID=m.HInterID where m.HBillNo='"
+                + Reflect.Get<TextBox>(f, "txtHBillNo").Text + "'").Rows.Count);
             f.Close();
 
             Xs_InvoiceSpecBillList l = new Xs_InvoiceSpecBillList();
