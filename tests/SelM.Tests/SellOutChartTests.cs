@@ -59,6 +59,24 @@ namespace SelM.Tests
             oFrm.Close();
         }
 
+        [Theory]
+        [InlineData(typeof(Xs_SellOutBill_Cus_TeeChart), 12.0)]
+        [InlineData(typeof(Xs_SellOutBill_CP_TeeChart), 12.0)]
+        [InlineData(typeof(Xs_SellOutBill_CP2_TeeChart), 350.0)]
+        [InlineData(typeof(Xs_SellOutBill_Mx_TeeChart), 12.0)]
+        [InlineData(typeof(Xs_SellOutBill_Mx2_TeeChart), 350.0)]
+        [InlineData(typeof(Xs_SellOutBill_Type_TeeChart), 12.0)]
+        public void EachAnalysis_TotalsTheYearsSalesOut(Type tForm, double dTotal)
+        {
+            Form oFrm = (Form)Activator.CreateInstance(tForm);
+            DataGridView grd = Run(oFrm, d => { d.cmbYear.Text = sYear; d.txtHBCusID.Text = sCus; d.txtHECusID.Text = sCus; });
+            double dSum = 0;
+            foreach (DataGridViewRow r in grd.Rows)
+                dSum += ClsPub.isDoule(r.Cells["合计"].Value);
+            Assert.Equal(dTotal, dSum);
+            oFrm.Close();
+        }
+
         [Fact]
         public void Quyu_HonoursTheRegionRange_AndSumFlagGroupsByCategory()
         {
