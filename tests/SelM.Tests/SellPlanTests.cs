@@ -14,12 +14,7 @@ namespace SelM.Tests
 {
     public class SellPlanTests
     {
-        public SellPlanTests()
-        {
-            SelM.Program.Init();
-            ClsPub.CurUserName = "admin";
-            ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');   //测试时程序集被影子复制，图章与模板在测试输出目录
-        }
+        public SellPlanTests() { SelM.Program.Init(); ClsPub.CurUserName = "admin"; }
 
         private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
 
