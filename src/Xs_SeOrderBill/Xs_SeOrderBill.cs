@@ -1563,7 +1563,7 @@ namespace SelM
         private void Sub_EditBill()
         {
             String sErr = "";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sErr))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
@@ -1578,7 +1578,7 @@ namespace SelM
                 MessageBox.Show("此单据处于不可编辑状态，不允许修改", "提示");
                 return;
             }
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许修改", "提示");
                 return;
@@ -1591,7 +1591,7 @@ namespace SelM
         private void Sub_DeleteBill()
         {
             String sErr = "";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sErr))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
@@ -1606,14 +1606,14 @@ namespace SelM
                 MessageBox.Show("此单据处于不可删除状态，不允许删除", "提示");
                 return;
             }
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许删除", "提示");
                 return;
             }
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     this.BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
@@ -1702,7 +1702,7 @@ namespace SelM
         {
             BillStatus = ClsPub.Enum_BillStatus.Show;
             BillOld = new DAL.ClsXs_SeOrderBill();
-            if (!BillOld.GetFirstBill(out ClsPub.sExeReturnInfo))
+            if (!BillOld.GetFirstBill(ref ClsPub.sExeReturnInfo))
             {
                 Sub_AddBill();
                 return;
@@ -1712,7 +1712,7 @@ namespace SelM
         private void Sub_Prev()
         {
             BillStatus = ClsPub.Enum_BillStatus.Show;
-            if (BillOld.GetPrevousBill(out ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetPrevousBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -1720,7 +1720,7 @@ namespace SelM
         private void Sub_Next()
         {
             BillStatus = ClsPub.Enum_BillStatus.Show;
-            if (BillOld.GetNextBill(out ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetNextBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -1729,7 +1729,7 @@ namespace SelM
         {
             BillStatus = ClsPub.Enum_BillStatus.Show;
             BillOld = new DAL.ClsXs_SeOrderBill();
-            if (BillOld.GetLastBill(out ClsPub.sExeReturnInfo))
+            if (BillOld.GetLastBill(ref ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
             }
@@ -1738,12 +1738,12 @@ namespace SelM
         {
             if (!ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许审核", "提示");
                 return;
             }
-            if (BillOld.CheckBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
                 this.Sub_ShowBill();
@@ -1755,12 +1755,12 @@ namespace SelM
         {
             if (!ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许反审核", "提示");
                 return;
             }
-            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
                 this.Sub_ShowBill();
@@ -1773,12 +1773,12 @@ namespace SelM
         {
             if (!ClsPub.Security_Log(ModRightNameClose, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许关闭", "提示");
                 return;
             }
-            if (BillOld.CloseBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
                 this.Sub_ShowBill();
@@ -1790,12 +1790,12 @@ namespace SelM
         {
             if (!ClsPub.Security_Log(ModRightNameClose, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许恢复", "提示");
                 return;
             }
-            if (BillOld.CancelClose(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
                 this.Sub_ShowBill();
@@ -1807,12 +1807,12 @@ namespace SelM
         {
             if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许作废", "提示");
                 return;
             }
-            if (BillOld.Cancelltion(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
                 this.Sub_ShowBill();
@@ -1824,12 +1824,12 @@ namespace SelM
         {
             if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref sErr))
             {
                 MessageBox.Show(sErr + "，不允许恢复正常", "提示");
                 return;
             }
-            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
                 this.Sub_ShowBill();
@@ -1873,7 +1873,7 @@ namespace SelM
         {
             BillStatus = ClsPub.Enum_BillStatus.AddNew;
             this.Sub_OperStatus();
-            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, out ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
             txtHMaker.Text = ClsPub.CurUserName;
@@ -1921,7 +1921,7 @@ namespace SelM
             BillStatus = ClsPub.Enum_BillStatus.AddNew;
             Sub_OperStatus();
             Sub_ClearBill();
-            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, out ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
@@ -2052,7 +2052,7 @@ namespace SelM
                 MessageBox.Show("币别没有选择！", "提示");
                 return false;
             }
-            if (BillNew.IsExistBillNo(out ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
+            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
             {
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
@@ -2095,7 +2095,7 @@ namespace SelM
             string sErr = "";
             int Iyear = 0;
             int Iperiod = 0;
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, out Iyear, out Iperiod, out sErr))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, ref Iyear, ref Iperiod, ref sErr))
             {
                 MessageBox.Show(sErr, "提示");
                 return false;
@@ -2152,11 +2152,11 @@ namespace SelM
             }
             if (BillStatus == ClsPub.Enum_BillStatus.AddNew)
             {
-                bCommited = BillNew.AddBill(out ClsPub.sExeReturnInfo);
+                bCommited = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                bCommited = BillNew.ModifyBill(BillNew.omodel.HInterID, out ClsPub.sExeReturnInfo);
+                bCommited = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
 
             if (bCommited)
@@ -2392,7 +2392,7 @@ namespace SelM
                                 BLL.ClsBaseSelect.SetGridByUnit(
                                     this.grdMain,
                                     sRow, //Row
-                                    HUnitNameCol, //UnitNameCol
+                                    HUnitIDCol, //UnitNameCol
                                     HUnitNumberCol, //UnitCodeCol
                                     HUnitNameCol //UnitName
                                     );
@@ -2781,6 +2781,121 @@ namespace SelM
             frm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
         }
+
+        #region 单据显示
+        public void Sub_ShowBill()
+        {
+            DataSet ds;
+            DataRow oRow;
+            ClsCN oCN = new ClsCN();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            //名称取自列表视图（每个订单行一条）
+            ds = oCN.RunProcReturn("select * from h_v_Xs_SeOrderBillList where hmainid=" + BillOld.omodel.HInterID.ToString() + " order by hsubid", "h_v_Xs_SeOrderBillList", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            oSumGrid.Changelock = true;
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                oRow = ds.Tables[0].Rows[0];
+                txtHCusID.Text = ClsPub.isStrNull(oRow["客户"]);
+                txtHSSID.Text = ClsPub.isStrNull(oRow["结算方式"]);
+                txtHSellSID.Text = ClsPub.isStrNull(oRow["销售方式"]);
+                txtHCurID.Text = ClsPub.isStrNull(oRow["币别"]);
+                txtHEmpID.Text = ClsPub.isStrNull(oRow["业务员"]);
+                txtHMangerID.Text = ClsPub.isStrNull(oRow["主管"]);
+                txtHDeptID.Text = ClsPub.isStrNull(oRow["部门"]);
+            }
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            txtHSellSID.Tag = BillOld.omodel.HSellSID.ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            //签名栏
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            int i = 0;
+            foreach (ClsXs_SeOrderBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                DataRow[] oRows = ds.Tables[0].Select("hsubid=" + oSub.HEntryID.ToString());
+                if (oRows.Length > 0)
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = ClsPub.isStrNull(oRows[0]["物料代码"]);
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = ClsPub.isStrNull(oRows[0]["物料名称"]);
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = ClsPub.isStrNull(oRows[0]["规格型号"]);
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = ClsPub.isStrNull(oRows[0]["计量单位代码"]);
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = ClsPub.isStrNull(oRows[0]["计量单位"]);
+                }
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty;
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice;
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney;
+                grdMain.Rows[i].Cells[HTaxRateCol].Value = oSub.HTaxRate;
+                grdMain.Rows[i].Cells[HTaxMoneyCol].Value = oSub.HTaxMoney;
+                grdMain.Rows[i].Cells[HlineTotalCol].Value = oSub.HlineTotal;
+                grdMain.Rows[i].Cells[HlineTotalBBCol].Value = oSub.HlineTotalBB;
+                grdMain.Rows[i].Cells[HDateCol].Value = oSub.HDate.ToShortDateString();
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HCloseMan == "" ? "" : oSub.HEntryCloseDate.ToShortDateString();
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                RowCount(i, 0);//含税单价
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);//控制表体的合计行位置
+            Sub_OperStatus();
+        }
+        #endregion
+
+        #region 打印设置
+        private void Sub_SetReport(string sTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
 
 
     }

@@ -728,7 +728,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill m = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOrderBill m = new ClsXs_SeOrderBill();
             if (m.CloseBill(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -757,7 +757,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill m = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOrderBill m = new ClsXs_SeOrderBill();
             if (m.CancelClose(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -786,7 +786,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill m = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOrderBill m = new ClsXs_SeOrderBill();
             if (m.Cancelltion(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -815,7 +815,7 @@ namespace SelM
             {
                 return;
             }
-            ClsKf_InceptEntOutBill m = new ClsKf_InceptEntOutBill();
+            ClsXs_SeOrderBill m = new ClsXs_SeOrderBill();
             if (m.AbandonCancelltion(HMainID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -1036,6 +1036,16 @@ namespace SelM
             }
             m = null;
             this.DisplayEntry(iHMainID);
+        }
+
+        /// <summary>
+        /// 设置打印参数
+        /// </summary>
+        private void Sub_SetReport(string sTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sTmp);
+            Report.FetchRecord += new gregn6Lib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
         #region 组件设计器生成的代码

@@ -284,6 +284,14 @@ namespace SelM
         {
             Xt_BaseBillFun.GraphicsGrid(this.grdMain);
         }
+
+        private void Sub_SetReport()
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
  
     }
 

@@ -508,7 +508,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOrderBill oBill = new DAL.ClsXs_SeOrderBill();
             if (oBill.CloseBill(i, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -538,7 +538,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOrderBill oBill = new DAL.ClsXs_SeOrderBill();
             if (oBill.CancelClose(i, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -567,7 +567,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOrderBill oBill = new DAL.ClsXs_SeOrderBill();
             if (oBill.Cancelltion(i, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -596,7 +596,7 @@ namespace SelM
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsXs_SeOrderBill oBill = new DAL.ClsXs_SeOrderBill();
             if (oBill.AbandonCancelltion(i, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
@@ -650,5 +650,15 @@ namespace SelM
         {
             this.Sub_AbandonCancelltion();
         }
+
+        #region 打印设置
+        private void Sub_SetReport(string sTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sTmp);
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
+        #endregion
     }
 }
