@@ -21,6 +21,9 @@ namespace SelM
             Controls.Add(mnuMain);
 
             //销售订单
+            AddEntry("销售订单", "销售订单", () => new Xs_SeOrderBillList());
+            AddEntry("销售订单", "销售订单查询", () => new Xs_SeOrderBillQuery());
+            AddEntry("销售订单", "销售任务单执行情况", () => new Xs_SeOrderReport());
 
             //K3销售订单与订单评审
 
