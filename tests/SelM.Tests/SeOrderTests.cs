@@ -150,7 +150,7 @@ namespace SelM.Tests
         }
 
         [Fact]
-        public void Bill_PullsLinesFromIcmoSortBill_AndPreviews()
+        public void Bill_PullsLinesFromIcmoSortBill_PreviewsAndBrowses()
         {
             Xs_SeOrderBill f = NewBillForm();
             Reflect.Call(f, "FillSelectData", new List<DBUtility.BillSelect> { new DBUtility.BillSelect { BillType = "3708", BillMainID = 1, BillSubID = 2 } });
@@ -167,6 +167,11 @@ namespace SelM.Tests
             string sOut = File.ReadAllText(ClsPub.AppPath + "/Report/1401/销售订单.grf.preview.txt");
             Assert.Contains("单据号=" + sNo, sOut);
             Assert.Contains("M002", sOut);
+            //翻页：末张、上张按单据号
+            Reflect.Call(f, "Sub_Last");
+            Assert.Equal(Q("select max(HBillNo) from Xs_SeOrderBillMain").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
+            Reflect.Call(f, "Sub_Prev");
+            Assert.Equal(Q("select max(HBillNo) from Xs_SeOrderBillMain where HBillNo<(select max(HBillNo) from Xs_SeOrderBillMain)").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
         }
 
         [Fact]
