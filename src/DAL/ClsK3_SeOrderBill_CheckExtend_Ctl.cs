@@ -24,44 +24,27 @@ namespace DAL
         /// <summary>读取订单的评审记录；订单尚未评审时取订单的编号与客户，HItemID 为 0</summary>
         public bool ShowBill(long lInterID, ref string sReturn)
         {
-            DataSet ds = Query("select * from " + MainTable + " where HInterID=" + lInterID, ref sReturn);
-            if (ds != null && ds.Tables[0].Rows.Count == 0)
-                ds = Query("select m.HInterID,m.HBillNo,m.HCusID,IFNULL(c.HNumber,'') as HCusNumber,2 as HStatus from Xs_SeOrderBill_K3Main m"
+            DataRow r = First("select * from " + MainTable + " where HInterID=" + lInterID, ref sReturn);
+            if (r == null && sReturn == "")
+                r = First("select m.HInterID,m.HBillNo,m.HCusID,IFNULL(c.HNumber,'') as HCusNumber,2 as HStatus from Xs_SeOrderBill_K3Main m"
                     + " left join Gy_Customer c on c.HItemID=m.HCusID where m.HInterID=" + lInterID, ref sReturn);
-            if (ds == null)
-                return false;
-            if (ds.Tables[0].Rows.Count == 0)
-            {
-                sReturn = "订单不存在";
-                return false;
-            }
-            DataRow r = ds.Tables[0].Rows[0];
-            omodel = new Model.ClsK3_SeOrderBill_CheckExtend();
-            foreach (FieldInfo f in omodel.GetType().GetFields())
-            {
-                object o = r.Table.Columns.Contains(f.Name) ? r[f.Name] : null;
-                f.SetValue(omodel, f.FieldType == typeof(string) ? ClsPub.isStrNull(o)
-                    : f.FieldType == typeof(DateTime) ? ClsPub.isDate(o) : Convert.ChangeType(ClsPub.isLong(o), f.FieldType));
-            }
-            sReturn = "";
-            return true;
+            return Fill(r, "订单不存在", ref sReturn);
         }
 
         /// <summary>申请评审：按订单编号找到订单，写入（或更新）该订单的评审记录</summary>
         public bool AddBill(ref string sReturn)
         {
-            DataSet ds = Query("select HInterID,HCusID from Xs_SeOrderBill_K3Main where HBillNo='" + Str(omodel.HBillNo) + "'", ref sReturn);
-            if (ds == null)
-                return false;
-            if (ds.Tables[0].Rows.Count == 0)
+            DataRow r = First("select HInterID,HCusID from Xs_SeOrderBill_K3Main where HBillNo='" + Str(omodel.HBillNo) + "'", ref sReturn);
+            if (r == null)
             {
-                sReturn = "订单[" + omodel.HBillNo + "]不存在";
+                if (sReturn == "")
+                    sReturn = "订单[" + omodel.HBillNo + "]不存在";
                 return false;
             }
-            omodel.HInterID = ClsPub.isLong(ds.Tables[0].Rows[0]["HInterID"]);
+            omodel.HInterID = ClsPub.isLong(r["HInterID"]);
             if (omodel.HCusID == 0)
-                omodel.HCusID = ClsPub.isLong(ds.Tables[0].Rows[0]["HCusID"]);
-            ds = Query("insert into " + MainTable + " (HInterID,HBillNo,HCusID,HCusNumber,HStatus) values (" + omodel.HInterID + ",'" + Str(omodel.HBillNo)
+                omodel.HCusID = ClsPub.isLong(r["HCusID"]);
+            DataSet ds = Query("insert into " + MainTable + " (HInterID,HBillNo,HCusID,HCusNumber,HStatus) values (" + omodel.HInterID + ",'" + Str(omodel.HBillNo)
                 + "'," + omodel.HCusID + ",'" + Str(omodel.HCusNumber) + "'," + omodel.HStatus + ") on duplicate key update HBillNo=values(HBillNo),"
                 + "HCusID=values(HCusID),HCusNumber=values(HCusNumber),HStatus=values(HStatus);"
                 + " select HItemID from " + MainTable + " where HInterID=" + omodel.HInterID, ref sReturn);
@@ -172,19 +155,37 @@ namespace DAL
         private bool Move(string sWhere, string sOrder, ref string sReturn)
         {
             omodel = new Model.ClsK3_SeOrderBill_CheckExtend();
-            DataSet ds = Query("select HInterID from " + MainTable + sWhere + " order by HBillNo " + sOrder + " limit 1", ref sReturn);
-            if (ds == null)
-                return false;
-            if (ds.Tables[0].Rows.Count == 0)
-            {
-                sReturn = "没有单据了";
-                return false;
-            }
-            return ShowBill(ClsPub.isLong(ds.Tables[0].Rows[0][0]), ref sReturn);
+            return Fill(First("select * from " + MainTable + sWhere + " order by HBillNo " + sOrder + " limit 1", ref sReturn), "没有单据了", ref sReturn);
         }
         #endregion
 
         #region 数据库
+        /// <summary>把一行读入 omodel；没有行时返回 false，sReturn 为查询的错误或 sNone</summary>
+        private bool Fill(DataRow r, string sNone, ref string sReturn)
+        {
+            if (r == null)
+            {
+                if (sReturn == "")
+                    sReturn = sNone;
+                return false;
+            }
+            omodel = new Model.ClsK3_SeOrderBill_CheckExtend();
+            foreach (FieldInfo f in omodel.GetType().GetFields())
+            {
+                object o = r.Table.Columns.Contains(f.Name) ? r[f.Name] : null;
+                f.SetValue(omodel, f.FieldType == typeof(string) ? ClsPub.isStrNull(o)
+                    : f.FieldType == typeof(DateTime) ? ClsPub.isDate(o) : Convert.ChangeType(ClsPub.isLong(o), f.FieldType));
+            }
+            return true;
+        }
+
+        /// <summary>查询的第一行；出错或没有行时为 null（没有行时 sReturn 为空）</summary>
+        private static DataRow First(string sql, ref string sReturn)
+        {
+            DataSet ds = Query(sql, ref sReturn);
+            return ds == null || ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0];
+        }
+
         private static DataSet Query(string sql, ref string sReturn)
         {
             return new ClsCN().RunProcReturn(sql, MainTable, ref sReturn);
