@@ -1006,7 +1006,7 @@ namespace SelM
         private void ZiLXQ_Click(object sender, EventArgs e)
         {
             Xs_SeOrderPSZiL dansHaoHuoMingXiXQ = new Xs_SeOrderPSZiL();
-            dansHaoHuoMingXiXQ.HCusID = this.BillOld.omodel.HInterID;
+            dansHaoHuoMingXiXQ.HCusID = this.BillOld.omodel.HCusID;
             dansHaoHuoMingXiXQ.ShowDialog();
         }
 

@@ -1026,7 +1026,7 @@ namespace SelM
                 grdMain.Rows[sRow].Cells[HTaxMoneyCol].Value = m_TaxMoney.ToString();
                 //含税成本
                 double m_TaxPrice = 0;
-                m_TaxPrice = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value) + ClsPub.isDoule(grdMain.Rows[sRow].Cells[HTaxMoneyCol].Value);
+                m_TaxPrice = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value) * (1 + ClsPub.isDoule(grdMain.Rows[sRow].Cells[HTaxRateCol].Value) / 100);
                 grdMain.Rows[sRow].Cells[HTaxPriceCol].Value = m_TaxPrice.ToString();
                 //价税合计
                 double m_TaxTotal = 0;
@@ -1229,6 +1229,14 @@ namespace SelM
         private void ReportFetchRecordByDataTable()
         {
             Utility.FillRecordToReport(Report, grdMain, grdPrint, 2);
+        }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
         #endregion
         #region 表头单据的操作
