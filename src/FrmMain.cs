@@ -15,6 +15,7 @@ namespace SelM
             Text = "销售管理";
             Name = "FrmMain";
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 700);
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = mnuMain;
             Controls.Add(mnuMain);
@@ -24,6 +25,10 @@ namespace SelM
             //K3销售订单与订单评审
 
             //发货通知与退货通知
+            AddEntry("发货通知与退货通知", "发货通知单列表", () => new Xs_SeOutStockBillList());
+            AddEntry("发货通知与退货通知", "发货通知单查询", () => new Xs_SeOutStockBillQuery());
+            AddEntry("发货通知与退货通知", "退货通知单列表", () => new Xs_SeOutStockBackBillList());
+            AddEntry("发货通知与退货通知", "退货通知单查询", () => new Xs_SeOutStockBackBillQuery());
 
             //销售发票与专用发票
 
