@@ -23,6 +23,7 @@ namespace SelM
             //销售订单
 
             //K3销售订单与订单评审
+            AddEntry("K3销售订单", "销售订单列表", () => new Xs_SeOrderBillList_K3());
 
             //发货通知与退货通知
             AddEntry("发货通知与退货通知", "发货通知单列表", () => new Xs_SeOutStockBillList());

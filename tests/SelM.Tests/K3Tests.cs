@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Windows.Forms;
 using Pub_Class;
 using SQLHelper;
 using Xunit;
@@ -29,6 +32,166 @@ namespace SelM.Tests
         static DataRow ListRow(long lInterID, int iEntryID)
         {
             return new ClsCN().RunProcReturn("select * from h_v_Xs_SeOrderBillList_K3 where hmainid=" + lInterID + " and hsubid=" + iEntryID, "t").Tables[0].Rows[0];
+        }
+
+        static void Exec(string sql)
+        {
+            string sErr = "";
+            Assert.True(new ClsCN().RunProcReturn(sql, "t", ref sErr) != null, sErr);
+        }
+
+        /// <summary>打开 K3 销售订单列表，经过滤条件对话框查出一张订单的各行</summary>
+        static Xs_SeOrderBillList_K3 OpenList(string sBillNo)
+        {
+            Xs_SeOrderBillList_K3 f = new Xs_SeOrderBillList_K3();
+            Reflect.Get<Timer>(f, "timer2").Enabled = false;
+            f.Show();
+            Dialogs.Answer(() => Reflect.Click(f, "cx_Click"), g =>
+            {
+                DBUtility.frmBillQueryCondition_New c = (DBUtility.frmBillQueryCondition_New)g;
+                c.cmbField[0].SelectedItem = "单据号";
+                c.txtValue[0].Text = sBillNo;
+                Reflect.Click(c, "cmdOK_Click");
+                return true;
+            });
+            return f;
+        }
+
+        /// <summary>表体一行：物料、数量、单价、税率 17，再按窗体的算法算金额</summary>
+        static void FillRow(Xs_SeOrderBill_K3 f, DataGridView grd, int iRow, long lMater, double dQty, double dPrice)
+        {
+            if (grd.RowCount <= iRow + 1)
+                grd.Rows.Add();
+            grd.Rows[iRow].Cells[Xs_SeOrderBill_K3.HMaterIDCol].Value = lMater;
+            grd.Rows[iRow].Cells[Xs_SeOrderBill_K3.HUnitIDCol].Value = 1;
+            grd.Rows[iRow].Cells[Xs_SeOrderBill_K3.HQtyCol].Value = dQty;
+            grd.Rows[iRow].Cells[Xs_SeOrderBill_K3.HPriceCol].Value = dPrice;
+            grd.Rows[iRow].Cells[Xs_SeOrderBill_K3.HTaxRateCol].Value = 17;
+            grd.Rows[iRow].Cells[Xs_SeOrderBill_K3.HDateCol].Value = DateTime.Today.ToShortDateString();
+            Reflect.Call(f, "RowCount", iRow, 0);
+        }
+
+        [Fact]
+        public void K3Order_SavesTwoLines_Checks_Previews_RefusesMissingCustomer()
+        {
+            Xs_SeOrderBill_K3 f = new Xs_SeOrderBill_K3();
+            f.Show();
+            Reflect.Click(f, "timer1_Tick");
+            string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
+            Assert.StartsWith("SEORD", sBillNo);
+            foreach (string s in new[] { "txtHDeptID", "txtHCurID", "txtHEmpID" })
+            {
+                Reflect.Get<TextBox>(f, s).Text = "x";
+                Reflect.Get<TextBox>(f, s).Tag = "1";
+            }
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            FillRow(f, grd, 0, 1, 10, 100);
+            FillRow(f, grd, 1, 3, 4, 15);
+            Assert.Contains("客户没有选择", string.Join("|", Dialogs.Answer(() => Reflect.Click(f, "bc_Click"))));
+            Reflect.Get<TextBox>(f, "txtHCusID").Text = "x";
+            Reflect.Get<TextBox>(f, "txtHCusID").Tag = "1";
+            Assert.Contains("单据存盘完毕", string.Join("|", Dialogs.Answer(() => Reflect.Click(f, "bc_Click"))));
+
+            DataTable dt = new ClsCN().RunProcReturn("select * from h_v_Xs_SeOrderBillList_K3 where 单据号='" + sBillNo + "' order by hsubid", "t").Tables[0];
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(117.0, ClsPub.isDoule(dt.Rows[0]["含税单价"]), 6);
+            Assert.Equal(1170.0, ClsPub.isDoule(dt.Rows[0]["价税合计"]), 6);
+            Assert.Equal("M003", dt.Rows[1]["物料代码"]);
+
+            Reflect.Click(f, "sh_Click");
+            Assert.Equal("admin", ClsPub.isStrNull(new ClsCN().RunProcReturn("select 审核人 from h_v_Xs_SeOrderBillList_K3 where 单据号='" + sBillNo + "'", "t").Tables[0].Rows[0][0]));
+            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), g =>
+            {
+                ((Button)g.Controls["cmdOK"]).PerformClick();
+                return true;
+            });
+            Assert.Contains("M003", File.ReadAllText(ClsPub.AppPath + "/Report/81/销售订单.grf.preview.txt"));
+            f.Close();
+        }
+
+        [Fact]
+        public void K3List_ShowsRows_ConfirmsAndChangesDeliveryDate()
+        {
+            DAL.ClsXs_SeOrderBill_K3 o = NewOrder(1);
+            Xs_SeOrderBillList_K3 f = OpenList(o.omodel.HBillNo);
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            Assert.Equal(2, grd.Rows.Count);
+            grd.Rows[0].Selected = true;
+            Assert.Contains("确认成功", string.Join("|", Dialogs.Answer(() => Reflect.Click(f, "qr_Click"))));
+            grd.Rows[1].Selected = true;
+            List<string> sMsgs = Dialogs.Answer(() => Reflect.Click(f, "gg_Click"), g =>
+            {
+                if (!(g is Xs_SeOrderBill_K3_Extend))
+                    return false;
+                ((Xs_SeOrderBill_K3_Extend)g).dtpHBDate.Value = new DateTime(2027, 1, 8);
+                Reflect.Click(g, "cmdOK_Click");
+                return true;
+            });
+            Assert.Contains("更改成功", string.Join("|", sMsgs));
+            Assert.Equal(new DateTime(2027, 1, 8), ListRow(o.omodel.HInterID, 1)["交货日期"]);
+            Assert.Equal(new DateTime(2027, 1, 8), ListRow(o.omodel.HInterID, 2)["交货日期"]);
+            f.Close();
+        }
+
+        [Fact]
+        public void Review_OpenedFromList_ChecksDocuments()
+        {
+            DAL.ClsXs_SeOrderBill_K3 o = NewOrder(1);
+            Xs_SeOrderBillList_K3 f = OpenList(o.omodel.HBillNo);
+            int iStep = 0;
+            List<string> sMsgs = Dialogs.Answer(() => Reflect.Click(f, "ps_Click"), g =>
+            {
+                if (!(g is K3_SeOrderBill_CheckExtend))
+                    return false;
+                if (iStep == 0)
+                {
+                    iStep = 1;
+                    //在应答定时器之外按【资料】，其消息框才能被应答
+                    g.BeginInvoke((Action)(() =>
+                    {
+                        Reflect.Get<TextBox>(g, "txtHDataCheckNote").Text = "资料齐全";
+                        Reflect.Click(g, "zil_Click");
+                        iStep = 2;
+                    }));
+                }
+                return iStep < 2;
+            });
+            Assert.Contains("资料审核完成", string.Join("|", sMsgs));
+            DataRow r = new ClsCN().RunProcReturn("select * from K3_SeOrderBill_CheckExtend where HInterID=" + o.omodel.HInterID, "t").Tables[0].Rows[0];
+            Assert.Equal("admin", r["HDataChecker"]);
+            Assert.Equal("资料齐全", r["HDataCheckNote"]);
+            f.Close();
+        }
+
+        [Fact]
+        public void ReviewDetails_ShowCreditExcessAgeingAndDocumentsOfTheCustomer()
+        {
+            string sErr = "";
+            long lCus = 200000 + (DateTime.Now.Ticks / 10 % 1000000000000);
+            Exec("insert into Gy_Customer (HItemID,HNumber,HName,HCreditLimit) values (" + lCus + ",'TK" + lCus + "','评审测试客户',1000);"
+                + "insert into Kf_SellOutBillMain (HInterID,HBillNo,HDate,HYear,HPeriod,HCusID) values (" + lCus + ",'TKCK" + lCus + "',CURDATE()-INTERVAL 45 DAY,2026,1," + lCus + ");"
+                + "insert into Kf_SellOutBillSub (HInterID,HEntryID,HMaterID,HUnitID,HQty,HPrice,HMoney) values (" + lCus + ",1,1,1,5,100,500)");
+            DAL.ClsXs_SeOrderBill_K3 o = NewOrder(lCus);
+            DAL.ClsK3_SeOrderBill_CheckExtend_Ctl oCtl = new DAL.ClsK3_SeOrderBill_CheckExtend_Ctl();
+            Assert.True(oCtl.ShowBill(o.omodel.HInterID, ref sErr), sErr);
+            K3_SeOrderBill_CheckExtend f = new K3_SeOrderBill_CheckExtend { BillStatus = ClsPub.Enum_BillStatus.CHECK_BILL, BillOld = oCtl };
+            Dictionary<string, DataTable> oGrids = new Dictionary<string, DataTable>();
+            Dialogs.Answer(() =>
+            {
+                Reflect.Click(f, "ChaoEXQ_Click");
+                Reflect.Click(f, "ZLXQ_Click");
+                Reflect.Click(f, "ZiLXQ_Click");
+            }, g =>
+            {
+                Reflect.Call(g, "Display");
+                oGrids[g.Name] = ((DataView)Reflect.Get<DataGridView>(g, "grdMain").DataSource).Table;
+                return false;
+            });
+            Assert.Equal(500 + 1404 - 1000.0, ClsPub.isDoule(oGrids["Xs_SeOrderPSChaoE"].Rows[0]["超额金额"]), 6);
+            Assert.Equal(500.0, ClsPub.isDoule(oGrids["Xs_SeOrderPSZL"].Rows[0]["31至60天"]), 6);
+            DataTable dtZiL = oGrids["Xs_SeOrderPSZiL"];
+            Assert.Equal("TK" + lCus, dtZiL.Rows[0]["资料内容"]);
+            Assert.Equal("否", dtZiL.Select("资料项目='地址'")[0]["是否齐全"]);
         }
 
         [Fact]
