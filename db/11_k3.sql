@@ -101,7 +101,7 @@ BEGIN
     CASE WHEN DATEDIFF(dOrder, o.HDate) BETWEEN 31 AND 60 THEN o.HMoney ELSE 0 END AS `31至60天`,
     CASE WHEN DATEDIFF(dOrder, o.HDate) BETWEEN 61 AND 90 THEN o.HMoney ELSE 0 END AS `61至90天`,
     CASE WHEN DATEDIFF(dOrder, o.HDate) > 90 THEN o.HMoney ELSE 0 END AS `90天以上`
-  FROM (SELECT m.HBillNo, m.HDate, m.HCusID, SUM(s.HMoney) AS HMoney
+  FROM (SELECT m.HBillNo, m.HDate, m.HCusID, ROUND(SUM(s.HMoney),2) AS HMoney
         FROM Kf_SellOutBillMain m JOIN Kf_SellOutBillSub s ON s.HInterID = m.HInterID
         WHERE m.HCusID = pCusID AND m.HDate <= dOrder
         GROUP BY m.HInterID, m.HBillNo, m.HDate, m.HCusID) o
@@ -132,13 +132,13 @@ DELIMITER //
 CREATE PROCEDURE h_p_Xs_SeOrderPSChaoE(IN pInterID BIGINT, IN pCusID BIGINT)
 BEGIN
   DECLARE dAR, dOpen, dThis DOUBLE;
-  SELECT IFNULL(SUM(s.HMoney),0) INTO dAR FROM Kf_SellOutBillMain m JOIN Kf_SellOutBillSub s ON s.HInterID = m.HInterID
+  SELECT ROUND(IFNULL(SUM(s.HMoney),0),2) INTO dAR FROM Kf_SellOutBillMain m JOIN Kf_SellOutBillSub s ON s.HInterID = m.HInterID
     WHERE m.HCusID = pCusID;
-  SELECT IFNULL(SUM(s.HlineTotal),0) INTO dOpen FROM Xs_SeOrderBill_K3Main m JOIN Xs_SeOrderBill_K3Sub s ON s.HInterID = m.HInterID
+  SELECT ROUND(IFNULL(SUM(s.HlineTotal),0),2) INTO dOpen FROM Xs_SeOrderBill_K3Main m JOIN Xs_SeOrderBill_K3Sub s ON s.HInterID = m.HInterID
     WHERE m.HCusID = pCusID AND m.HInterID <> pInterID AND m.HChecker <> '' AND m.HCloseMan = '' AND m.HDeleteMan = '';
-  SELECT IFNULL(SUM(s.HlineTotal),0) INTO dThis FROM Xs_SeOrderBill_K3Sub s WHERE s.HInterID = pInterID;
+  SELECT ROUND(IFNULL(SUM(s.HlineTotal),0),2) INTO dThis FROM Xs_SeOrderBill_K3Sub s WHERE s.HInterID = pInterID;
   SELECT c.HNumber AS 客户代码, c.HName AS 客户, c.HCreditLimit AS 信用额度, dAR AS 应收余额, dOpen AS 未关闭订单金额,
-    dThis AS 本单金额, dAR + dOpen + dThis AS 占用合计, GREATEST(dAR + dOpen + dThis - c.HCreditLimit, 0) AS 超额金额
+    dThis AS 本单金额, ROUND(dAR + dOpen + dThis, 2) AS 占用合计, ROUND(GREATEST(dAR + dOpen + dThis - c.HCreditLimit, 0), 2) AS 超额金额
   FROM Gy_Customer c WHERE c.HItemID = pCusID;
 END //
 DELIMITER ;
