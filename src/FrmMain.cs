@@ -21,6 +21,9 @@ namespace SelM
             Controls.Add(mnuMain);
 
             //销售订单
+            AddEntry("销售订单", "销售订单", () => new Xs_SeOrderBillList());
+            AddEntry("销售订单", "销售订单查询", () => new Xs_SeOrderBillQuery());
+            AddEntry("销售订单", "销售任务单执行情况", () => new Xs_SeOrderReport());
 
             //K3销售订单与订单评审
             AddEntry("K3销售订单", "销售订单列表", () => new Xs_SeOrderBillList_K3());
@@ -32,16 +35,30 @@ namespace SelM
             AddEntry("发货通知与退货通知", "退货通知单查询", () => new Xs_SeOutStockBackBillQuery());
 
             //销售发票与专用发票
+            AddEntry("销售发票", "销售发票列表", () => new Xs_InvoiceBillList());
+            AddEntry("销售发票", "销售发票查询", () => new Xs_InvoiceBillQuery());
+            AddEntry("销售发票", "销售专用发票列表", () => new Xs_InvoiceSpecBillList());
+            AddEntry("销售发票", "销售专用发票查询", () => new Xs_InvoiceSpecBillQuery());
 
             //销售合同
 
             //销售计划与执行
+            AddEntry("销售计划与执行", "销售计划列表", () => new Xs_SellPlanBillList());
+            AddEntry("销售计划与执行", "销售计划执行列表", () => new Xs_SellPlanExecuteBillList());
 
             //客户状态、信用额度变更与月度人均产值
+            AddEntry("客户变更与人均产值", "客户状态变更列表", () => new PlanM.Xs_CusStatusChangeBillList());
+            AddEntry("客户变更与人均产值", "客户信用额度申请单列表", () => new Xs_CusRatingChangeBillList());
+            AddEntry("客户变更与人均产值", "月度人均产值表", () => new Xs_MonthAvgValueBillList());
 
             //客户与应收报表
 
             //销售分析图表
+            AddEntry("销售分析", "销售综合查询分析", () => new Xs_SellOutBill_Sum_TeeChart());
+            AddEntry("销售分析", "销售分析(金额)－客户", () => new Xs_SellOutBill_Cus2_TeeChart());
+            AddEntry("销售分析", "销售分析(金额)－产品", () => new Xs_SellOutBill_CP2_TeeChart());
+            AddEntry("销售分析", "销售分析－大类", () => new Xs_SellOutBill_Type_TeeChart());
+            AddEntry("销售分析", "销售分析－区域", () => new Xs_SellOutBill_Quyu_TeeChart());
 
         }
 
