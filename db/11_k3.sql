@@ -15,9 +15,8 @@ INSERT INTO ICBillNo (FBillID, FBillName, FPreLetter, FCurNo) VALUES (81,'销售
 -- K3 销售订单：表头与表体（列名与模型字段同名，见 DBUtility.ClsXt_BaseBill）
 DROP TABLE IF EXISTS Xs_SeOrderBill_K3Sub;
 DROP TABLE IF EXISTS Xs_SeOrderBill_K3Main;
--- 表头与销售订单（1401）相同，只是没有销售方式
+-- 表头与销售订单（1401）相同（模型也同用 Model.ClsXs_SeOrderBillMain；K3 订单不填销售方式）
 CREATE TABLE Xs_SeOrderBill_K3Main LIKE Xs_SeOrderBillMain;
-ALTER TABLE Xs_SeOrderBill_K3Main DROP COLUMN HSellSID;
 -- 表体：比销售订单多含税单价；交期确认人与确认日期由列表的【确认】【更改】写入（ConFirmBill）；没有关联与行关闭
 CREATE TABLE Xs_SeOrderBill_K3Sub LIKE Xs_SeOrderBillSub;
 ALTER TABLE Xs_SeOrderBill_K3Sub DROP COLUMN HRelationQty, DROP COLUMN HRelationMoney, DROP COLUMN HCloseMan, DROP COLUMN HEntryCloseDate,

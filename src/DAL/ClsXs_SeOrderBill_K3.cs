@@ -13,7 +13,7 @@ namespace DAL
     /// </summary>
     public class ClsXs_SeOrderBill_K3 : ClsXt_BaseBill
     {
-        public Model.ClsXs_SeOrderBill_K3Main omodel = new Model.ClsXs_SeOrderBill_K3Main();
+        public Model.ClsXs_SeOrderBillMain omodel = new Model.ClsXs_SeOrderBillMain();
         public List<Model.ClsXs_SeOrderBillSub_K3> DetailColl = new List<Model.ClsXs_SeOrderBillSub_K3>();
 
         public ClsXs_SeOrderBill_K3()
