@@ -26,6 +26,7 @@ namespace SelM
             AddEntry("销售订单", "销售任务单执行情况", () => new Xs_SeOrderReport());
 
             //K3销售订单与订单评审
+            AddEntry("K3销售订单", "销售订单列表", () => new Xs_SeOrderBillList_K3());
 
             //发货通知与退货通知
             AddEntry("发货通知与退货通知", "发货通知单列表", () => new Xs_SeOutStockBillList());
