@@ -34,6 +34,11 @@ namespace SelM
             //客户状态、信用额度变更与月度人均产值
 
             //客户与应收报表
+            AddEntry("客户与应收报表", "应收账款余额表", () => new Xs_ShouldIncomeReport());
+            AddEntry("客户与应收报表", "应收款报表2", () => new Xs_ContactBal2_K3());
+            AddEntry("客户与应收报表", "客户销售统计表", () => new Xs_CusSeReport());
+            AddEntry("客户与应收报表", "退货管理进度跟踪表", () => new Xs_CusMaterOutReport());
+            AddEntry("客户与应收报表", "销售明细表", () => new Xs_XsDetailReport());
 
             //销售分析图表
 

@@ -255,5 +255,16 @@ namespace SelM
         {
             Xt_BaseBillFun.GraphicsGrid(grdMain);
         }
+
+        /// <summary>
+        /// 设置报表：加载以窗体名命名的模板，挂上取数事件
+        /// </summary>
+        private void Sub_SetReport()
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }

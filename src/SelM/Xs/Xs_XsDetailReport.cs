@@ -295,5 +295,16 @@ namespace SelM
                 txtHBCusID.Text = "";
             }
         }
+
+        /// <summary>
+        /// 设置报表：加载以窗体名命名的模板，挂上取数事件
+        /// </summary>
+        private void Sub_SetReport()
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new gregn6Lib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new gregn6Lib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
     }
 }
