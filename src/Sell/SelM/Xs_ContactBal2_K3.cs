@@ -43,6 +43,7 @@ namespace SelM
         private ToolStripSeparator toolStripSeparator5;
         private Timer timer2;
         private DataGridView grdMain;
+        private DataGridView grdSum;
         public Xs_ContactBal2_K3()
         {
             //
@@ -94,6 +95,7 @@ namespace SelM
             //加载事件
             SetFormCaption();
             oSumGrid.ogrdMain = this.grdMain;
+            oSumGrid.oGridsum = this.grdSum;
         }
 
         private void timer1_Tick(object sender, System.EventArgs e)
@@ -274,6 +276,7 @@ namespace SelM
             this.lblCaption = new System.Windows.Forms.Label();
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.grdMain = new System.Windows.Forms.DataGridView();
+            this.grdSum = new System.Windows.Forms.DataGridView();
             this.Tool.SuspendLayout();
             this.pPic.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grdMain)).BeginInit();
@@ -501,6 +504,10 @@ namespace SelM
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(932, 453);
             this.Controls.Add(this.grdMain);
+            this.grdSum.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.grdSum.Height = 24;
+            this.grdSum.Name = "grdSum";
+            this.Controls.Add(this.grdSum);
             this.Controls.Add(this.pPic);
             this.Controls.Add(this.Tool);
             this.KeyPreview = true;
