@@ -15,6 +15,7 @@ namespace SelM
             Text = "销售管理";
             Name = "FrmMain";
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 700);
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = mnuMain;
             Controls.Add(mnuMain);
@@ -24,8 +25,16 @@ namespace SelM
             //K3销售订单与订单评审
 
             //发货通知与退货通知
+            AddEntry("发货通知与退货通知", "发货通知单列表", () => new Xs_SeOutStockBillList());
+            AddEntry("发货通知与退货通知", "发货通知单查询", () => new Xs_SeOutStockBillQuery());
+            AddEntry("发货通知与退货通知", "退货通知单列表", () => new Xs_SeOutStockBackBillList());
+            AddEntry("发货通知与退货通知", "退货通知单查询", () => new Xs_SeOutStockBackBillQuery());
 
             //销售发票与专用发票
+            AddEntry("销售发票", "销售发票列表", () => new Xs_InvoiceBillList());
+            AddEntry("销售发票", "销售发票查询", () => new Xs_InvoiceBillQuery());
+            AddEntry("销售发票", "销售专用发票列表", () => new Xs_InvoiceSpecBillList());
+            AddEntry("销售发票", "销售专用发票查询", () => new Xs_InvoiceSpecBillQuery());
 
             //销售合同
 
@@ -41,6 +50,11 @@ namespace SelM
             AddEntry("客户与应收报表", "销售明细表", () => new Xs_XsDetailReport());
 
             //销售分析图表
+            AddEntry("销售分析", "销售综合查询分析", () => new Xs_SellOutBill_Sum_TeeChart());
+            AddEntry("销售分析", "销售分析(金额)－客户", () => new Xs_SellOutBill_Cus2_TeeChart());
+            AddEntry("销售分析", "销售分析(金额)－产品", () => new Xs_SellOutBill_CP2_TeeChart());
+            AddEntry("销售分析", "销售分析－大类", () => new Xs_SellOutBill_Type_TeeChart());
+            AddEntry("销售分析", "销售分析－区域", () => new Xs_SellOutBill_Quyu_TeeChart());
 
         }
 
