@@ -211,8 +211,14 @@ namespace SelM.Tests
             Xs_XsDetailReport f = Open<Xs_XsDetailReport>();
             Reflect.Get<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 7, 1);
             Reflect.Get<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 7, 31);
-            Reflect.Get<TextBox>(f, "txtHBCusID").Text = Reflect.Get<TextBox>(f, "txtHECusID").Text = "YC" + lID;
-            Reflect.Get<TextBox>(f, "txtHBMaterID").Text = Reflect.Get<TextBox>(f, "txtHEMaterID").Text = "YM" + lID;
+            //开始客户、产品：输入代码回车，下拉选择后代码也填入结束框
+            foreach (string sBox in new[] { "txtHBCusID", "txtHBMaterID" })
+            {
+                Reflect.Get<TextBox>(f, sBox).Text = (sBox == "txtHBCusID" ? "YC" : "YM") + lID;
+                Dialogs.Answer(() => Reflect.Call(f, sBox + "_KeyDown", null, new KeyEventArgs(Keys.Return)));
+            }
+            Assert.Equal("YC" + lID, Reflect.Get<TextBox>(f, "txtHECusID").Text);
+            Assert.Equal("YM" + lID, Reflect.Get<TextBox>(f, "txtHEMaterID").Text);
             Reflect.Call(f, "Display");
             DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
             Assert.Equal(2, grd.RowCount);
