@@ -42,8 +42,9 @@ namespace DBUtility
             Tool.Items.Add("退出", null, (s, e) => Close());
             grdMain.Dock = DockStyle.Fill;
             grdSum.Dock = DockStyle.Bottom;
-            grdSum.Height = 24;
-            grdSum.ColumnHeadersVisible = false;
+            grdSum.Height = 22;
+            grdSum.ScrollBars = ScrollBars.None;
+            grdSum.BackgroundColor = System.Drawing.SystemColors.Control;
             lbljl.Dock = DockStyle.Bottom;
             Controls.Add(grdMain);
             Controls.Add(grdSum);

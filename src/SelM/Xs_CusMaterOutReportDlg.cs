@@ -13,21 +13,22 @@ namespace SelM
         public Xs_CusMaterOutReportDlg()
         {
             this.Name = "Xs_CusMaterOutReportDlg";
+            //单据号一行放在客户一行之下，其下的控件随之下移
+            int iRow = txtHBCusID.Height + 6;
             Label lblHBillNo = new Label();
             lblHBillNo.AutoSize = true;
-            lblHBillNo.Location = new Point(14, 106);
             lblHBillNo.Text = "单 据 号";
-            this.txtHBillNo.Location = new Point(71, 101);
+            lblHBillNo.Location = new Point(groupBox2.Controls["label7"].Left, groupBox2.Controls["label7"].Top + iRow);
             this.txtHBillNo.Name = "txtHBillNo";
-            this.txtHBillNo.Size = new Size(121, 21);
+            this.txtHBillNo.Bounds = new Rectangle(txtHBCusID.Left, txtHBCusID.Top + iRow, txtHBCusID.Width, txtHBCusID.Height);
             this.groupBox2.Controls.Add(lblHBillNo);
             this.groupBox2.Controls.Add(this.txtHBillNo);
-            this.groupBox2.Height += 27;
+            this.groupBox2.Height += iRow;
             foreach (Control c in this.Controls)
             {
-                if (c is Button) c.Top += 27;
+                if (c is Button) c.Top += iRow;
             }
-            this.ClientSize = new Size(this.ClientSize.Width, this.ClientSize.Height + 27);
+            this.ClientSize = new Size(this.ClientSize.Width, this.ClientSize.Height + iRow);
         }
     }
 }

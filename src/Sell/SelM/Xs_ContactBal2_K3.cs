@@ -505,7 +505,9 @@ namespace SelM
             this.ClientSize = new System.Drawing.Size(932, 453);
             this.Controls.Add(this.grdMain);
             this.grdSum.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.grdSum.Height = 24;
+            this.grdSum.Height = 22;
+            this.grdSum.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.grdSum.BackgroundColor = System.Drawing.SystemColors.Control;
             this.grdSum.Name = "grdSum";
             this.Controls.Add(this.grdSum);
             this.Controls.Add(this.pPic);
