@@ -16,7 +16,25 @@ namespace SelM
         {
             Init();
             Application.EnableVisualStyles();
+            Application.Idle += ReEnableAfterHiddenDialog;
             Application.Run(new FrmMain());
+        }
+
+        private static bool bModal;
+
+        /// <summary>
+        /// Mono 的 ShowDialog 把其余窗体设为 Enabled=false，只在对话框关闭（FormClosed）时恢复；
+        /// 条件窗体以 Visible=false 隐藏而不关闭，故模态窗体不再显示时由此恢复
+        /// </summary>
+        private static void ReEnableAfterHiddenDialog(object sender, EventArgs e)
+        {
+            bool b = false;
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal && f.Visible) b = true;
+            if (bModal && !b)
+                foreach (Form f in Application.OpenForms)
+                    f.Enabled = true;
+            bModal = b;
         }
 
         /// <summary>区域设为 zh-CN，按配置设置程序目录、当前用户与颜色</summary>
