@@ -125,7 +125,7 @@ BEGIN
   DROP TEMPORARY TABLE t_ShouldIncome;
 END$$
 
--- 应收账款余额明细：一个客户、币别、业务员的期初余额行，期间内逐张单据，及滚动余额
+-- 应收账款余额明细：一个客户、币别、业务员的期初余额行，期间内逐张单据（金额为零的不列），及滚动余额
 DROP PROCEDURE IF EXISTS h_p_YSYF_ShouldIncomeEntryReport$$
 CREATE PROCEDURE h_p_YSYF_ShouldIncomeEntryReport(IN HYear INT, IN HPeriod INT, IN HBDate VARCHAR(30), IN HEDate VARCHAR(30),
   IN HType INT, IN HCusID BIGINT, IN HCurID BIGINT, IN HEmpID BIGINT, IN HFlag INT)
@@ -140,7 +140,8 @@ BEGIN
     FROM h_v_Xs_ShouldIncomeEntry e
     WHERE e.HCusID=HCusID AND e.HCurID=HCurID AND e.HEmpID=HEmpID
       AND e.HDate >= CAST(HBDate AS DATE) AND e.HDate <= CAST(HEDate AS DATE)
-    GROUP BY e.HDate, e.HBillNo, e.摘要) x
+    GROUP BY e.HDate, e.HBillNo, e.摘要
+    HAVING SUM(e.应收) <> 0 OR SUM(e.实收) <> 0) x
   ORDER BY 序, 日期, 单据号;
 END$$
 
@@ -224,7 +225,7 @@ BEGIN
 END$$
 DELIMITER ;
 
--- ===== 起始数据：应收（发票、专用发票、收款单）与退货跟踪（退货通知单及其后续单据），单据号以 QC 开头 =====
+-- ===== 起始数据：应收（发票、专用发票、收款单）、销售出库，与退货跟踪（退货通知单及其后续单据），单据号以 QC 开头 =====
 DELETE s FROM Xs_InvoiceBillSub s JOIN Xs_InvoiceBillMain m ON m.HInterID=s.HInterID WHERE m.HBillNo LIKE 'QCFP%';
 DELETE FROM Xs_InvoiceBillMain WHERE HBillNo LIKE 'QCFP%';
 INSERT INTO Xs_InvoiceBillMain (HBillNo,HDate,HYear,HPeriod,HMaker,HChecker,HCusID,HDeptID,HEmpID,HCurID,HExRate,HSSID)
@@ -255,5 +256,10 @@ INSERT INTO Crm_CusAppealDisposeBill VALUES (1,1,'QCCL0001','2026-11-30',1,1,'QC
 INSERT INTO Crm_CusAppealResultBill VALUES (1,1,'QCPD0001','2026-12-01',1,1,'QCTH0001',2,'质量问题，厂方责任');
 INSERT INTO Sc_RepairICMOBill VALUES (1,1,'QCFG0001','2026-12-02',2,1,'QCTH0001',2,'');
 INSERT INTO Kf_ProductInBill VALUES (1,1,'QCRK0001','2026-12-03',2,1,'QCTH0001',2,'待检');
+DELETE FROM Kf_SellOutBillSub WHERE HInterID IN (1701,1702);
+DELETE FROM Kf_SellOutBillMain WHERE HInterID IN (1701,1702);
+INSERT INTO Kf_SellOutBillMain VALUES (1701,'QCCK0001','2026-11-20',2026,11,2,1,2,1,'admin',''),(1702,'QCCK0002','2026-12-03',2026,12,1,1,1,2,'admin','客退出库');
+INSERT INTO Kf_SellOutBillSub (HInterID,HEntryID,HMaterID,HUnitID,HQty,HPrice,HMoney,HBatchNo) VALUES
+  (1701,1,2,1,4,260,1040,''),(1701,2,4,2,10,88,880,''),(1702,1,1,1,-2,120,-240,'QCTH0001');
 INSERT INTO Kf_MoveStockBill VALUES (1,1,'QCDB0001','2026-12-02',151869,2,1,'QCTH0001',2,'退货仓调入返修车间'),
   (2,1,'QCDB0002','2026-12-04',151869,151870,1,'QCTH0001',2,'返修完工入返修仓');
