@@ -21,6 +21,9 @@ namespace SelM
             Controls.Add(mnuMain);
 
             //销售订单
+            AddEntry("销售订单", "销售订单", () => new Xs_SeOrderBillList());
+            AddEntry("销售订单", "销售订单查询", () => new Xs_SeOrderBillQuery());
+            AddEntry("销售订单", "销售任务单执行情况", () => new Xs_SeOrderReport());
 
             //K3销售订单与订单评审
 
@@ -37,10 +40,17 @@ namespace SelM
             AddEntry("销售发票", "销售专用发票查询", () => new Xs_InvoiceSpecBillQuery());
 
             //销售合同
+            AddEntry("销售合同", "销售合同列表", () => new Xs_ContractBillList());
+            AddEntry("销售合同", "销售合同执行情况", () => new Xs_ContractReport());
 
             //销售计划与执行
+            AddEntry("销售计划与执行", "销售计划列表", () => new Xs_SellPlanBillList());
+            AddEntry("销售计划与执行", "销售计划执行列表", () => new Xs_SellPlanExecuteBillList());
 
             //客户状态、信用额度变更与月度人均产值
+            AddEntry("客户变更与人均产值", "客户状态变更列表", () => new PlanM.Xs_CusStatusChangeBillList());
+            AddEntry("客户变更与人均产值", "客户信用额度申请单列表", () => new Xs_CusRatingChangeBillList());
+            AddEntry("客户变更与人均产值", "月度人均产值表", () => new Xs_MonthAvgValueBillList());
 
             //客户与应收报表
             AddEntry("客户与应收报表", "应收账款余额表", () => new Xs_ShouldIncomeReport());
