@@ -54,6 +54,11 @@ namespace SelM
             AddEntry("客户变更与人均产值", "月度人均产值表", () => new Xs_MonthAvgValueBillList());
 
             //客户与应收报表
+            AddEntry("客户与应收报表", "应收账款余额表", () => new Xs_ShouldIncomeReport());
+            AddEntry("客户与应收报表", "应收款报表2", () => new Xs_ContactBal2_K3());
+            AddEntry("客户与应收报表", "客户销售统计表", () => new Xs_CusSeReport());
+            AddEntry("客户与应收报表", "退货管理进度跟踪表", () => new Xs_CusMaterOutReport());
+            AddEntry("客户与应收报表", "销售明细表", () => new Xs_XsDetailReport());
 
             //销售分析图表
             AddEntry("销售分析", "销售综合查询分析", () => new Xs_SellOutBill_Sum_TeeChart());
