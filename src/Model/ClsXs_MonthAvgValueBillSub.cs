@@ -1,24 +1,10 @@
-using System;
-
 namespace Model
 {
     /// <summary>
     /// 月度人均产值表表体（Xs_MonthAvgValueBillSub）：每个产值项目一行
     /// </summary>
-    public class ClsXs_MonthAvgValueBillSub
+    public class ClsXs_MonthAvgValueBillSub : DBUtility.ClsXt_BaseBillSub
     {
-        public long HInterID;
-        public int HEntryID;
-        public string HRemark = "";
-        public long HSourceInterID;//源单主内码
-        public long HSourceEntryID;//源单子内码
-        public string HSourceBillNo = "";//源单单号
-        public string HSourceBillType = "";//源单类型
-        public double HRelationQty;//关联数量
-        public double HRelationMoney;//关联金额
-        public string HCloseMan = "";//行关闭人
-        public DateTime HEntryCloseDate;//行关闭时间
-        public bool HCloseType;//手工关闭
         public long HValueID;//产值项目（Gy_Value）
         public double HSumValue;//总产值
         public double HQty_JJG;//机加工人数

@@ -5,20 +5,8 @@ namespace Model
     /// <summary>
     /// 销售订单表体（Xs_SeOrderBillSub）
     /// </summary>
-    public class ClsXs_SeOrderBillSub
+    public class ClsXs_SeOrderBillSub : DBUtility.ClsXt_BaseBillSub
     {
-        public long HInterID;
-        public int HEntryID;
-        public long HSourceInterID;//源单主内码
-        public long HSourceEntryID;//源单子内码
-        public string HSourceBillNo = "";//源单单号
-        public string HSourceBillType = "";//源单类型
-        public double HRelationQty;//关联数量
-        public double HRelationMoney;//关联金额
-        public string HCloseMan = "";//行关闭人
-        public DateTime HEntryCloseDate;//行关闭时间
-        public bool HCloseType;//手工关闭
-        public string HRemark = "";
         public long HMaterID;
         public long HUnitID;
         public double HQty;
