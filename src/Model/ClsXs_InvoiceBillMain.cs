@@ -5,16 +5,9 @@ namespace Model
     /// <summary>
     /// 销售发票表头（Xs_InvoiceBillMain）；销售专用发票的表头与之相同
     /// </summary>
-    public class ClsXs_InvoiceBillMain : DBUtility.ClsXt_BaseBillMain
+    public class ClsXs_InvoiceBillMain : DBUtility.ClsXt_BaseSellBillMain
     {
-        public long HSSID;                      //结算方式
         public DateTime HReceiveDate = DateTime.Today; //收款日期
-        public long HCusID;                     //客户
-        public long HCurID;                     //币别
-        public double HExRate;                  //汇率
-        public long HEmpID;                     //业务员
-        public long HMangerID;                  //主管
-        public long HDeptID;                    //部门
         public bool HRedBlueFlag;               //红字发票
         public int HCheckStatus;                //核销状态，非 0 为已核销
     }
