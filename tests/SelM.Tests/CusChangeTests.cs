@@ -15,44 +15,6 @@ namespace SelM.Tests
     {
         public CusChangeTests() { SelM.Program.Init(); ClsPub.CurUserName = "admin"; }
 
-        private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
-
-        private static DataTable Query(string sql)
-        {
-            return new ClsCN().RunProcReturn(sql, "t").Tables[0];
-        }
-
-        /// <summary>打开窗体但不让其定时器自行新增/显示单据或弹出过滤框</summary>
-        private static T Open<T>(T f, string sTimer) where T : Form
-        {
-            Reflect.Get<Timer>(f, sTimer).Enabled = false;
-            f.Show();
-            return f;
-        }
-
-        private static void SetRef(Form f, string sBox, string sID, string sName)
-        {
-            TextBox txt = Reflect.Get<TextBox>(f, sBox);
-            txt.Text = sName;
-            txt.Tag = sID;
-        }
-
-        /// <summary>预览：在模板选择框中选 sTmp 按“确定”，返回替身写出的预览文本</summary>
-        private static string Preview(Form f, string sTmp)
-        {
-            string sOut = Path.Combine(ClsPub.AppPath, sTmp + ".preview.txt");
-            File.Delete(sOut);
-            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d =>
-            {
-                if (!(d is BLL.Gy_OpenTmp)) return false;
-                ListBox lst = d.Controls.OfType<ListBox>().First();
-                lst.SelectedItem = Path.GetFileNameWithoutExtension(sTmp);
-                ((Button)d.AcceptButton).PerformClick();
-                return true;
-            });
-            return File.ReadAllText(sOut);
-        }
-
         /// <summary>列表按单据号过滤显示（过滤框生成的语句）</summary>
         private static DataGridView ShowList(Form f, string sView, string sBillNo)
         {
@@ -81,7 +43,7 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_CusRatingChangeBill oBill = new ClsXs_CusRatingChangeBill();
-            oBill.omodel.HBillNo = NewNo("TXY");
+            oBill.omodel.HBillNo = Fixture.NewNo("TXY");
             oBill.omodel.HCusID = 2;
             oBill.omodel.HDeptID = 1;
             oBill.omodel.HEmpID = 1;
@@ -94,13 +56,13 @@ namespace SelM.Tests
         [Fact]
         public void CusStatusChangeBill_SavesTwoLines_BrowsesAndChecks()
         {
-            PlanM.Xs_CusStatusChangeBill f = Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
+            PlanM.Xs_CusStatusChangeBill f = Fixture.Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
             Reflect.Call(f, "Sub_AddBill");
             string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             Assert.StartsWith("KHZT", sNo);
-            SetRef(f, "txtHCusID", "3", "北京安泰工程");
-            SetRef(f, "txtHEmpID", "3", "王五");
-            SetRef(f, "txtHDeptID", "2", "销售二部");
+            Fixture.SetRef(f, "txtHCusID", "北京安泰工程", 3);
+            Fixture.SetRef(f, "txtHEmpID", "王五", 3);
+            Fixture.SetRef(f, "txtHDeptID", "销售二部", 2);
             Reflect.Get<ComboBox>(f, "cmbHOldStatus").Text = "暂停";
             Reflect.Get<ComboBox>(f, "cmbHNewStatus").Text = "正常";
             Reflect.Get<TextBox>(f, "txtHReason").Text = "欠款已还清";
@@ -109,7 +71,7 @@ namespace SelM.Tests
             grd.Rows[1].Cells[PlanM.Xs_CusStatusChangeBill.HRemarkCol].Value = "2";
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
 
-            DataTable dt = Query("select * from h_v_Xs_CusStatusChangeBillList where 单据号='" + sNo + "' order by hsubid");
+            DataTable dt = Fixture.Query("select * from h_v_Xs_CusStatusChangeBillList where 单据号='" + sNo + "' order by hsubid");
             Assert.Equal(new[] { "回款凭证", "2" }, dt.Rows.Cast<DataRow>().Select(r => r["表体备注"].ToString()));
             Assert.Equal("北京安泰工程", dt.Rows[0]["客户"]);
             Assert.Equal("正常", dt.Rows[0]["新状态"]);
@@ -120,7 +82,7 @@ namespace SelM.Tests
 
             Reflect.Click(f, "sh_Click");
             Assert.Equal("admin", Reflect.Get<Label>(f, "txtHChecker").Text);
-            Assert.Equal("admin", Query("select HChecker from Xs_CusStatusChangeBillMain where HBillNo='" + sNo + "'").Rows[0][0]);
+            Assert.Equal("admin", Fixture.Query("select HChecker from Xs_CusStatusChangeBillMain where HBillNo='" + sNo + "'").Rows[0][0]);
             f.Close();
         }
 
@@ -129,13 +91,13 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_CusStatusChangeBill oOld = new ClsXs_CusStatusChangeBill();
-            oOld.omodel.HBillNo = NewNo("TZT");
+            oOld.omodel.HBillNo = Fixture.NewNo("TZT");
             Assert.True(oOld.AddBill(ref sErr), sErr);
-            PlanM.Xs_CusStatusChangeBill f = Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
+            PlanM.Xs_CusStatusChangeBill f = Fixture.Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
             Reflect.Call(f, "Sub_AddBill");
             Reflect.Get<TextBox>(f, "txtHBillNo").Text = oOld.omodel.HBillNo;
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据号重复"));
-            Assert.Equal(1L, ClsPub.isLong(Query("select count(*) from Xs_CusStatusChangeBillMain where HBillNo='" + oOld.omodel.HBillNo + "'").Rows[0][0]));
+            Assert.Equal(1L, ClsPub.isLong(Fixture.Query("select count(*) from Xs_CusStatusChangeBillMain where HBillNo='" + oOld.omodel.HBillNo + "'").Rows[0][0]));
             f.Close();
         }
 
@@ -144,20 +106,20 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_CusStatusChangeBill oBill = new ClsXs_CusStatusChangeBill();
-            oBill.omodel.HBillNo = NewNo("TZT");
+            oBill.omodel.HBillNo = Fixture.NewNo("TZT");
             oBill.omodel.HCusID = 1;
             oBill.omodel.HNewStatus = "预警";
             oBill.DetailColl.Add(new Model.ClsXs_CusStatusChangeBillSub { HRemark = "甲" });
             oBill.DetailColl.Add(new Model.ClsXs_CusStatusChangeBillSub { HRemark = "乙" });
             Assert.True(oBill.AddBill(ref sErr), sErr);
 
-            PlanM.Xs_CusStatusChangeBillList f = Open(new PlanM.Xs_CusStatusChangeBillList(), "timer2");
+            PlanM.Xs_CusStatusChangeBillList f = Fixture.Open(new PlanM.Xs_CusStatusChangeBillList(), "timer2");
             DataGridView grd = ShowList(f, "h_v_Xs_CusStatusChangeBillList", oBill.omodel.HBillNo);
             Assert.Equal(2, grd.RowCount);
             PlanM.Xs_CusStatusChangeBill fBill = OpenFromList<PlanM.Xs_CusStatusChangeBill>(f);
             Assert.Equal("上海宏达机电", Reflect.Get<TextBox>(fBill, "txtHCusID").Text);
 
-            string sPreview = Preview(f, "Report/1409/客户状态变更单.grf");
+            string sPreview = Fixture.Preview(f, "Report/1409/客户状态变更单.grf");
             Assert.Contains(oBill.omodel.HBillNo + "\t", sPreview);
             Assert.Contains("乙", sPreview);
             f.Close();
@@ -166,27 +128,27 @@ namespace SelM.Tests
         [Fact]
         public void CusRatingChangeBill_RefusesMissingCustomer_SavesAndPrints()
         {
-            Xs_CusRatingChangeBill f = Open(new Xs_CusRatingChangeBill(), "timer1");
+            Xs_CusRatingChangeBill f = Fixture.Open(new Xs_CusRatingChangeBill(), "timer1");
             Reflect.Call(f, "Sub_AddBill");
             string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             Assert.StartsWith("KHXY", sNo);
-            SetRef(f, "txtHDeptID", "1", "销售一部");
-            SetRef(f, "txtHEmpID", "1", "张三");
+            Fixture.SetRef(f, "txtHDeptID", "销售一部", 1);
+            Fixture.SetRef(f, "txtHEmpID", "张三", 1);
             Reflect.Get<TextBox>(f, "txtHOldRating").Text = "100000";
             Reflect.Get<TextBox>(f, "txtHNewRating").Text = "150000";
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("客户没有选择"));
-            SetRef(f, "txtHCusID", "1", "上海宏达机电");
+            Fixture.SetRef(f, "txtHCusID", "上海宏达机电", 1);
             Reflect.Get<TextBox>(f, "txtHReason").Text = "订单增加";
             Reflect.Get<ComboBox>(f, "cmbHFinanceCheckStatus").Text = "通过";
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
 
-            DataRow r = Query("select * from h_v_Xs_CusRatingChangeBillList where 单据号='" + sNo + "'").Rows[0];
+            DataRow r = Fixture.Query("select * from h_v_Xs_CusRatingChangeBillList where 单据号='" + sNo + "'").Rows[0];
             Assert.Equal(150000.0, ClsPub.isDoule(r["新额度"]));
             Assert.Equal("上海宏达机电", r["客户"]);
             Assert.Equal("通过", r["财务审批状态"]);
 
             //单据没有表体行：报表无明细记录，表头参数在记录提交前才赋值，故只出空表
-            Assert.Contains("Report/1413/客户信用额度申请单.grf", Preview(f, "Report/1413/客户信用额度申请单.grf"));
+            Assert.Contains("Report/1413/客户信用额度申请单.grf", Fixture.Preview(f, "Report/1413/客户信用额度申请单.grf"));
             f.Close();
         }
 
@@ -198,7 +160,7 @@ namespace SelM.Tests
             long lID = oBill.omodel.HInterID;
             Assert.True(oBill.CheckBill(lID, ref sErr), sErr);
 
-            Xs_CusRatingChangeBillList f = Open(new Xs_CusRatingChangeBillList(), "timer2");
+            Xs_CusRatingChangeBillList f = Fixture.Open(new Xs_CusRatingChangeBillList(), "timer2");
             DataGridView grd = ShowList(f, "h_v_Xs_CusRatingChangeBillList", oBill.omodel.HBillNo);
             Assert.Equal(1, grd.RowCount);
             //列表以 BillShow 打开，单据按浏览显示
@@ -208,13 +170,13 @@ namespace SelM.Tests
 
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "关闭ToolStripMenuItem_Click")), t => t.Contains("关闭成功"));
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "作废ToolStripMenuItem_Click")), t => t.Contains("作废成功"));
-            DataRow r = Query("select HCloseMan, HDeleteMan from Xs_CusRatingChangeBillMain where HInterID=" + lID).Rows[0];
+            DataRow r = Fixture.Query("select HCloseMan, HDeleteMan from Xs_CusRatingChangeBillMain where HInterID=" + lID).Rows[0];
             Assert.Equal("admin", r["HCloseMan"]);
             Assert.Equal("admin", r["HDeleteMan"]);
             //信用额度不因申请单而改
-            Assert.Equal(50000.0, ClsPub.isDoule(Query("select HCreditLimit from Gy_Customer where HItemID=2").Rows[0][0]));
+            Assert.Equal(50000.0, ClsPub.isDoule(Fixture.Query("select HCreditLimit from Gy_Customer where HItemID=2").Rows[0][0]));
 
-            string sPreview = Preview(f, "Report/1112/客户信用额度申请单.grf");
+            string sPreview = Fixture.Preview(f, "Report/1112/客户信用额度申请单.grf");
             Assert.Contains(oBill.omodel.HBillNo + "\t", sPreview);
             f.Close();
         }
@@ -223,7 +185,7 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_SeOrderBill oBill = new ClsXs_SeOrderBill();
-            oBill.omodel.HBillNo = NewNo("TDD");
+            oBill.omodel.HBillNo = Fixture.NewNo("TDD");
             oBill.omodel.HDate = dDate;
             oBill.omodel.HCusID = 1;
             oBill.omodel.HDeptID = lDept;
@@ -236,7 +198,7 @@ namespace SelM.Tests
         /// <summary>人均产值过程：各产值项目（按 产品）的一行</summary>
         private static Dictionary<string, DataRow> MonthAvg(int iYear, int iPeriod)
         {
-            return Query("exec h_p_Xs_GetMonthAvgValue " + iYear + "," + iPeriod).Rows.Cast<DataRow>().ToDictionary(r => r["产品"].ToString());
+            return Fixture.Query("exec h_p_Xs_GetMonthAvgValue " + iYear + "," + iPeriod).Rows.Cast<DataRow>().ToDictionary(r => r["产品"].ToString());
         }
 
         [Fact]
@@ -264,7 +226,7 @@ namespace SelM.Tests
             int iYear = DateTime.Today.Year, iPeriod = DateTime.Today.Month;
             double dBase = ClsPub.isDoule(MonthAvg(iYear, iPeriod)["机加工"]["产值"]);
             NewOrder(41, DateTime.Today, 1, 900);
-            Xs_MonthAvgValueBill f = Open(new Xs_MonthAvgValueBill(), "timer1");
+            Xs_MonthAvgValueBill f = Fixture.Open(new Xs_MonthAvgValueBill(), "timer1");
             Reflect.Call(f, "Sub_AddBill");
             string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             Reflect.Get<ComboBox>(f, "cmbYear").Text = iYear.ToString();
@@ -283,12 +245,12 @@ namespace SelM.Tests
             Assert.Equal(3.75, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HSumTotalCol].Value));
 
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
-            DataTable dt = Query("select * from h_v_Xs_MonthAvgValueBillList where 单据号='" + sNo + "' order by hsubid");
+            DataTable dt = Fixture.Query("select * from h_v_Xs_MonthAvgValueBillList where 单据号='" + sNo + "' order by hsubid");
             Assert.Equal(new[] { "机加工", "装配", "制造一部", "制造三部" }, dt.Rows.Cast<DataRow>().Select(r => r["产值项目"].ToString()));
             Assert.Equal(3.75, ClsPub.isDoule(dt.Rows[0]["合计人数"]));
             Assert.Equal(iPeriod, ClsPub.isInt(dt.Rows[0]["会计月"]));
 
-            string sPreview = Preview(f, "Report/1414/月度人均产值表.grf");
+            string sPreview = Fixture.Preview(f, "Report/1414/月度人均产值表.grf");
             Assert.Contains("单据号=" + sNo, sPreview);
             Assert.Contains("制造三部", sPreview);
             f.Close();
@@ -299,14 +261,14 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_MonthAvgValueBill oBill = new ClsXs_MonthAvgValueBill();
-            oBill.omodel.HBillNo = NewNo("TRJ");
+            oBill.omodel.HBillNo = Fixture.NewNo("TRJ");
             oBill.omodel.HYear = 2026;
             oBill.omodel.HPeriod = 11;
             oBill.DetailColl.Add(new Model.ClsXs_MonthAvgValueBillSub { HValueID = 1, HSumValue = 600, HQty_JJG = 3, HlineTotal = 3 });
             oBill.DetailColl.Add(new Model.ClsXs_MonthAvgValueBillSub { HValueID = 2, HSumValue = 400, HQty_ZP = 2, HlineTotal = 2 });
             Assert.True(oBill.AddBill(ref sErr), sErr);
 
-            Xs_MonthAvgValueBillList f = Open(new Xs_MonthAvgValueBillList(), "timer2");
+            Xs_MonthAvgValueBillList f = Fixture.Open(new Xs_MonthAvgValueBillList(), "timer2");
             f.sDlgWhere = " and 单据号='" + oBill.omodel.HBillNo + "'";
             Reflect.Call(f, "Display");
             DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
@@ -318,9 +280,9 @@ namespace SelM.Tests
 
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "审核ToolStripMenuItem_Click")), t => t.Contains("审核成功"));
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "关闭ToolStripMenuItem_Click")), t => t.Contains("关闭成功"));
-            Assert.Equal("admin", Query("select HCloseMan from Xs_MonthAvgValueBillMain where HInterID=" + oBill.omodel.HInterID).Rows[0][0]);
+            Assert.Equal("admin", Fixture.Query("select HCloseMan from Xs_MonthAvgValueBillMain where HInterID=" + oBill.omodel.HInterID).Rows[0][0]);
 
-            string sPreview = Preview(f, "Report/1414/月度人均产值表.grf");
+            string sPreview = Fixture.Preview(f, "Report/1414/月度人均产值表.grf");
             Assert.Contains(oBill.omodel.HBillNo + "\t机加工", sPreview);
             f.Close();
         }

@@ -14,14 +14,6 @@ namespace SelM.Tests
     {
         public InvoiceTests() { SelM.Program.Init(); }
 
-        private static DataTable Rows(string sql)
-        {
-            string sErr = "";
-            DataSet ds = new ClsCN().RunProcReturn(sql, "t", ref sErr);
-            Assert.True(ds != null, sErr);
-            return ds.Tables.Count > 0 ? ds.Tables[0] : null;
-        }
-
         //让窗体的定时器等消息跑到 bDone 成立
         private static void Pump(Func<bool> bDone)
         {
@@ -37,21 +29,14 @@ namespace SelM.Tests
             return f;
         }
 
-        private static void SetLookup(Form f, string sBox, string sText, long lID)
-        {
-            TextBox t = Reflect.Get<TextBox>(f, sBox);
-            t.Text = sText;
-            t.Tag = lID.ToString();
-        }
-
         //表头：结算方式、币别、业务员（客户由 bCus 决定）
         private static void SetHead(Form f, bool bCus)
         {
-            SetLookup(f, "txtHSSID", "现金", 1);
-            SetLookup(f, "txtHCurID", "人民币", 1);
+            Fixture.SetRef(f, "txtHSSID", "现金", 1);
+            Fixture.SetRef(f, "txtHCurID", "人民币", 1);
             Reflect.Get<TextBox>(f, "txtHExRate").Text = "1";
-            SetLookup(f, "txtHEmpID", "张三", 1);
-            if (bCus) SetLookup(f, "txtHCusID", "上海宏达机电", 1);
+            Fixture.SetRef(f, "txtHEmpID", "张三", 1);
+            if (bCus) Fixture.SetRef(f, "txtHCusID", "上海宏达机电", 1);
         }
 
         //手工录入一行：物料、单位、数量、单价，金额由窗体计算
@@ -76,8 +61,8 @@ namespace SelM.Tests
         public void InvoiceBill_PullsSellOutLines_SavesChecksPrintsAndRefusesEdit()
         {
             long lOut = 900000000 + DateTime.Now.Ticks % 90000000;
-            Rows("insert into Kf_SellOutBillMain values (" + lOut + ",'TCK" + lOut + "','2026-12-01',2026,12,2,1,1,1,'admin','')");
-            Rows("insert into Kf_SellOutBillSub (HInterID,HEntryID,HMaterID,HUnitID,HQty,HPrice,HMoney) values (" + lOut + ",1,1,1,10,120,1200),(" + lOut + ",2,2,1,4,260,1040)");
+            Fixture.Query("insert into Kf_SellOutBillMain values (" + lOut + ",'TCK" + lOut + "','2026-12-01',2026,12,2,1,1,1,'admin','')");
+            Fixture.Query("insert into Kf_SellOutBillSub (HInterID,HEntryID,HMaterID,HUnitID,HQty,HPrice,HMoney) values (" + lOut + ",1,1,1,10,120,1200),(" + lOut + ",2,2,1,4,260,1040)");
 
             Xs_InvoiceBill f = OpenBill(new Xs_InvoiceBill());
             Dialogs.Answer(() => Reflect.Click(f, "cmdSourceBillNo_Click"), d =>
@@ -94,12 +79,12 @@ namespace SelM.Tests
             Assert.Contains("单据存盘完毕", Save(f));
 
             string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
-            DataTable dt = Rows("select s.HQty, s.HMoney, s.HSourceBillType from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' order by s.HEntryID");
+            DataTable dt = Fixture.Query("select s.HQty, s.HMoney, s.HSourceBillType from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' order by s.HEntryID");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(1040.0, ClsPub.isDoule(dt.Rows[1]["HMoney"]));
             Assert.Equal("1205", dt.Rows[0]["HSourceBillType"].ToString());
             //源单的开票数量已满，不再出现在选单条件“实发数量>开票数量”下
-            Assert.Empty(Rows("select * from h_v_Kf_SellOutBillList where hmainid=" + lOut + " and 实发数量>开票数量").Rows);
+            Assert.Empty(Fixture.Query("select * from h_v_Kf_SellOutBillList where hmainid=" + lOut + " and 实发数量>开票数量").Rows);
 
             Xs_InvoiceBillQuery q = new Xs_InvoiceBillQuery();
             q.Show();
@@ -142,7 +127,7 @@ namespace SelM.Tests
             Assert.Contains("单据存盘完毕", Save(f));
             string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             f.Close();
-            DataTable dt = Rows("select m.HRedBlueFlag, sum(s.HQty) q, sum(s.HMoney) a from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' group by m.HInterID");
+            DataTable dt = Fixture.Query("select m.HRedBlueFlag, sum(s.HQty) q, sum(s.HMoney) a from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' group by m.HInterID");
             Assert.True(Convert.ToBoolean(dt.Rows[0]["HRedBlueFlag"]));
             Assert.Equal(-12.0, ClsPub.isDoule(dt.Rows[0]["q"]));
             Assert.Equal(-390.0, ClsPub.isDoule(dt.Rows[0]["a"]));
@@ -167,7 +152,7 @@ namespace SelM.Tests
             Assert.Equal("2", sQty);
 
             Dialogs.Answer(() => Reflect.Click(l, "作废ToolStripMenuItem_Click"));
-            Assert.Equal(ClsPub.CurUserName, Rows("select HDeleteMan from Xs_InvoiceBillMain where HBillNo='" + sBillNo + "'").Rows[0][0]);
+            Assert.Equal(ClsPub.CurUserName, Fixture.Query("select HDeleteMan from Xs_InvoiceBillMain where HBillNo='" + sBillNo + "'").Rows[0][0]);
             l.Close();
         }
 
@@ -178,15 +163,15 @@ namespace SelM.Tests
             SetHead(f, false);
             SetLine(f, 0, 1, 1, 120);
             Assert.Contains("客户没有选择", Save(f));
-            SetLookup(f, "txtHCusID", "上海宏达机电", 1);
+            Fixture.SetRef(f, "txtHCusID", "上海宏达机电", 1);
             string sUsed = "TDUP" + DateTime.Now.Ticks;
-            Rows("insert into Xs_InvoiceBillMain (HBillNo,HDate) values ('" + sUsed + "','2026-12-01')");
+            Fixture.Query("insert into Xs_InvoiceBillMain (HBillNo,HDate) values ('" + sUsed + "','2026-12-01')");
             Reflect.Get<TextBox>(f, "txtHBillNo").Text = sUsed;
             Assert.Contains("单据号重复", Save(f));
             Reflect.Get<TextBox>(f, "txtHBillNo").Text = sUsed + "B";
             Assert.Contains("单据存盘完毕", Save(f));
             Dialogs.Answer(() => Reflect.Click(f, "sc_Click"));
-            Assert.Empty(Rows("select * from Xs_InvoiceBillMain where HBillNo='" + sUsed + "B'").Rows);
+            Assert.Empty(Fixture.Query("select * from Xs_InvoiceBillMain where HBillNo='" + sUsed + "B'").Rows);
             f.Close();
         }
         [Fact]
@@ -207,7 +192,7 @@ namespace SelM.Tests
             Assert.Equal(440.0, ClsPub.isDoule(g.Rows[1].Cells[11].Value));
             Reflect.Click(f, "fz_Click");                                    //复制为新单
             Assert.Contains("单据存盘完毕", Save(f));
-            Assert.Equal(2, Rows("select s.* from Xs_InvoiceSpecBillMain m join Xs_InvoiceSpecBillSub s on s.HInterID=m.HInterID where m.HBillNo='"
+            Assert.Equal(2, Fixture.Query("select s.* from Xs_InvoiceSpecBillMain m join Xs_InvoiceSpecBillSub s on s.HInterID=m.HInterID where m.HBillNo='"
                 + Reflect.Get<TextBox>(f, "txtHBillNo").Text + "'").Rows.Count);
             f.Close();
 
@@ -227,11 +212,11 @@ namespace SelM.Tests
             Assert.Equal(1, g.RowCount);
             Assert.Equal(1220.0, ClsPub.isDoule(g.Rows[0].Cells["单据金额"].Value));
 
-            Rows("update Xs_InvoiceSpecBillMain set HCheckStatus=1 where HBillNo='" + sBillNo + "'");
+            Fixture.Query("update Xs_InvoiceSpecBillMain set HCheckStatus=1 where HBillNo='" + sBillNo + "'");
             Assert.Contains("已经核销", string.Join("\n", Dialogs.Answer(() => Reflect.Click(q, "sh_Click_1"))));
-            Rows("update Xs_InvoiceSpecBillMain set HCheckStatus=0 where HBillNo='" + sBillNo + "'");
+            Fixture.Query("update Xs_InvoiceSpecBillMain set HCheckStatus=0 where HBillNo='" + sBillNo + "'");
             Dialogs.Answer(() => Reflect.Click(q, "sh_Click_1"));
-            Assert.Equal(ClsPub.CurUserName, Rows("select HChecker from Xs_InvoiceSpecBillMain where HBillNo='" + sBillNo + "'").Rows[0][0]);
+            Assert.Equal(ClsPub.CurUserName, Fixture.Query("select HChecker from Xs_InvoiceSpecBillMain where HBillNo='" + sBillNo + "'").Rows[0][0]);
             q.Close();
         }
     }

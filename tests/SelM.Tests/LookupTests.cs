@@ -17,17 +17,11 @@ namespace SelM.Tests
             return 100000 + (DateTime.Now.Ticks / 10 % 1000000000000);
         }
 
-        private static void Exec(string sql)
-        {
-            string sErr = "";
-            Assert.True(new ClsCN().RunProcReturn(sql, "t", ref sErr) != null, sErr);
-        }
-
         [Fact]
         public void SetTextByCus_FillsCodeAndIDFromTheDialog()
         {
             long lID = NewID();
-            Exec("insert into Gy_Customer (HItemID,HNumber,HName) values (" + lID + ",'TC" + lID + "','测试客户" + lID + "')");
+            Fixture.Query("insert into Gy_Customer (HItemID,HNumber,HName) values (" + lID + ",'TC" + lID + "','测试客户" + lID + "')");
             TextBox txt = new TextBox();
             Dialogs.Answer(() => ClsBaseSelect.SetTextByCus(txt), f =>
             {
@@ -42,7 +36,7 @@ namespace SelM.Tests
         public void GetInfoByID_FillsOmodelAndOModelWithTheMaterialsUnit()
         {
             long lID = NewID();
-            Exec("insert into Gy_Material (HItemID,HNumber,HName,HModel,HUnitID) values (" + lID + ",'TM" + lID + "','测试物料','DN10',2)");
+            Fixture.Query("insert into Gy_Material (HItemID,HNumber,HName,HModel,HUnitID) values (" + lID + ",'TM" + lID + "','测试物料','DN10',2)");
             ClsK3_Material_View oView = new ClsK3_Material_View();
             Assert.True(oView.GetInfoByID(lID));
             Assert.Equal("DN10", oView.omodel.HModel);
@@ -55,7 +49,7 @@ namespace SelM.Tests
         public void SetGridMaterSelPrice_PrefersTheCustomersOwnPrice()
         {
             long lMat = NewID(), lCus = lMat;
-            Exec("insert into Gy_Material (HItemID,HNumber,HName) values (" + lMat + ",'TP" + lMat + "','测试价格物料');"
+            Fixture.Query("insert into Gy_Material (HItemID,HNumber,HName) values (" + lMat + ",'TP" + lMat + "','测试价格物料');"
                 + "insert into Gy_MaterPrice values (0," + lMat + ",'2020-01-01','2030-12-31',100),(" + lCus + "," + lMat + ",'2020-01-01','2030-12-31',90),"
                 + "(" + lCus + "," + lMat + ",'2010-01-01','2019-12-31',80)");
             DataGridView grd = new DataGridView { ColumnCount = 3, AllowUserToAddRows = false };

@@ -19,20 +19,6 @@ namespace SelM.Tests
             ClsPub.CurUserName = "admin";
         }
 
-        private static DataTable Q(string sql)
-        {
-            string sErr = "";
-            DataSet ds = new ClsCN().RunProcReturn(sql, "t", ref sErr);
-            Assert.True(ds != null, sErr);
-            return ds.Tables.Count > 0 ? ds.Tables[0] : null;
-        }
-
-        private static void SelectRow(DataGridView g, int r)
-        {
-            foreach (DataGridViewColumn c in g.Columns)
-                if (c.Visible) { g.CurrentCell = g.Rows[r].Cells[c.Index]; return; }
-        }
-
         private static string NewNo() { return "TSO" + Guid.NewGuid().ToString("N").Substring(0, 12); }
 
         //经 DAL 存一张两行的订单（客户 1，物料 M001×10@100、M002×4@50，税率 13）
@@ -58,13 +44,6 @@ namespace SelM.Tests
             return f;
         }
 
-        private static void SetRef(object f, string sTxt, string sText, long lID)
-        {
-            TextBox t = Reflect.Get<TextBox>(f, sTxt);
-            t.Text = sText;
-            t.Tag = lID.ToString();
-        }
-
         private static void SetLine(DataGridView g, int r, long lMater, string sNumber, double dQty, double dPrice, double dTax)
         {
             g.Rows[r].Cells[Xs_SeOrderBill.HMaterIDCol].Value = lMater;
@@ -81,9 +60,9 @@ namespace SelM.Tests
             Xs_SeOrderBill f = NewBillForm();
             string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             Assert.StartsWith("XSDD", sNo);
-            SetRef(f, "txtHCusID", "上海宏达机电", 1);
-            SetRef(f, "txtHEmpID", "张三", 1);
-            SetRef(f, "txtHCurID", "美元", 2);
+            Fixture.SetRef(f, "txtHCusID", "上海宏达机电", 1);
+            Fixture.SetRef(f, "txtHEmpID", "张三", 1);
+            Fixture.SetRef(f, "txtHCurID", "美元", 2);
             Reflect.Get<TextBox>(f, "txtHExRate").Text = "7.1";
             DataGridView g = Reflect.Get<DataGridView>(f, "grdMain");
             SetLine(g, 0, 1, "M001", 3, 12.4, 13);
@@ -92,7 +71,7 @@ namespace SelM.Tests
             Reflect.Call(f, "RowCount", 1, 0);
             Assert.Contains(Dialogs.Answer(() => Reflect.Call(f, "Sub_SaveBill")), s => s.Contains("单据存盘完毕"));
 
-            DataTable dt = Q("select s.*,m.HChecker from Xs_SeOrderBillMain m join Xs_SeOrderBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sNo + "' order by s.HEntryID");
+            DataTable dt = Fixture.Query("select s.*,m.HChecker from Xs_SeOrderBillMain m join Xs_SeOrderBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sNo + "' order by s.HEntryID");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(37.2, ClsPub.isDoule(dt.Rows[0]["HMoney"]), 6);
             Assert.Equal(298.48, ClsPub.isDoule(dt.Rows[0]["HlineTotalBB"]), 6);
@@ -102,18 +81,18 @@ namespace SelM.Tests
             Assert.Equal("美元", Reflect.Get<TextBox>(f, "txtHCurID").Text);
 
             Reflect.Call(f, "Sub_CheckBill");
-            Assert.Equal("admin", Q("select HChecker from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
+            Assert.Equal("admin", Fixture.Query("select HChecker from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
             Assert.Contains(Dialogs.Answer(() => Reflect.Call(f, "Sub_EditBill")), s => s.Contains("已经被审核"));
             Reflect.Call(f, "Sub_CloseBill");
-            Assert.Equal("admin", Q("select HCloseMan from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
+            Assert.Equal("admin", Fixture.Query("select HCloseMan from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
             Reflect.Call(f, "Sub_Cancel");
             Reflect.Call(f, "Sub_AbandonCheck");
             Reflect.Call(f, "Sub_Cancelltion");
             Assert.Equal("admin", Reflect.Get<Label>(f, "txtHDeleteMan").Text);
             Reflect.Call(f, "Sub_AbandonCancelltion");
-            Assert.Equal("", Q("select concat(HChecker,HCloseMan,HDeleteMan) from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
+            Assert.Equal("", Fixture.Query("select concat(HChecker,HCloseMan,HDeleteMan) from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
             Dialogs.Answer(() => Reflect.Call(f, "Sub_DeleteBill"));
-            Assert.Equal(0L, ClsPub.isLong(Q("select count(*) from Xs_SeOrderBillSub where HInterID=" + lID).Rows[0][0]));
+            Assert.Equal(0L, ClsPub.isLong(Fixture.Query("select count(*) from Xs_SeOrderBillSub where HInterID=" + lID).Rows[0][0]));
         }
 
         [Fact]
@@ -122,17 +101,17 @@ namespace SelM.Tests
             string sOld = NewNo();
             AddOrder(sOld);
             Xs_SeOrderBill f = NewBillForm();
-            SetRef(f, "txtHEmpID", "张三", 1);
-            SetRef(f, "txtHCurID", "人民币", 1);
+            Fixture.SetRef(f, "txtHEmpID", "张三", 1);
+            Fixture.SetRef(f, "txtHCurID", "人民币", 1);
             SetLine(Reflect.Get<DataGridView>(f, "grdMain"), 0, 1, "M001", 1, 10, 13);
             bool bSaved = true;
             Assert.Contains(Dialogs.Answer(() => bSaved = (bool)Reflect.Call(f, "Sub_SaveBill")), s => s.Contains("客户没有选择"));
             Assert.False(bSaved);
-            SetRef(f, "txtHCusID", "上海宏达机电", 1);
+            Fixture.SetRef(f, "txtHCusID", "上海宏达机电", 1);
             Reflect.Get<TextBox>(f, "txtHBillNo").Text = sOld;
             Assert.Contains(Dialogs.Answer(() => bSaved = (bool)Reflect.Call(f, "Sub_SaveBill")), s => s.Contains("单据号重复"));
             Assert.False(bSaved);
-            Assert.Equal(1L, ClsPub.isLong(Q("select count(*) from Xs_SeOrderBillMain where HBillNo='" + sOld + "'").Rows[0][0]));
+            Assert.Equal(1L, ClsPub.isLong(Fixture.Query("select count(*) from Xs_SeOrderBillMain where HBillNo='" + sOld + "'").Rows[0][0]));
         }
 
         [Fact]
@@ -169,9 +148,9 @@ namespace SelM.Tests
             Assert.Contains("M002", sOut);
             //翻页：末张、上张按单据号
             Reflect.Call(f, "Sub_Last");
-            Assert.Equal(Q("select max(HBillNo) from Xs_SeOrderBillMain").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
+            Assert.Equal(Fixture.Query("select max(HBillNo) from Xs_SeOrderBillMain").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
             Reflect.Call(f, "Sub_Prev");
-            Assert.Equal(Q("select max(HBillNo) from Xs_SeOrderBillMain where HBillNo<(select max(HBillNo) from Xs_SeOrderBillMain)").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
+            Assert.Equal(Fixture.Query("select max(HBillNo) from Xs_SeOrderBillMain where HBillNo<(select max(HBillNo) from Xs_SeOrderBillMain)").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
         }
 
         [Fact]
@@ -187,11 +166,11 @@ namespace SelM.Tests
             DataGridView g = Reflect.Get<DataGridView>(f, "grdMain");
             Assert.Equal(2, g.Rows.Count);
             Assert.Equal("查询出 1 张单据", Reflect.Get<Label>(f, "lbldj").Text);
-            SelectRow(g, 0);
+            Fixture.SelectRow(g, 0);
             Dialogs.Answer(() => Reflect.Call(f, "Sub_CheckBill"));
             Dialogs.Answer(() => Reflect.Call(f, "Sub_CloseBill"));
             Dialogs.Answer(() => Reflect.Call(f, "Sub_Cancelltion"));
-            DataRow r = Q("select HChecker,HCloseMan,HDeleteMan from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0];
+            DataRow r = Fixture.Query("select HChecker,HCloseMan,HDeleteMan from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0];
             Assert.Equal("admin|admin|admin", r[0] + "|" + r[1] + "|" + r[2]);
         }
 
@@ -211,7 +190,7 @@ namespace SelM.Tests
             Assert.Equal("总金额：1356", Reflect.Get<Label>(f, "lbljl").Text);
             Reflect.Call(f, "DisplayEntry", lID);
             DataGridView gs = Reflect.Get<DataGridView>(f, "grdSub");
-            SelectRow(gs, 1);
+            Fixture.SelectRow(gs, 1);
             List<string> texts = Dialogs.Answer(() => Reflect.Click(f, "xg_Click"), d =>
             {
                 if (!(d is Xs_SeOrderBillChangePrice)) return false;
@@ -222,7 +201,7 @@ namespace SelM.Tests
                 return true;
             });
             Assert.Contains(texts, s => s.Contains("变更成功"));
-            DataRow r = Q("select HPrice,HMoney,HTaxMoney,HlineTotal from Xs_SeOrderBillSub where HInterID=" + lID + " and HEntryID=2").Rows[0];
+            DataRow r = Fixture.Query("select HPrice,HMoney,HTaxMoney,HlineTotal from Xs_SeOrderBillSub where HInterID=" + lID + " and HEntryID=2").Rows[0];
             Assert.Equal("60|240|31.2|271.2", string.Join("|", ClsPub.isDoule(r[0]), ClsPub.isDoule(r[1]), ClsPub.isDoule(r[2]), ClsPub.isDoule(r[3])));
         }
 
@@ -241,7 +220,7 @@ namespace SelM.Tests
                 Assert.True(o.AddBill(ref sErr), sErr);
                 if (dQty == 2.0) Assert.True(o.Cancelltion(o.omodel.HInterID, ref sErr), sErr);
             }
-            Q("insert into Kf_SellOutBillSub (HInterID,HEntryID,HMaterID,HUnitID,HQty,HPrice,HMoney,HSeOrderInterID,HSeOrderEntryID) values (" + (lID + 900000000L) + ",1,1,1,3,100,300," + lID + ",1)");
+            Fixture.Query("insert into Kf_SellOutBillSub (HInterID,HEntryID,HMaterID,HUnitID,HQty,HPrice,HMoney,HSeOrderInterID,HSeOrderEntryID) values (" + (lID + 900000000L) + ",1,1,1,3,100,300," + lID + ",1)");
             Xs_SeOrderReport f = new Xs_SeOrderReport();
             Reflect.Get<Timer>(f, "timer2").Enabled = false;
             Reflect.Click(f, "Frm_EasyReport_Load");
@@ -257,7 +236,7 @@ namespace SelM.Tests
                 if (ClsPub.isLong(((DataRowView)r.DataBoundItem)["hmainid"]) == lID) row = (DataRowView)r.DataBoundItem;
             Assert.Equal("10|4|6|3|7", string.Join("|", ClsPub.isDoule(row["订货数量"]), ClsPub.isDoule(row["发货数量"]), ClsPub.isDoule(row["未发货数量"]), ClsPub.isDoule(row["出库数量"]), ClsPub.isDoule(row["未出库数量"])));
             foreach (DataGridViewRow r in g.Rows)
-                if (((DataRowView)r.DataBoundItem) == row) SelectRow(g, r.Index);
+                if (((DataRowView)r.DataBoundItem) == row) Fixture.SelectRow(g, r.Index);
             string sShown = "";
             Dialogs.Answer(() => Reflect.Click(f, "grdMain_DblClick"), o =>
             {

@@ -26,22 +26,12 @@ namespace SelM.Tests
             ClsPub.CurUserName = "admin";
         }
 
-        private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
-
-        private static DataTable Query(string sql)
-        {
-            string sErr = "";
-            DataSet ds = new ClsCN().RunProcReturn(sql, "t", ref sErr);
-            Assert.True(ds != null, sErr);
-            return ds.Tables[0];
-        }
-
         /// <summary>经 DAL 存一张两行的销售订单（数量 10、4，单价 5、2.5）</summary>
         private static ClsXs_SeOrderBill NewOrder()
         {
             string sErr = "";
             ClsXs_SeOrderBill oBill = new ClsXs_SeOrderBill();
-            oBill.omodel.HBillNo = NewNo("TDD");
+            oBill.omodel.HBillNo = Fixture.NewNo("TDD");
             oBill.omodel.HCusID = 1;
             oBill.omodel.HDeptID = 1;
             oBill.omodel.HEmpID = 1;
@@ -60,7 +50,7 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_SeOutStockBill oBill = new ClsXs_SeOutStockBill();
-            oBill.omodel.HBillNo = NewNo("TFH");
+            oBill.omodel.HBillNo = Fixture.NewNo("TFH");
             oBill.omodel.HCusID = 1;
             oBill.omodel.HDeptID = 1;
             oBill.omodel.HEmpID = 1;
@@ -89,20 +79,6 @@ namespace SelM.Tests
             return true;
         }
 
-        /// <summary>打印模板选择窗口按确定；打印结果（替身的文本输出）</summary>
-        private static string Print(Form frm, string sModName, string sCaption)
-        {
-            string sOut = ClsPub.AppPath + "/Report/" + sModName + "/" + sCaption + ".grf.print.txt";
-            File.Delete(sOut);
-            Dialogs.Answer(() => Reflect.Click(frm, "dy_Click"), f =>
-            {
-                if (!(f is BLL.Gy_OpenTmp)) return false;
-                ((Button)f.Controls["cmdOK"]).PerformClick();
-                return true;
-            });
-            return File.ReadAllText(sOut);
-        }
-
         private static T Ctl<T>(Form frm, string sName) where T : Control
         {
             return (T)frm.Controls.Find(sName, true)[0];
@@ -111,8 +87,7 @@ namespace SelM.Tests
         private static DataGridView SelectFirstRow(Form frm)
         {
             DataGridView grd = Reflect.Get<DataGridView>(frm, "grdMain");
-            foreach (DataGridViewColumn c in grd.Columns)
-                if (c.Visible) { grd.CurrentCell = grd.Rows[0].Cells[c.Index]; break; }
+            Fixture.SelectRow(grd, 0);
             return grd;
         }
 
@@ -145,11 +120,11 @@ namespace SelM.Tests
             texts = Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
             Assert.Contains(texts, t => t.Contains("单据存盘完毕"));
             long lID = frm.BillOld.omodel.HInterID;
-            DataTable dt = Query("select * from h_v_Xs_SeOutStockBillList where hmainid=" + lID + " order by hsubid");
+            DataTable dt = Fixture.Query("select * from h_v_Xs_SeOutStockBillList where hmainid=" + lID + " order by hsubid");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(oOrder.omodel.HBillNo, dt.Rows[1]["销售订单号"]);
             Assert.Equal("成品仓", dt.Rows[1]["发货仓库"]);
-            Assert.Equal(4.0, ClsPub.isDoule(Query("select 发货数量 from h_v_Xs_SeOrderBillList where hmainid=" + oOrder.omodel.HInterID + " and hsubid=2").Rows[0][0]));
+            Assert.Equal(4.0, ClsPub.isDoule(Fixture.Query("select 发货数量 from h_v_Xs_SeOrderBillList where hmainid=" + oOrder.omodel.HInterID + " and hsubid=2").Rows[0][0]));
             //存盘后重读显示
             Assert.Equal("球阀", ClsPub.isStrNull(grd.Rows[0].Cells[Xs_SeOutStockBill.HMaterNameCol].Value));
             Assert.Equal("上海宏达机电", Ctl<TextBox>(frm, "txtHCusID").Text);
@@ -158,7 +133,7 @@ namespace SelM.Tests
             Assert.Equal("admin", Ctl<Label>(frm, "txtHChecker").Text);
             texts = Dialogs.Answer(() => Reflect.Click(frm, "xg_Click"));
             Assert.Contains(texts, t => t.Contains("已经被审核"));
-            string sOut = Print(frm, "1402", "发货通知单");
+            string sOut = Fixture.Print(frm, "Report/1402/发货通知单.grf");
             Assert.Contains("单据号=" + Ctl<TextBox>(frm, "txtHBillNo").Text, sOut);
             Assert.Contains("闸阀", sOut);
 
@@ -166,7 +141,7 @@ namespace SelM.Tests
             Reflect.Click(frm, "fz_Click");
             Dialogs.Answer(() => Reflect.Click(frm, "bc_Click"));
             Assert.NotEqual(lID, frm.BillOld.omodel.HInterID);
-            Assert.Equal(2, Query("select * from Xs_SeOutStockBillSub where HInterID=" + frm.BillOld.omodel.HInterID).Rows.Count);
+            Assert.Equal(2, Fixture.Query("select * from Xs_SeOutStockBillSub where HInterID=" + frm.BillOld.omodel.HInterID).Rows.Count);
             frm.Close();
         }
 
@@ -188,11 +163,11 @@ namespace SelM.Tests
             Assert.Contains(texts, t => t.Contains("单据存盘完毕"));
 
             string sSource = "select * from h_v_Xs_SeOutStockBillList where hmainid=" + lOut;
-            DataTable dt = Query(sSource + " order by hsubid");
+            DataTable dt = Fixture.Query(sSource + " order by hsubid");
             Assert.Equal(10.0, ClsPub.isDoule(dt.Rows[0]["退货数量"]));
-            Assert.Equal(0, Query(sSource + " And 数量>退货数量 ").Rows.Count);   //选单条件
+            Assert.Equal(0, Fixture.Query(sSource + " And 数量>退货数量 ").Rows.Count);   //选单条件
             Dialogs.Answer(() => Reflect.Click(frm, "zf_Click"));                 //作废的退货不计
-            Assert.Equal(2, Query(sSource + " And 数量>退货数量 ").Rows.Count);
+            Assert.Equal(2, Fixture.Query(sSource + " And 数量>退货数量 ").Rows.Count);
             frm.Close();
         }
 
@@ -212,11 +187,11 @@ namespace SelM.Tests
 
             string sMain = "select HCloseMan,HDeleteMan from Xs_SeOutStockBillMain where HInterID=" + oOut.omodel.HInterID;
             Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));
-            Assert.Equal("admin", Query(sMain).Rows[0]["HCloseMan"]);
+            Assert.Equal("admin", Fixture.Query(sMain).Rows[0]["HCloseMan"]);
             Dialogs.Answer(() => Reflect.Click(frm, "作废ToolStripMenuItem_Click"));
-            Assert.Equal("admin", Query(sMain).Rows[0]["HDeleteMan"]);
+            Assert.Equal("admin", Fixture.Query(sMain).Rows[0]["HDeleteMan"]);
 
-            string sOut = Print(frm, "1402", "发货通知单");
+            string sOut = Fixture.Print(frm, "Report/1402/发货通知单.grf");
             Assert.Contains("单据号=" + oOut.omodel.HBillNo, sOut);
             Assert.Contains("球阀", sOut);
             frm.Close();
@@ -233,15 +208,15 @@ namespace SelM.Tests
             Reflect.Click(frm, "btnOK_Click");
             DataGridView grd = SelectFirstRow(frm);
             Assert.Equal(1, grd.Rows.Count);
-            Assert.Equal(60.0, ClsPub.isDoule(grd.Rows[0].Cells[Col(grd, "单据金额")].Value));
+            Assert.Equal(60.0, ClsPub.isDoule(grd.Rows[0].Cells[Fixture.Col(grd, "单据金额")].Value));
 
             string sMain = "select HChecker,HCloseMan from Xs_SeOutStockBillMain where HInterID=" + oOut.omodel.HInterID;
             Dialogs.Answer(() => Reflect.Click(frm, "审核ToolStripMenuItem_Click"));
-            Assert.Equal("admin", Query(sMain).Rows[0]["HChecker"]);
+            Assert.Equal("admin", Fixture.Query(sMain).Rows[0]["HChecker"]);
             List<string> texts = Dialogs.Answer(() => Reflect.Click(frm, "审核ToolStripMenuItem_Click"));
             Assert.Contains(texts, t => t.Contains("单据已审核"));
             Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));
-            Assert.Equal("admin", Query(sMain).Rows[0]["HCloseMan"]);
+            Assert.Equal("admin", Fixture.Query(sMain).Rows[0]["HCloseMan"]);
             frm.Close();
         }
 
@@ -250,7 +225,7 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_SeOutStockBackBill oBack = new ClsXs_SeOutStockBackBill();
-            oBack.omodel.HBillNo = NewNo("TTH");
+            oBack.omodel.HBillNo = Fixture.NewNo("TTH");
             oBack.omodel.HCusID = 2;
             oBack.DetailColl.Add(new ClsXs_SeOutStockBackBillSub { HMaterID = 3, HUnitID = 1, HQty = 2, HPrice = 8, HMoney = 16, HWHID = 2 });
             oBack.DetailColl.Add(new ClsXs_SeOutStockBackBillSub { HMaterID = 1, HUnitID = 1, HQty = 1, HPrice = 4, HMoney = 4, HWHID = 2 });
@@ -270,16 +245,12 @@ namespace SelM.Tests
             Ctl<TextBox>(frm, "txtHBillNo").Text = oBack.omodel.HBillNo;
             Reflect.Click(frm, "btnOK_Click");
             DataGridView grd = SelectFirstRow(frm);
-            Assert.Equal(20.0, ClsPub.isDoule(grd.Rows[0].Cells[Col(grd, "单据金额")].Value));
-            Assert.Equal("广州恒通贸易", ClsPub.isStrNull(grd.Rows[0].Cells[Col(grd, "客户")].Value));
+            Assert.Equal(20.0, ClsPub.isDoule(grd.Rows[0].Cells[Fixture.Col(grd, "单据金额")].Value));
+            Assert.Equal("广州恒通贸易", ClsPub.isStrNull(grd.Rows[0].Cells[Fixture.Col(grd, "客户")].Value));
             Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));
-            Assert.Equal("admin", Query("select HCloseMan from Xs_SeOutStockBackBillMain where HInterID=" + oBack.omodel.HInterID).Rows[0][0]);
+            Assert.Equal("admin", Fixture.Query("select HCloseMan from Xs_SeOutStockBackBillMain where HInterID=" + oBack.omodel.HInterID).Rows[0][0]);
             frm.Close();
         }
 
-        private static int Col(DataGridView grd, string sCol)
-        {
-            return DBUtility.Xt_BaseBillFun.Fun_GetCol(sCol, grd);
-        }
     }
 }

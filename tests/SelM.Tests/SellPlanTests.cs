@@ -16,14 +16,12 @@ namespace SelM.Tests
     {
         public SellPlanTests() { SelM.Program.Init(); ClsPub.CurUserName = "admin"; }
 
-        private static string NewNo(string sPrefix) { return sPrefix + DateTime.Now.Ticks; }
-
         /// <summary>经 DAL 存一张两行的销售计划（数量 10 与 5），bCheck 时并审核</summary>
         private static ClsXs_SellPlanBill NewPlan(bool bCheck)
         {
             string sErr = "";
             ClsXs_SellPlanBill oBill = new ClsXs_SellPlanBill();
-            oBill.omodel.HBillNo = NewNo("TJH");
+            oBill.omodel.HBillNo = Fixture.NewNo("TJH");
             oBill.omodel.HDeptID = 1;
             oBill.omodel.HEmpID = 1;
             oBill.omodel.HCurID = 1;
@@ -35,36 +33,9 @@ namespace SelM.Tests
             return oBill;
         }
 
-        private static DataTable Query(string sql)
-        {
-            return new ClsCN().RunProcReturn(sql, "t").Tables[0];
-        }
-
         private static DataTable Source(long lPlanID)
         {
-            return Query("select * from h_v_Xs_SellPlanBillList_Source where hmainid=" + lPlanID + " order by hsubid");
-        }
-
-        /// <summary>打开窗体但不让其定时器自行新增/显示单据</summary>
-        private static T Open<T>(T f) where T : Form
-        {
-            Reflect.Get<Timer>(f, "timer1").Enabled = false;
-            f.Show();
-            return f;
-        }
-
-        /// <summary>预览：在模板选择框中按“确定”，返回替身写出的预览文本</summary>
-        private static string Preview(Form f, string sTmp)
-        {
-            string sOut = Path.Combine(ClsPub.AppPath, sTmp + ".preview.txt");
-            File.Delete(sOut);
-            Dialogs.Answer(() => Reflect.Click(f, "yl_Click"), d =>
-            {
-                if (!(d is BLL.Gy_OpenTmp)) return false;
-                ((Button)d.AcceptButton).PerformClick();
-                return true;
-            });
-            return File.ReadAllText(sOut);
+            return Fixture.Query("select * from h_v_Xs_SellPlanBillList_Source where hmainid=" + lPlanID + " order by hsubid");
         }
 
         private static void SetCell(DataGridView grd, int iRow, int iCol, object oValue)
@@ -75,7 +46,7 @@ namespace SelM.Tests
         [Fact]
         public void SellPlanBill_SavesTwoLines_ChecksClosesAndPrints()
         {
-            Xs_SellPlanBill f = Open(new Xs_SellPlanBill());
+            Xs_SellPlanBill f = Fixture.Open(new Xs_SellPlanBill());
             Reflect.Call(f, "Sub_AddBill");
             string sNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             Assert.StartsWith("XSJH", sNo);
@@ -93,7 +64,7 @@ namespace SelM.Tests
             }
             List<string> texts = Dialogs.Answer(() => Reflect.Click(f, "bc_Click"));
             Assert.Contains(texts, t => t.Contains("单据存盘完毕"));
-            DataTable dt = Query("select * from h_v_Xs_SellPlanBillList where 单据号='" + sNo + "' order by hsubid");
+            DataTable dt = Fixture.Query("select * from h_v_Xs_SellPlanBillList where 单据号='" + sNo + "' order by hsubid");
             Assert.Equal(new[] { 25.0, 15.0 }, dt.Rows.Cast<DataRow>().Select(r => ClsPub.isDoule(r["金额"])));
             Assert.Equal("闸阀", grd.Rows[1].Cells[Xs_SellPlanBill.HMaterNameCol].Value);   //存盘后按单据重显
 
@@ -101,9 +72,9 @@ namespace SelM.Tests
             Assert.Equal("admin", Reflect.Get<Label>(f, "txtHChecker").Text);
             Reflect.Click(f, "gb_Click");
             Assert.Equal("admin", Reflect.Get<Label>(f, "txtHCloseMan").Text);
-            Assert.Equal("admin", ClsPub.isStrNull(Query("select HCloseMan from Xs_SellPlanBillMain where HBillNo='" + sNo + "'").Rows[0][0]));
+            Assert.Equal("admin", ClsPub.isStrNull(Fixture.Query("select HCloseMan from Xs_SellPlanBillMain where HBillNo='" + sNo + "'").Rows[0][0]));
 
-            string sPreview = Preview(f, "Report/1415/销售计划.grf");
+            string sPreview = Fixture.Preview(f, "Report/1415/销售计划.grf");
             Assert.Contains("单据号=" + sNo, sPreview);
             Assert.Contains("闸阀", sPreview);
             f.Close();
@@ -113,7 +84,7 @@ namespace SelM.Tests
         public void SellPlanBill_RefusesMissingDepartment_AndDuplicateBillNo()
         {
             string sOld = NewPlan(false).omodel.HBillNo;
-            Xs_SellPlanBill f = Open(new Xs_SellPlanBill());
+            Xs_SellPlanBill f = Fixture.Open(new Xs_SellPlanBill());
             Reflect.Call(f, "Sub_AddBill");
             DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
             SetCell(grd, 0, Xs_SellPlanBill.HMaterIDCol, "1");
@@ -122,7 +93,7 @@ namespace SelM.Tests
             Reflect.Get<TextBox>(f, "txtHDeptID").Tag = "1";
             Reflect.Get<TextBox>(f, "txtHBillNo").Text = sOld;
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据号重复"));
-            Assert.Equal(1L, ClsPub.isLong(Query("select count(*) from Xs_SellPlanBillMain where HBillNo='" + sOld + "'").Rows[0][0]));
+            Assert.Equal(1L, ClsPub.isLong(Fixture.Query("select count(*) from Xs_SellPlanBillMain where HBillNo='" + sOld + "'").Rows[0][0]));
             f.Close();
         }
 
@@ -137,15 +108,10 @@ namespace SelM.Tests
             Reflect.Call(f, "Display");
             DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
             Assert.Equal(2, grd.RowCount);
-            grd.CurrentCell = grd.Rows[0].Cells[Xt_Col(grd, "单据号")];
+            grd.CurrentCell = grd.Rows[0].Cells[Fixture.Col(grd, "单据号")];
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "sh_Click")), t => t.Contains("审核成功"));
-            Assert.Equal("admin", ClsPub.isStrNull(Query("select HChecker from Xs_SellPlanBillMain where HInterID=" + oPlan.omodel.HInterID).Rows[0][0]));
+            Assert.Equal("admin", ClsPub.isStrNull(Fixture.Query("select HChecker from Xs_SellPlanBillMain where HInterID=" + oPlan.omodel.HInterID).Rows[0][0]));
             f.Close();
-        }
-
-        private static int Xt_Col(DataGridView grd, string sCol)
-        {
-            return DBUtility.Xt_BaseBillFun.Fun_GetCol(sCol, grd);
         }
 
         [Fact]
@@ -153,7 +119,7 @@ namespace SelM.Tests
         {
             ClsXs_SellPlanBill oPlan = NewPlan(true);
             long lPlan = oPlan.omodel.HInterID;
-            Xs_SellPlanExecuteBill f = Open(new Xs_SellPlanExecuteBill());
+            Xs_SellPlanExecuteBill f = Fixture.Open(new Xs_SellPlanExecuteBill());
             Reflect.Call(f, "Sub_AddBill");
             Reflect.Get<ComboBox>(f, "cmbSourceBillType").Text = "销售计划";
             Dialogs.Answer(() => Reflect.Call(f, "cmdSourceBillNo_Click", null, EventArgs.Empty), d =>
@@ -175,7 +141,7 @@ namespace SelM.Tests
             DataTable dt = Source(lPlan);
             Assert.Equal(4.0, ClsPub.isDoule(dt.Rows[0]["关联数量"]));
             Assert.Equal(0.0, ClsPub.isDoule(dt.Rows[1]["关联数量"]));
-            DataTable dtExec = Query("select * from h_v_Xs_SellPlanExecuteBillList where HSourceInterID=" + lPlan + " order by hsubid");
+            DataTable dtExec = Fixture.Query("select * from h_v_Xs_SellPlanExecuteBillList where HSourceInterID=" + lPlan + " order by hsubid");
             Assert.Equal(8.0, ClsPub.isDoule(dtExec.Rows[0]["金额"]));
         }
 
@@ -190,7 +156,7 @@ namespace SelM.Tests
             Assert.Equal(2, Source(lPlan).Rows.Count);
 
             ClsXs_SellPlanExecuteBill oExec = new ClsXs_SellPlanExecuteBill();
-            oExec.omodel.HBillNo = NewNo("TZX");
+            oExec.omodel.HBillNo = Fixture.NewNo("TZX");
             oExec.DetailColl.Add(new ClsXs_SellPlanExecuteBillSub { HMaterID = 1, HUnitID = 1, HQty = 4, HSourceInterID = lPlan, HSourceEntryID = 1, HSourceBillType = "1415" });
             Assert.True(oExec.AddBill(ref sErr), sErr);
             Assert.Equal(4.0, ClsPub.isDoule(Source(lPlan).Rows[0]["关联数量"]));
@@ -206,7 +172,7 @@ namespace SelM.Tests
         {
             string sErr = "";
             ClsXs_SellPlanExecuteBill oExec = new ClsXs_SellPlanExecuteBill();
-            oExec.omodel.HBillNo = NewNo("TZX");
+            oExec.omodel.HBillNo = Fixture.NewNo("TZX");
             oExec.omodel.HDeptID = 2;
             oExec.DetailColl.Add(new ClsXs_SellPlanExecuteBillSub { HMaterID = 3, HUnitID = 1, HPlanQty = 6, HQty = 6, HPrice = 1, HMoney = 6 });
             oExec.DetailColl.Add(new ClsXs_SellPlanExecuteBillSub { HMaterID = 4, HUnitID = 2, HPlanQty = 2, HQty = 1, HPrice = 9, HMoney = 9 });
@@ -217,7 +183,7 @@ namespace SelM.Tests
             f.sDlgWhere = " and 单据号='" + oExec.omodel.HBillNo + "'";
             Reflect.Call(f, "Display");
             Assert.Equal(2, Reflect.Get<DataGridView>(f, "grdMain").RowCount);
-            string sPreview = Preview(f, "Report/1416/销售计划执行.grf");
+            string sPreview = Fixture.Preview(f, "Report/1416/销售计划执行.grf");
             Assert.Contains("法兰组件", sPreview);
             f.Close();
         }
