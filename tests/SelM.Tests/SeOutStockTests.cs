@@ -179,8 +179,7 @@ namespace SelM.Tests
             Assert.True(oOut.CheckBill(oOut.omodel.HInterID, ref sErr), sErr);
             Xs_SeOutStockBillList frm = new Xs_SeOutStockBillList();
             frm.sDlgWhere = " and 单据号='" + oOut.omodel.HBillNo + "'";
-            Reflect.Get<Timer>(frm, "timer2").Enabled = false;
-            frm.Show();
+            Fixture.Open(frm, "timer2");
             Reflect.Click(frm, "timer1_Tick");
             Assert.Equal(2, SelectFirstRow(frm).Rows.Count);
             Assert.Equal("查询出 1 张单据", Ctl<Label>(frm, "lbldj").Text);
@@ -201,9 +200,7 @@ namespace SelM.Tests
         public void DeliveryQuery_FindsTheBillWithItsAmount_ChecksAndClosesIt()
         {
             ClsXs_SeOutStockBill oOut = NewDelivery();
-            Xs_SeOutStockBillQuery frm = new Xs_SeOutStockBillQuery();
-            Reflect.Get<Timer>(frm, "timer1").Enabled = false;
-            frm.Show();
+            Xs_SeOutStockBillQuery frm = Fixture.Open(new Xs_SeOutStockBillQuery(), "timer1");
             Ctl<TextBox>(frm, "txtHBillNo").Text = oOut.omodel.HBillNo;
             Reflect.Click(frm, "btnOK_Click");
             DataGridView grd = SelectFirstRow(frm);
@@ -233,15 +230,12 @@ namespace SelM.Tests
 
             Xs_SeOutStockBackBillList frmList = new Xs_SeOutStockBackBillList();
             frmList.sDlgWhere = " and 单据号='" + oBack.omodel.HBillNo + "'";
-            Reflect.Get<Timer>(frmList, "timer2").Enabled = false;
-            frmList.Show();
+            Fixture.Open(frmList, "timer2");
             Reflect.Click(frmList, "timer1_Tick");
             Assert.Equal(2, Reflect.Get<DataGridView>(frmList, "grdMain").Rows.Count);
             frmList.Close();
 
-            Xs_SeOutStockBackBillQuery frm = new Xs_SeOutStockBackBillQuery();
-            Reflect.Get<Timer>(frm, "timer1").Enabled = false;
-            frm.Show();
+            Xs_SeOutStockBackBillQuery frm = Fixture.Open(new Xs_SeOutStockBackBillQuery(), "timer1");
             Ctl<TextBox>(frm, "txtHBillNo").Text = oBack.omodel.HBillNo;
             Reflect.Click(frm, "btnOK_Click");
             DataGridView grd = SelectFirstRow(frm);

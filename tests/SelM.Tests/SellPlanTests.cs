@@ -101,9 +101,7 @@ namespace SelM.Tests
         public void SellPlanBillList_ShowsRows_AndChecksTheBill()
         {
             ClsXs_SellPlanBill oPlan = NewPlan(false);
-            Xs_SellPlanBillList f = new Xs_SellPlanBillList();
-            Reflect.Get<Timer>(f, "timer2").Enabled = false;
-            f.Show();
+            Xs_SellPlanBillList f = Fixture.Open(new Xs_SellPlanBillList(), "timer2");
             f.sDlgWhere = " and 单据号='" + oPlan.omodel.HBillNo + "'";
             Reflect.Call(f, "Display");
             DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
@@ -177,9 +175,7 @@ namespace SelM.Tests
             oExec.DetailColl.Add(new ClsXs_SellPlanExecuteBillSub { HMaterID = 3, HUnitID = 1, HPlanQty = 6, HQty = 6, HPrice = 1, HMoney = 6 });
             oExec.DetailColl.Add(new ClsXs_SellPlanExecuteBillSub { HMaterID = 4, HUnitID = 2, HPlanQty = 2, HQty = 1, HPrice = 9, HMoney = 9 });
             Assert.True(oExec.AddBill(ref sErr), sErr);
-            Xs_SellPlanExecuteBillList f = new Xs_SellPlanExecuteBillList();
-            Reflect.Get<Timer>(f, "timer2").Enabled = false;
-            f.Show();
+            Xs_SellPlanExecuteBillList f = Fixture.Open(new Xs_SellPlanExecuteBillList(), "timer2");
             f.sDlgWhere = " and 单据号='" + oExec.omodel.HBillNo + "'";
             Reflect.Call(f, "Display");
             Assert.Equal(2, Reflect.Get<DataGridView>(f, "grdMain").RowCount);
