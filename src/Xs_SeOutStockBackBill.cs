@@ -1453,39 +1453,7 @@ namespace SelM
             }
             DataTable oTable = oData.Tables[0];
             Sub_ClearBill();
-            //表头
-            this.txtHBillNo.Text = BillOld.omodel.HBillNo;
-            this.dtpHDate.Value = BillOld.omodel.HDate;
-            this.txtHCusID.Text = oTable.Rows[0]["客户"].ToString();
-            this.txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
-            this.txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
-            this.txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
-            this.txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
-            this.txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
-            this.txtHMangerID.Text = oTable.Rows[0]["主管"].ToString();
-            this.txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
-            this.txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
-            this.txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
-            this.txtHExRate.Text = BillOld.omodel.HExRate.ToString();
-            this.txtHSSID.Text = oTable.Rows[0]["结算方式"].ToString();
-            this.txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
-            this.txtHWHID.Text = oTable.Rows[0]["仓库"].ToString();
-            this.txtHWHID.Tag = BillOld.omodel.HWHID.ToString();
-            this.txtHAddress.Text = BillOld.omodel.HAddress;
-            this.txtHExplanation.Text = BillOld.omodel.HExplanation;
-            this.txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
-            this.txtHRemark.Text = BillOld.omodel.HRemark;
-            //制单、审核、关闭、作废、修改
-            this.txtHMaker.Text = BillOld.omodel.HMaker;
-            this.txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            this.txtHChecker.Text = BillOld.omodel.HChecker;
-            this.txtHCheckDate.Text = BillOld.omodel.HCheckDate;
-            this.txtHCloseMan.Text = BillOld.omodel.HCloseMan;
-            this.txtHCloseDate.Text = BillOld.omodel.HCloseDate;
-            this.txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
-            this.txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
-            this.txtHUpDater.Text = BillOld.omodel.HUpDater;
-            this.txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Xs_SeOutStockBill.Sub_ShowHead(this, BillOld.omodel, oTable.Rows[0]);
             //表体
             oSumGrid.Changelock = true;
             Xs_SeOutStockBill.Sub_ShowRows(grdMain, BillOld.DetailColl, oTable);

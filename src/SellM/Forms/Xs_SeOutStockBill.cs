@@ -1490,45 +1490,54 @@ namespace SelM
             }
             DataTable oTable = Set.Tables[0];
             Sub_ClearBill();
-            //表头
-            txtHBillNo.Text = BillOld.omodel.HBillNo;
-            dtpHDate.Value = BillOld.omodel.HDate;
-            txtHCusID.Text = oTable.Rows[0]["客户"].ToString();
-            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
-            txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
-            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
-            txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
-            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
-            txtHMangerID.Text = oTable.Rows[0]["主管"].ToString();
-            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
-            txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
-            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
-            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
-            txtHSSID.Text = oTable.Rows[0]["结算方式"].ToString();
-            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
-            txtHWHID.Text = oTable.Rows[0]["仓库"].ToString();
-            txtHWHID.Tag = BillOld.omodel.HWHID.ToString();
-            txtHAddress.Text = BillOld.omodel.HAddress;
-            txtHExplanation.Text = BillOld.omodel.HExplanation;
-            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
-            txtHRemark.Text = BillOld.omodel.HRemark;
-            //制单、审核、关闭、作废、修改
-            txtHMaker.Text = BillOld.omodel.HMaker;
-            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            txtHChecker.Text = BillOld.omodel.HChecker;
-            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
-            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
-            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
-            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
-            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
-            txtHUpDater.Text = BillOld.omodel.HUpDater;
-            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Sub_ShowHead(this, BillOld.omodel, oTable.Rows[0]);
             //表体
             oSumGrid.Changelock = true;
             Sub_ShowRows(grdMain, BillOld.DetailColl, oTable);
             oSumGrid.Changelock = false;
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
+        }
+
+        /// <summary>
+        /// 把表头与签名栏写入窗体，名称取自列表视图的行 oRow；退货通知单的表头控件与本单同名，共用此函数
+        /// </summary>
+        public static void Sub_ShowHead(Form oFrm, Model.ClsXs_SeOutStockBillMain omodel, DataRow oRow)
+        {
+            Func<string, Control> F = sName => oFrm.Controls.Find(sName, true)[0];
+            //表头
+            F("txtHBillNo").Text = omodel.HBillNo;
+            ((DateTimePicker)F("dtpHDate")).Value = omodel.HDate;
+            F("txtHCusID").Text = oRow["客户"].ToString();
+            F("txtHCusID").Tag = omodel.HCusID.ToString();
+            F("txtHDeptID").Text = oRow["部门"].ToString();
+            F("txtHDeptID").Tag = omodel.HDeptID.ToString();
+            F("txtHEmpID").Text = oRow["业务员"].ToString();
+            F("txtHEmpID").Tag = omodel.HEmpID.ToString();
+            F("txtHMangerID").Text = oRow["主管"].ToString();
+            F("txtHMangerID").Tag = omodel.HMangerID.ToString();
+            F("txtHCurID").Text = oRow["币别"].ToString();
+            F("txtHCurID").Tag = omodel.HCurID.ToString();
+            F("txtHExRate").Text = omodel.HExRate.ToString();
+            F("txtHSSID").Text = oRow["结算方式"].ToString();
+            F("txtHSSID").Tag = omodel.HSSID.ToString();
+            F("txtHWHID").Text = oRow["仓库"].ToString();
+            F("txtHWHID").Tag = omodel.HWHID.ToString();
+            F("txtHAddress").Text = omodel.HAddress;
+            F("txtHExplanation").Text = omodel.HExplanation;
+            F("txtHInnerBillNo").Text = omodel.HInnerBillNo;
+            F("txtHRemark").Text = omodel.HRemark;
+            //制单、审核、关闭、作废、修改
+            F("txtHMaker").Text = omodel.HMaker;
+            F("txtHMakeDate").Text = omodel.HMakeDate;
+            F("txtHChecker").Text = omodel.HChecker;
+            F("txtHCheckDate").Text = omodel.HCheckDate;
+            F("txtHCloseMan").Text = omodel.HCloseMan;
+            F("txtHCloseDate").Text = omodel.HCloseDate;
+            F("txtHDeleteMan").Text = omodel.HDeleteMan;
+            F("txtHDeleteDate").Text = omodel.HDeleteDate;
+            F("txtHUpDater").Text = omodel.HUpDater;
+            F("txtHUpDateDate").Text = omodel.HUpDateDate;
         }
 
         /// <summary>
