@@ -286,6 +286,22 @@ namespace DBUtility
                     ClearControls(c);
             }
         }
+
+        /// <summary>把表头的签名栏（制单、审核、关闭、作废、修改的人与日期）写入窗体上同名的 txtH… 控件</summary>
+        public static void Sub_ShowSign(Form oFrm, ClsXt_BaseBillMain oMain)
+        {
+            Func<string, Control> F = sName => oFrm.Controls.Find(sName, true)[0];
+            F("txtHMaker").Text = oMain.HMaker;
+            F("txtHMakeDate").Text = oMain.HMakeDate;
+            F("txtHChecker").Text = oMain.HChecker;
+            F("txtHCheckDate").Text = oMain.HCheckDate;
+            F("txtHCloseMan").Text = oMain.HCloseMan;
+            F("txtHCloseDate").Text = oMain.HCloseDate;
+            F("txtHDeleteMan").Text = oMain.HDeleteMan;
+            F("txtHDeleteDate").Text = oMain.HDeleteDate;
+            F("txtHUpDater").Text = oMain.HUpDater;
+            F("txtHUpDateDate").Text = oMain.HUpDateDate;
+        }
         #endregion
 
         #region 单据状态与会计期间

@@ -980,16 +980,7 @@ namespace PlanM
             cmbHNewStatus.Text = BillOld.omodel.HNewStatus;
             txtHReason.Text = BillOld.omodel.HReason;
 
-            txtHMaker.Text = BillOld.omodel.HMaker;
-            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            txtHChecker.Text = BillOld.omodel.HChecker;
-            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
-            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
-            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
-            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
-            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
-            txtHUpDater.Text = BillOld.omodel.HUpDater;
-            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(this, BillOld.omodel);
 
             /*表身*/
             Int32 Ty = 0;

@@ -2506,16 +2506,7 @@ namespace SelM
             this.txtHInnerBillNo.Text = this.BillOld.omodel.HInnerBillNo;
             this.txtHRemark.Text = this.BillOld.omodel.HRemark;
             //制单、审核、关闭、作废、修改
-            this.txtHMaker.Text = this.BillOld.omodel.HMaker;
-            this.txtHMakeDate.Text = this.BillOld.omodel.HMakeDate;
-            this.txtHChecker.Text = this.BillOld.omodel.HChecker;
-            this.txtHCheckDate.Text = this.BillOld.omodel.HCheckDate;
-            this.txtHCloseMan.Text = this.BillOld.omodel.HCloseMan;
-            this.txtHCloseDate.Text = this.BillOld.omodel.HCloseDate;
-            this.txtHDeleteMan.Text = this.BillOld.omodel.HDeleteMan;
-            this.txtHDeleteDate.Text = this.BillOld.omodel.HDeleteDate;
-            this.txtHUpDater.Text = this.BillOld.omodel.HUpDater;
-            this.txtHUpDateDate.Text = this.BillOld.omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(this, this.BillOld.omodel);
             //表体（关联数量为已执行数量）
             this.oSumGrid.Changelock = true;
             int i = 0;

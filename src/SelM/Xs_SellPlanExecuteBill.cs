@@ -1296,16 +1296,7 @@ namespace SelM
             txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
             txtHRemark.Text = BillOld.omodel.HRemark;
             //制单、审核、关闭、作废、修改
-            txtHMaker.Text = BillOld.omodel.HMaker;
-            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            txtHChecker.Text = BillOld.omodel.HChecker;
-            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
-            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
-            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
-            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
-            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
-            txtHUpDater.Text = BillOld.omodel.HUpDater;
-            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(this, BillOld.omodel);
             //表体
             oSumGrid.Changelock = true;
             int i = 0;

@@ -1528,16 +1528,7 @@ namespace SelM
             F("txtHInnerBillNo").Text = omodel.HInnerBillNo;
             F("txtHRemark").Text = omodel.HRemark;
             //制单、审核、关闭、作废、修改
-            F("txtHMaker").Text = omodel.HMaker;
-            F("txtHMakeDate").Text = omodel.HMakeDate;
-            F("txtHChecker").Text = omodel.HChecker;
-            F("txtHCheckDate").Text = omodel.HCheckDate;
-            F("txtHCloseMan").Text = omodel.HCloseMan;
-            F("txtHCloseDate").Text = omodel.HCloseDate;
-            F("txtHDeleteMan").Text = omodel.HDeleteMan;
-            F("txtHDeleteDate").Text = omodel.HDeleteDate;
-            F("txtHUpDater").Text = omodel.HUpDater;
-            F("txtHUpDateDate").Text = omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(oFrm, omodel);
         }
 
         /// <summary>

@@ -1527,16 +1527,7 @@ namespace SelM
             F("txtHExplanation").Text = omodel.HExplanation;
             F("txtHInnerBillNo").Text = omodel.HInnerBillNo;
             F("txtHRemark").Text = omodel.HRemark;
-            F("txtHMaker").Text = omodel.HMaker;
-            F("txtHMakeDate").Text = omodel.HMakeDate;
-            F("txtHChecker").Text = omodel.HChecker;
-            F("txtHCheckDate").Text = omodel.HCheckDate;
-            F("txtHCloseMan").Text = omodel.HCloseMan;
-            F("txtHCloseDate").Text = omodel.HCloseDate;
-            F("txtHDeleteMan").Text = omodel.HDeleteMan;
-            F("txtHDeleteDate").Text = omodel.HDeleteDate;
-            F("txtHUpDater").Text = omodel.HUpDater;
-            F("txtHUpDateDate").Text = omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(oFrm, omodel);
 
             DataGridView grdMain = (DataGridView)F("grdMain");
             double dSign = omodel.HRedBlueFlag ? -1 : 1;

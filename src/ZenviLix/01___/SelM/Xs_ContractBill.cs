@@ -1609,16 +1609,7 @@ namespace SelM
             txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
             txtHExRate.Text = BillOld.omodel.HExRate.ToString();
             //签名栏
-            txtHMaker.Text = BillOld.omodel.HMaker;
-            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            txtHChecker.Text = BillOld.omodel.HChecker;
-            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
-            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
-            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
-            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
-            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
-            txtHUpDater.Text = BillOld.omodel.HUpDater;
-            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(this, BillOld.omodel);
             //表体
             int i = 0;
             foreach (ClsXs_ContractBillSub oSub in BillOld.DetailColl)

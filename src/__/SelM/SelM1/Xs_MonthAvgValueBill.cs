@@ -1330,16 +1330,7 @@ namespace SelM
             txtHExplanation.Text = BillOld.omodel.HExplanation;
             txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
             txtHRemark.Text = BillOld.omodel.HRemark;
-            txtHMaker.Text = BillOld.omodel.HMaker;
-            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            txtHChecker.Text = BillOld.omodel.HChecker;
-            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
-            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
-            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
-            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
-            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
-            txtHUpDater.Text = BillOld.omodel.HUpDater;
-            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Xt_BaseBillFun.Sub_ShowSign(this, BillOld.omodel);
 
             //表体
             int i = 0;
