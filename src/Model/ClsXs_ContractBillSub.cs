@@ -1,21 +1,10 @@
-using System;
-
 namespace Model
 {
     /// <summary>
     /// 销售合同表体（Xs_ContractBillSub）
     /// </summary>
-    public class ClsXs_ContractBillSub
+    public class ClsXs_ContractBillSub : DBUtility.ClsXt_BaseBillSub
     {
-        public long HInterID;
-        public int HEntryID;
-        public long HSourceInterID;//源单主内码
-        public long HSourceEntryID;//源单子内码
-        public string HSourceBillNo = "";//源单单号
-        public string HSourceBillType = "";//源单类型
-        public double HRelationQty;//关联数量
-        public double HRelationMoney;//关联金额
-        public string HRemark = "";
         public long HMaterID;
         public long HUnitID;
         public double HQty;
