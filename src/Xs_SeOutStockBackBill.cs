@@ -784,7 +784,7 @@ namespace SelM
             BillNew.omodel.HCusID = Pub_Class.ClsPub.isLong(this.txtHCusID.Tag);
             BillNew.omodel.HWHID = Pub_Class.ClsPub.isLong(this.txtHWHID.Tag);
             BillNew.omodel.HCurID = Pub_Class.ClsPub.isLong(this.txtHCurID.Tag);
-            BillNew.omodel.HExRate = Pub_Class.ClsPub.isSingle(this.txtHExRate.Text);
+            BillNew.omodel.HExRate = Pub_Class.ClsPub.isDoule(this.txtHExRate.Text);
             BillNew.omodel.HEmpID = Pub_Class.ClsPub.isLong(this.txtHEmpID.Tag);
             BillNew.omodel.HMangerID = Pub_Class.ClsPub.isLong(this.txtHMangerID.Tag);
             BillNew.omodel.HDeptID = Pub_Class.ClsPub.isLong(this.txtHDeptID.Tag);

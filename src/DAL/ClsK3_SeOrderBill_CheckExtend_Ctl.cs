@@ -151,10 +151,9 @@ namespace DAL
             return Move(" where HBillNo>'" + Str(sBillNo) + "'", "asc", ref sReturn);
         }
 
-        /// <summary>按订单编号取一条评审记录；没有时模型清空（HItemID、HInterID 为 0）并返回 false</summary>
+        /// <summary>按订单编号取一条评审记录；没有时返回 false，当前记录不变</summary>
         private bool Move(string sWhere, string sOrder, ref string sReturn)
         {
-            omodel = new Model.ClsK3_SeOrderBill_CheckExtend();
             return Fill(First("select * from " + MainTable + sWhere + " order by HBillNo " + sOrder + " limit 1", ref sReturn), "没有单据了", ref sReturn);
         }
         #endregion

@@ -228,10 +228,9 @@ namespace DBUtility
             return Move(" where HBillNo>'" + sBillNo.Replace("'", "''") + "'", "asc", ref sReturn);
         }
 
-        /// <summary>按单据号取一张单据；没有时 HInterID 置 0 并返回 false</summary>
+        /// <summary>按单据号取一张单据；没有时返回 false，当前单据不变</summary>
         private bool Move(string sWhere, string sOrder, ref string sReturn)
         {
-            BaseMain.HInterID = 0;
             DataSet ds = new ClsCN().RunProcReturn("select HInterID from " + MainTable + sWhere + " order by HBillNo " + sOrder + " limit 1", MainTable, ref sReturn);
             if (ds == null)
                 return false;

@@ -17,15 +17,19 @@ namespace DBUtility
     public static class Gy_BaseFun
     {
         #region 合计列
+        //不是数量、金额或计数的数值列：单价、税率汇率比率、内码、会计年月、序号、账龄天数
+        private static readonly string[] sNotTotal = { "单价", "率", "内码", "会计", "序", "账龄" };
+
         /// <summary>
-        /// 取 Tables[0] 中要合计的列名（数值列，除 hmainid、hsubid 及以 ID 结尾的内码列），以逗号分隔
+        /// 取 Tables[0] 中要合计的列名（数量、金额、计数等数值列，除 hmainid、hsubid 及以 ID 结尾的内码列与 sNotTotal 各列），以逗号分隔
         /// </summary>
         public static string GetTotalCols(DataSet oDs)
         {
             List<string> oCols = new List<string>();
             foreach (DataColumn oCol in oDs.Tables[0].Columns)
             {
-                if (oCol.ColumnName.EndsWith("id", StringComparison.OrdinalIgnoreCase))
+                if (oCol.ColumnName.EndsWith("id", StringComparison.OrdinalIgnoreCase)
+                    || Array.Exists(sNotTotal, s => oCol.ColumnName.Contains(s)))
                 {
                     continue;
                 }

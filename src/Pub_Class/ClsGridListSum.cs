@@ -53,7 +53,7 @@ namespace Pub_Class
             AlignFooter();
         }
 
-        /// <summary>计算合计列之和，写入合计栏；第一个可见的非合计列显示“合计”</summary>
+        /// <summary>计算合计列之和（不计含“小计”的分类汇总行），写入合计栏；第一个可见的非合计列显示“合计”</summary>
         public void Total()
         {
             List<int> oIdx = new List<int>();
@@ -70,7 +70,7 @@ namespace Pub_Class
             {
                 double d = 0;
                 foreach (DataGridViewRow r in ogrdMain.Rows)
-                    if (!r.IsNewRow) d += ClsPub.isDoule(r.Cells[i].Value);
+                    if (!r.IsNewRow && !IsSubTotal(r)) d += ClsPub.isDoule(r.Cells[i].Value);
                 oSum.Cells[i].Value = ClsPub.isDoule(d, 4);
             }
             foreach (DataGridViewColumn c in DBUtility.Xt_BaseBillFun.DisplayCols(ogrdMain))
@@ -79,6 +79,13 @@ namespace Pub_Class
                 oSum.Cells[c.Index].Value = "合计";
                 break;
             }
+        }
+
+        private static bool IsSubTotal(DataGridViewRow r)
+        {
+            foreach (DataGridViewCell c in r.Cells)
+                if (ClsPub.isStrNull(c.Value) == "小计") return true;
+            return false;
         }
 
         /// <summary>同 Total：计算全部行的合计</summary>

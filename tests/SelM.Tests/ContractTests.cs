@@ -102,6 +102,11 @@ namespace SelM.Tests
             Assert.Equal("闸阀", Reflect.Get<DataGridView>(b, "grdMain").Rows[1].Cells[Xs_ContractBill.HMaterNameCol].Value);
             Assert.Equal("美元", Reflect.Get<DataGridView>(b, "grdMainSec").Rows[0].Cells[Xs_ContractBill.SecHCurNameCol].Value);
 
+            //末张之后按下张：仍是这张，可修改、保存
+            Assert.Empty(Dialogs.Answer(() => { Reflect.Click(b, "xyz_Click"); Reflect.Click(b, "xg_Click"); }));
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(b, "bc_Click")), t => t.Contains("单据存盘完毕"));
+            Assert.Equal(2, Query("select HEntryID from Xs_ContractBillSub where HInterID=" + lID).Rows.Count);
+
             //审核后不允许删除；反审核后删除，表头、表体、收款计划一并删去
             Reflect.Click(b, "sh_Click");
             Assert.Equal("admin", Query("select HChecker from Xs_ContractBillMain where HInterID=" + lID).Rows[0][0]);

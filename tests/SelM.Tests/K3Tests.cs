@@ -106,6 +106,14 @@ namespace SelM.Tests
                 return true;
             });
             Assert.Contains("M003", File.ReadAllText(ClsPub.AppPath + "/Report/81/销售订单.grf.preview.txt"));
+
+            //作废的订单打开时显示作废人，不能修改
+            DAL.ClsXs_SeOrderBill_K3 o = NewOrder(1);
+            Assert.True(o.Cancelltion(o.omodel.HInterID, ref ClsPub.sExeReturnInfo));
+            f.BillOld.omodel.HInterID = o.omodel.HInterID;
+            f.Sub_ShowBill();
+            Assert.Equal("admin", Reflect.Get<Control>(f, "txtHDeleteMan").Text);
+            Assert.False(Reflect.Get<ToolStripButton>(f, "xg").Enabled);
             f.Close();
         }
 

@@ -86,6 +86,14 @@ namespace SelM.Tests
             Dialogs.Answer(() => Reflect.Click(f, "mx_Click"), d => { oEntry = d as Xs_ShouldIncomeEntryReport; return false; });
             Assert.Equal(lID.ToString(), oEntry.txtHCusID.Text);
             Assert.Equal(new DateTime(2026, 11, 1), oEntry.dtpHBDate.Value.Date);
+
+            //按业务员分类汇总：小计行不再计入合计栏
+            oDlg.chkHSumFlag.Checked = true;
+            oDlg.cmbHSumType.Text = "业务员";
+            Reflect.Call(f, "Display");
+            DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
+            Assert.Equal(2, grd.Rows.Count);
+            Assert.Equal(900.0, ClsPub.isDoule(Reflect.Get<DataGridView>(f, "grdSum").Rows[0].Cells[Fixture.Col(grd, "期末余额")].Value));
             f.Close();
         }
 

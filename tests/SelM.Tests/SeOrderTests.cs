@@ -79,6 +79,7 @@ namespace SelM.Tests
             //存盘后读回：名称取自列表视图
             Assert.Equal("闸阀", g.Rows[1].Cells[Xs_SeOrderBill.HMaterNameCol].Value);
             Assert.Equal("美元", Reflect.Get<TextBox>(f, "txtHCurID").Text);
+            Assert.Equal("7.1", Reflect.Get<TextBox>(f, "txtHExRate").Text);
 
             Reflect.Call(f, "Sub_CheckBill");
             Assert.Equal("admin", Fixture.Query("select HChecker from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);

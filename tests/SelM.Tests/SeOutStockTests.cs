@@ -183,6 +183,11 @@ namespace SelM.Tests
             Reflect.Click(frm, "timer1_Tick");
             Assert.Equal(2, SelectFirstRow(frm).Rows.Count);
             Assert.Equal("查询出 1 张单据", Ctl<Label>(frm, "lbldj").Text);
+            //合计栏只加数量、金额：单价、汇率、内码不加
+            DataGridView grd = SelectFirstRow(frm), sum = Reflect.Get<DataGridView>(frm, "grdSum");
+            Assert.Equal(14.0, ClsPub.isDoule(sum.Rows[0].Cells[Fixture.Col(grd, "数量")].Value));
+            foreach (string sCol in new[] { "单价", "汇率", "销售订单主内码" })
+                Assert.Null(sum.Rows[0].Cells[Fixture.Col(grd, sCol)].Value);
 
             string sMain = "select HCloseMan,HDeleteMan from Xs_SeOutStockBillMain where HInterID=" + oOut.omodel.HInterID;
             Dialogs.Answer(() => Reflect.Click(frm, "关闭ToolStripMenuItem_Click"));

@@ -96,6 +96,8 @@ namespace SelM.Tests
             DataGridView grd = Run(oFrm, d => { d.txtHBCusID.Text = sCus; d.txtHECusID.Text = sCus; });
             Assert.Equal(1, grd.Rows.Count);
             Assert.Equal(350.0, ClsPub.isDoule(grd.Rows[0].Cells["金额"].Value));
+            DataGridView sum = Reflect.Get<DataGridView>(oFrm, "grdSum");
+            Assert.Equal("合计", sum.Rows[0].Cells[Fixture.Col(grd, "会计年")].Value);   //会计年不合计
             grd.CurrentCell = grd.Rows[0].Cells["会计年"];
             Reflect.Click(oFrm, "kh_Click");
             Form oCus = Application.OpenForms["Xs_SellOutBill_Cus_TeeChart"];

@@ -773,7 +773,7 @@ namespace SelM
 
             BillNew.omodel.HCusID = ClsPub.isLong(txtHCusID.Tag);
             BillNew.omodel.HCurID = ClsPub.isLong(txtHCurID.Tag);
-            BillNew.omodel.HExRate = ClsPub.isSingle(txtHExRate.Text);
+            BillNew.omodel.HExRate = ClsPub.isDoule(txtHExRate.Text);
             BillNew.omodel.HEmpID = ClsPub.isLong(txtHEmpID.Tag);
             BillNew.omodel.HMangerID = ClsPub.isLong(txtHMangerID.Tag);
             BillNew.omodel.HDeptID = ClsPub.isLong(txtHDeptID.Tag);

@@ -726,10 +726,7 @@ namespace SelM
             txtHAddress.Text = BillOld.omodel.HAddress;
             txtHExRate.Text = BillOld.omodel.HExRate.ToString();
 
-            txtHMaker.Text = BillOld.omodel.HMaker;
-            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
-            txtHChecker.Text = BillOld.omodel.HChecker;
-            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            Xt_BaseBillFun.Sub_ShowSign(this, BillOld.omodel);
 
             ClsK3_Material_View oMaterView = new ClsK3_Material_View();
             ClsK3_Unit_View oUnitView = new ClsK3_Unit_View();
