@@ -233,7 +233,7 @@ namespace SelM.Tests
             Assert.Equal(1130.0 - 339 - 113, ClsPub.isDoule(r.Cells["未开票金额"].Value));
             //双击打开合同
             grd.CurrentCell = r.Cells["单据号"];
-            Assert.StartsWith("销售合同|", Dialogs.Answer(() => Reflect.Click(f, "grdMain_DblClick"))[0]);
+            Assert.StartsWith("销售合同|", Dialogs.Answer(() => Reflect.Call(grd, "OnDoubleClick", EventArgs.Empty))[0]);
             f.Close();
             //合同名称不符、日期不在范围内时没有行
             Assert.Empty(Query("exec h_p_Xs_ContractReport '2026/3/1','2026/3/31','','','','','','','别的合同" + lID + "','','','','',3").Rows);

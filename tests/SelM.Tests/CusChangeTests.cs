@@ -233,16 +233,17 @@ namespace SelM.Tests
             Reflect.Get<ComboBox>(f, "cmbPeriod").Text = iPeriod.ToString();
             Reflect.Get<TextBox>(f, "txtHQty").Text = "2";            //管理人数
             Reflect.Click(f, "jz_Click");
-            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "cs_Click")), t => t.Contains("重算完成"));
             DataGridView grd = Reflect.Get<DataGridView>(f, "grdMain");
             Assert.Equal("机加工", grd.Rows[0].Cells[Xs_MonthAvgValueBill.HValueNameCol].Value);
             double dValue = dBase + 900;
             Assert.Equal(dValue, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HSumValueCol].Value), 2);
             Assert.Equal(3.0, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HlineTotalCol].Value));
             Assert.Equal(Math.Round(dValue / 3, 4), ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HAvgValueCol].Value), 4);
-            //管理人数按小计人数分摊：3/8 × 2
+            //加载后即按全部行的小计人数分摊管理人数：3/8 × 2，与重算相同
             Assert.Equal(0.75, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HQty_GLFTCol].Value));
             Assert.Equal(3.75, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HSumTotalCol].Value));
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "cs_Click")), t => t.Contains("重算完成"));
+            Assert.Equal(0.75, ClsPub.isDoule(grd.Rows[0].Cells[Xs_MonthAvgValueBill.HQty_GLFTCol].Value));
 
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
             DataTable dt = Fixture.Query("select * from h_v_Xs_MonthAvgValueBillList where 单据号='" + sNo + "' order by hsubid");

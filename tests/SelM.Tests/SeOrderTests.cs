@@ -239,7 +239,7 @@ namespace SelM.Tests
             foreach (DataGridViewRow r in g.Rows)
                 if (((DataRowView)r.DataBoundItem) == row) Fixture.SelectRow(g, r.Index);
             string sShown = "";
-            Dialogs.Answer(() => Reflect.Click(f, "grdMain_DblClick"), o =>
+            Dialogs.Answer(() => Reflect.Call(g, "OnDoubleClick", EventArgs.Empty), o =>
             {
                 if (!(o is Xs_SeOrderBill)) return false;
                 sShown = Reflect.Get<TextBox>(o, "txtHBillNo").Text;

@@ -102,6 +102,13 @@ namespace SelM.Tests
             Reflect.Click(oFrm, "kh_Click");
             Form oCus = Application.OpenForms["Xs_SellOutBill_Cus_TeeChart"];
             Assert.Equal(sCus, ((Xs_SellOutBill_Cus_TeeChart)oCus).oDlg.txtHBCusID.Text);
+            //所点的会计年带入客户分析的条件窗体与查询
+            Form oCusDlg = ((Xs_SellOutBill_Cus_TeeChart)oCus).oDlg;
+            oCusDlg.Show();
+            oCusDlg.Hide();
+            Assert.Equal(sYear, ((Xs_SellOutBill_Cus_TeeChart)oCus).oDlg.cmbYear.Text);
+            Reflect.Call(oCus, "Display");
+            Assert.Equal(12.0, ClsPub.isDoule(Row(Reflect.Get<DataGridView>(oCus, "grdMain"), "客户代码", sCus).Cells["合计"].Value));
             oCus.Close();
             oFrm.Close();
         }

@@ -16,6 +16,7 @@ namespace SelM
         public Xs_SellOutBill_Cus_TeeChartDlg()
         {
             InitializeComponent();
+            Xs_SellOutBill_Cus_TeeChartDlg_Load(null, null);   //会计年先有选项，调用者设的年份才选得上
         }
 
 
@@ -47,6 +48,7 @@ namespace SelM
         private void Xs_SellOutBill_Cus_TeeChartDlg_Load(object sender, EventArgs e)
         {
 
+            string sYear = this.cmbYear.Text;   //调用者设的会计年
             this.cmbYear.Items.Clear();
 
             this.cmbYear.Items.Add(DateTime.Today.Year);
@@ -56,6 +58,7 @@ namespace SelM
 
 
             this.cmbYear.SelectedIndex = 0;
+            if (sYear != "") this.cmbYear.Text = sYear;
         }
 
         private void cmdHBMaterID_Click(object sender, EventArgs e)

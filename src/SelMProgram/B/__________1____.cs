@@ -16,6 +16,7 @@ namespace SelM
         public Xs_SellOutBill_Mx2_TeeChartDlg()
         {
             InitializeComponent();
+            Xs_SellOutBill_Mx2_TeeChartDlg_Load(null, null);   //会计年先有选项，调用者设的年份才选得上
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
@@ -46,12 +47,14 @@ namespace SelM
 
         private void Xs_SellOutBill_Mx2_TeeChartDlg_Load(object sender, EventArgs e)
         {
+            string sYear = this.cmbYear.Text;   //调用者设的会计年
             this.cmbYear.Items.Clear();
             this.cmbYear.Items.Add(System.DateTime.Today.Year);
             this.cmbYear.Items.Add(System.DateTime.Today.Year-1);
             this.cmbYear.Items.Add(System.DateTime.Today.Year-2);
             this.cmbYear.Items.Add(System.DateTime.Today.Year-3);
             this.cmbYear.SelectedIndex=0;
+            if (sYear != "") this.cmbYear.Text = sYear;
           
         }
 

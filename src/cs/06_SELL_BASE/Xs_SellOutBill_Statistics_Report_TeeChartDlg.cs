@@ -8,6 +8,7 @@ namespace SelM
         public Xs_SellOutBill_Mx_TeeChartDlg()
         {
             InitializeComponent();
+            Xs_SellOutBill_Mx_TeeChartDlg_Load(null, null);   //会计年先有选项，调用者设的年份才选得上
         }
 
         public int IsOk;
@@ -39,12 +40,14 @@ namespace SelM
 
         private void Xs_SellOutBill_Mx_TeeChartDlg_Load(object sender, EventArgs e)
         {
+            string sYear = cmbYear.Text;   //调用者设的会计年
             cmbYear.Items.Clear();
             cmbYear.Items.Add(DateTime.Today.Year);
             cmbYear.Items.Add(DateTime.Today.Year - 1);
             cmbYear.Items.Add(DateTime.Today.Year - 2);
             cmbYear.Items.Add(DateTime.Today.Year - 3);
             cmbYear.SelectedIndex = 0;
+            if (sYear != "") cmbYear.Text = sYear;
         }
 
         private void cmdHBMaterialID_Click(object sender, EventArgs e)

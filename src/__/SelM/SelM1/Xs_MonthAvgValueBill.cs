@@ -1246,10 +1246,18 @@ namespace SelM
                     }
                 }
             }
+            Sub_ReCount();   //各行都载入后再重算，分摊按全部行的小计人数
         }
 
 
         private void cs_Click(object sender, EventArgs e)
+        {
+            Sub_ReCount();
+            MessageBox.Show("重算完成！","提示");
+        }
+
+        //重算：各行小计人数与人均产值，线圈分摊给普通阀，再按全部行分摊管理人数
+        private void Sub_ReCount()
         {
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
@@ -1274,7 +1282,6 @@ namespace SelM
                     RowCount3(i, 0);
                 }
             }
-            MessageBox.Show("重算完成！","提示");
         }
 
         private void initGrid2()

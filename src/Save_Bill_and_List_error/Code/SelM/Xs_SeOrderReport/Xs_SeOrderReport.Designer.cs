@@ -358,6 +358,7 @@ namespace SelM
             this.grdMain.Size = new System.Drawing.Size(932, 332);
             this.grdMain.TabIndex = 52;
             this.grdMain.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grdMain_CellMouseUp);
+            this.grdMain.DoubleClick += new System.EventHandler(this.grdMain_DblClick);
             this.grdMain.Paint += new System.Windows.Forms.PaintEventHandler(this.grdMain_Paint);
             this.grdMain.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.grdMain_ColumnWidthChanged);
             // 
