@@ -138,13 +138,16 @@ namespace SelM
         /// </summary>
         private void dy_Click(object sender, EventArgs e)
         {
+            Sub_SetReport();
+            this.Report.Print(true);
         }
         /// <summary>
         /// 打印预览
         /// </summary>
         private void view_Click(object sender, EventArgs e)
         {
-
+            Sub_SetReport();
+            this.Report.PrintPreview(true);
         }
         #region 自定义函数
         private void initHeadCaption()
@@ -227,6 +230,20 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            //用表格数据直接填充
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, oDataTable, Fun_GetCol("HMaterID"));
+        }
+
+        /// <summary>
+        /// 设置报表：加载以窗体名命名的模板，挂上取数事件
+        /// </summary>
+        private void Sub_SetReport()
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
         /// <summary>

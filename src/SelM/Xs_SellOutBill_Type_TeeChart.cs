@@ -480,12 +480,14 @@ namespace SelM
 
         private void dy_Click(object sender, EventArgs e)
         {
-
+            Sub_SetReport();
+            Report.Print(true);
         }
 
         private void view_Click(object sender, EventArgs e)
         {
-
+            Sub_SetReport();
+            Report.PrintPreview(true);
         }
 
         private void initHeadCaption()
@@ -553,7 +555,18 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
-           
+            //用表格数据直接填充（本窗体的 Fun_GetCol 恒返回 0，合计列按列名找）
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(Report, grdMain, oDataTable, DBUtility.Xt_BaseBillFun.Fun_GetCol("合计", grdMain));
+        }
+
+        //加载以窗体名命名的模板，挂上取数事件
+        private void Sub_SetReport()
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
         private void yc_Click(object sender, EventArgs e)

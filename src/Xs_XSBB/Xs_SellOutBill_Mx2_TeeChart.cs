@@ -115,12 +115,14 @@ namespace SelM
 
         private void dy_Click(object sender, EventArgs e)
         {
-
+            Sub_SetReport();
+            Report.Print(true);
         }
 
         private void view_Click(object sender, EventArgs e)
         {
-            
+            Sub_SetReport();
+            Report.PrintPreview(true);
         }
 
         private void initHeadCaption()
@@ -189,6 +191,20 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            //用表格数据直接填充
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(Report, grdMain, oDataTable, Fun_GetCol("合计"));
+        }
+
+        /// <summary>
+        /// 加载以窗体名命名的模板，挂上取数事件
+        /// </summary>
+        private void Sub_SetReport()
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
         #endregion
 

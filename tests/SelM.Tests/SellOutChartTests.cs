@@ -103,5 +103,16 @@ namespace SelM.Tests
             oCus.Close();
             oFrm.Close();
         }
+
+        [Fact]
+        public void Cus_PrintsTheGridsRows()
+        {
+            Xs_SellOutBill_Cus_TeeChart oFrm = new Xs_SellOutBill_Cus_TeeChart();
+            Run(oFrm, d => { d.cmbYear.Text = sYear; d.txtHBCusID.Text = sCus; d.txtHECusID.Text = sCus; });
+            Reflect.Click(oFrm, "dy_Click");
+            string sOut = System.IO.File.ReadAllText(ClsPub.AppPath + "/Report/Xs_SellOutBill_Cus_TeeChart.grf.print.txt");
+            Assert.Contains(sCus + "\t测试客户\t\t\t0\t2\t0\t0\t10\t0\t0\t0\t0\t0\t0\t0\t12", sOut);
+            oFrm.Close();
+        }
     }
 }

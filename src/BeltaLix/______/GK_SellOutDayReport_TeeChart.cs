@@ -159,11 +159,15 @@ namespace SelM
         //打印
         private void dy_Click(object sender, System.EventArgs e)
         {
+            Sub_SetReport();
+            Report.Print(true);
         }
 
         //预览
         private void view_Click(object sender, System.EventArgs e)
         {
+            Sub_SetReport();
+            Report.PrintPreview(true);
         }
         #region 初始化报表抬头
 
@@ -235,6 +239,18 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            //用表格数据直接填充
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(Report, grdMain, oDataTable, 0);
+        }
+
+        //加载以窗体名命名的模板，挂上取数事件
+        private void Sub_SetReport()
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
         #endregion
 

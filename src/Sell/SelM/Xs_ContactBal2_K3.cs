@@ -141,16 +141,15 @@ namespace SelM
         private void dy_Click(object sender, System.EventArgs e)
         {
             ////打印
-
-          
-           
+            Sub_SetReport();
+            this.Report.Print(true);
         }
 
         private void view_Click(object sender, System.EventArgs e)
         {
             ////预览
-
-
+            Sub_SetReport();
+            this.Report.PrintPreview(true);
         }
         
         
@@ -198,6 +197,18 @@ namespace SelM
         }
         private void ReportFetchRecordByDataTable()
         {
+            //用表格数据直接填充
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, oDataTable, 0);
+        }
+
+        //设置报表：加载以窗体名命名的模板，挂上取数事件
+        private void Sub_SetReport()
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
         private void yc_Click(object sender, System.EventArgs e)

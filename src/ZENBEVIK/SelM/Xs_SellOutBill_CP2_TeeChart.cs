@@ -489,10 +489,14 @@ namespace SelM
 
         private void dy_Click(object sender, EventArgs e)
         {
+            Sub_SetReport();
+            Report.Print(true);
         }
 
         private void view_Click(object sender, EventArgs e)
         {
+            Sub_SetReport();
+            Report.PrintPreview(true);
         }
 
         private void initHeadCaption()
@@ -562,6 +566,18 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            //用表格数据直接填充
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(Report, grdMain, oDataTable, Fun_GetCol("合计"));
+        }
+
+        //加载以窗体名命名的模板，挂上取数事件
+        private void Sub_SetReport()
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
 
         private void yc_Click(object sender, EventArgs e)

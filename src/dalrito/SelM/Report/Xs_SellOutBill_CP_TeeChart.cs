@@ -111,10 +111,14 @@ namespace SelM
 
         private void dy_Click(object sender, EventArgs e)
         {
+            Sub_SetReport();
+            Report.Print(true);
         }
         
         private void view_Click(object sender, EventArgs e)
         {
+            Sub_SetReport();
+            Report.PrintPreview(true);
         }
 
         # region 初始化头
@@ -196,7 +200,18 @@ namespace SelM
         }
         void ReportFetchRecordByDataTable()
         {
+            //用表格数据直接填充
+            DataTable oDataTable = new DataTable();
+            BLL.Utility.FillRecordToReport(Report, grdMain, oDataTable, Fun_GetCol("合计"));
+        }
 
+        //加载以窗体名命名的模板，挂上取数事件
+        void Sub_SetReport()
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += new _IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
         }
         #endregion
 
