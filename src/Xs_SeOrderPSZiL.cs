@@ -129,6 +129,7 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
         }
 
         private void Sub_SetReport()
@@ -141,7 +142,7 @@ namespace SelM
 
         private void yc_Click(object sender, EventArgs e)
         {
-
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         private void timer2_Tick(object sender, EventArgs e)

@@ -63,6 +63,7 @@ namespace  SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
         }
 
         #endregion
@@ -232,7 +233,7 @@ namespace  SelM
 		
 		private void yc_Click(object sender, System.EventArgs e)
 		{
-			
+            DBUtility.Gy_BaseFun.DataToExcel(Text, grdMain);
 		}
 
         private void cmdHCusID_Click(object sender, EventArgs e)

@@ -146,7 +146,7 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
-
+            BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
         }
 
         private void Sub_SetReport()
@@ -159,6 +159,7 @@ namespace SelM
         //引出
         private void yc_Click(object sender, System.EventArgs e)
         {
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         private void timer2_Tick(object sender, System.EventArgs e)

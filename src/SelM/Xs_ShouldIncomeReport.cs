@@ -195,9 +195,11 @@ namespace SelM
         }
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
         }
         private void yc_Click(object sender, EventArgs e)
         {
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         private void mx_Click(object sender, EventArgs e)

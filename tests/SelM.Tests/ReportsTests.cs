@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,7 +57,7 @@ namespace SelM.Tests
         }
 
         [Fact]
-        public void ShouldIncomeReport_BalancesInvoicesRedInvoicesAndReceipts_AndDrillsToTheLedger()
+        public void ShouldIncomeReport_BalancesInvoicesRedInvoicesAndReceipts_DrillsToTheLedger_AndExports()
         {
             long lID = NewID();
             NewCusMater(lID);
@@ -86,6 +87,21 @@ namespace SelM.Tests
             Dialogs.Answer(() => Reflect.Click(f, "mx_Click"), d => { oEntry = d as Xs_ShouldIncomeEntryReport; return false; });
             Assert.Equal(lID.ToString(), oEntry.txtHCusID.Text);
             Assert.Equal(new DateTime(2026, 11, 1), oEntry.dtpHBDate.Value.Date);
+
+            //引出：在保存框中填入文件名，写出表格的行
+            string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "YS" + lID + ".xls");
+            List<string> texts = Dialogs.Answer(() => Reflect.Click(f, "yc_Click"), d =>
+            {
+                SaveFileDialog oSave = Reflect.Get<object>(d, "owner") as SaveFileDialog;
+                if (oSave == null) return false;
+                Reflect.Get<ComboBox>(oSave, "fileNameComboBox").Text = sFile;
+                Reflect.Get<Button>(oSave, "openSaveButton").PerformClick();
+                return true;
+            });
+            Assert.Contains(texts, t => t.Contains("已导出到 " + sFile));
+            Assert.Contains("报表客户" + lID + "\t", System.IO.File.ReadAllText(sFile));
+            Assert.Contains("\t700\t400\t200\t900\r\n", System.IO.File.ReadAllText(sFile));
+            System.IO.File.Delete(sFile);
             f.Close();
         }
 
@@ -102,6 +118,7 @@ namespace SelM.Tests
             f.txtHCusID.Text = lID.ToString();
             f.txtHCurID.Text = "1";
             f.txtHEmpID.Text = "1";
+            f.txtHCusName.Text = "报表客户" + lID;
             f.Show();
             f.dtpHBDate.Value = new DateTime(2026, 11, 1);
             f.dtpHEDate.Value = new DateTime(2026, 11, 30);
@@ -113,6 +130,7 @@ namespace SelM.Tests
             Reflect.Click(f, "view_Click");
             string sOut = System.IO.File.ReadAllText(ClsPub.AppPath + "/Report/Xs_ShouldIncomeEntryReport.grf.preview.txt");
             Assert.Contains("收款单\t0\t200\t700", sOut);
+            Assert.Contains("HBeginTime=2026/11/1\nHEndTime=2026/11/30\nHCusName=报表客户" + lID + "\n", sOut);
             f.Close();
         }
 
@@ -143,7 +161,7 @@ namespace SelM.Tests
         }
 
         [Fact]
-        public void CusSeReport_TotalsSalesOutPerCustomer_AndByWarehouseWhenSubtotalled()
+        public void CusSeReport_TotalsSalesOutPerCustomer_AndByWarehouseWhenSubtotalled_AndPrintsTheRows()
         {
             long lID = NewID();
             NewCusMater(lID);
@@ -163,6 +181,9 @@ namespace SelM.Tests
             f.oDlg.cmbHSumType.SelectedItem = "仓库";
             Reflect.Call(f, "Display");
             Assert.Equal(2, Reflect.Get<DataGridView>(f, "grdMain").RowCount);
+            Reflect.Click(f, "dy_Click");
+            string[] sOut = System.IO.File.ReadAllLines(ClsPub.AppPath + "/Report/Xs_CusSeReport.grf.print.txt");
+            Assert.Equal(2, sOut.Count(s => s.StartsWith("YC" + lID + "\t报表客户" + lID + "\t")));
             f.Close();
         }
 

@@ -198,9 +198,9 @@ namespace SelM
         {
             //将自定义的值赋值到报表对应参数上
             //参数必须在报表中先进行定义
-            this.Report.FieldByName("HBeginTime").AsString = this.lblBeginTime.Text;
-            this.Report.FieldByName("HEndTime").AsString = this.lblEndTime.Text;
-            this.Report.FieldByName("HCusName").AsString = this.lblHCusName.Text;
+            this.Report.FieldByName("HBeginTime").AsString = this.dtpHBDate.Value.ToShortDateString();
+            this.Report.FieldByName("HEndTime").AsString = this.dtpHEDate.Value.ToShortDateString();
+            this.Report.FieldByName("HCusName").AsString = this.txtHCusName.Text;
         }
 
         void ReportFetchRecordByDataTable()
@@ -213,7 +213,7 @@ namespace SelM
 
         private void yc_Click(object sender, System.EventArgs e)
         {
-
+            Gy_BaseFun.DataToExcel(this.Text, this.grdMain);
         }
 
         private void grdMain_DblClick(object sender, EventArgs e)

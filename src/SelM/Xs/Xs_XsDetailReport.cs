@@ -159,6 +159,7 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            Utility.FillRecordToReport(Report, grdMain, null, 0);
         }
         //Excel文件输出 //
         private void yc_Click(object sender, EventArgs e)

@@ -152,11 +152,12 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
         }
 
         private void yc_Click(object sender, EventArgs e)
         {
-
+            Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         private void timer2_Tick(object sender, EventArgs e)

@@ -442,6 +442,7 @@ namespace SelM
 		
 		private void ReportFetchRecordByDataTable()
 		{
+            BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
 		}
 
         private void Sub_SetReport()
@@ -454,6 +455,7 @@ namespace SelM
 		
 		private void yc_Click(object sender, System.EventArgs e)
 		{
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
 		}
 		private void timer2_Tick(object sender, System.EventArgs e)
 		{

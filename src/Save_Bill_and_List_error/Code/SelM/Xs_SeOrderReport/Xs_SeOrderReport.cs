@@ -197,11 +197,12 @@ namespace SelM
 
         private void ReportFetchRecordByDataTable()
         {
-           
+            Utility.FillRecordToReport(Report, grdMain, new DataTable(), 0);
         }
 
         private void yc_Click(object sender, EventArgs e)
         {
+            Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
        
 

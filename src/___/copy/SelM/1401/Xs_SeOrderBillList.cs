@@ -484,7 +484,7 @@ namespace SelM
         }
         private void ReportBeforePostRecord()//打印前调用
         {
-            Report.FieldByName("单据号").AsString = "123";
+            Report.FieldByName("单据号").AsString = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("单据号")].Value);
         }
 
         private void ReportFetchRecordByDataTable()//循环打印明细
