@@ -191,6 +191,7 @@ namespace PlanM
             this.yl.Text = "预览";
             this.yl.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.yl.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.yl.Click += new System.EventHandler(this.yl_Click);
             // 
             // toolStripSeparator2
             // 

@@ -403,6 +403,48 @@ namespace PlanM
         {
             this.Close();
         }
+
+        private void yl_Click(object sender, EventArgs e)
+        {
+            Gy_OpenTmp OpenTmp = new Gy_OpenTmp();
+            OpenTmp.sBillName = ModName;
+            OpenTmp.sBillModel = ModCaption;
+            OpenTmp.ShowDialog();
+            if (OpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
+            {
+                Sub_SetReport(OpenTmp.sOpenTmp);
+                Report.PrintPreview(true);
+            }
+        }
+        #endregion
+
+        #region 打印
+        private void ReportBeforePostRecord()
+        {
+            //表头值逐行填入模板中的同名字段
+            Report.FieldByName("单据号").AsString = txtHBillNo.Text;
+            Report.FieldByName("日期").AsString = dtpHDate.Value.ToShortDateString();
+            Report.FieldByName("客户").AsString = txtHCusID.Text;
+            Report.FieldByName("部门").AsString = txtHDeptID.Text;
+            Report.FieldByName("业务员").AsString = txtHEmpID.Text;
+            Report.FieldByName("原状态").AsString = cmbHOldStatus.Text;
+            Report.FieldByName("新状态").AsString = cmbHNewStatus.Text;
+            Report.FieldByName("变更原因").AsString = txtHReason.Text;
+            Report.FieldByName("审核人").AsString = txtHChecker.Text;
+        }
+
+        private void ReportFetchRecordByDataTable()
+        {
+            BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, HRemarkCol);
+        }
+
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(ClsPub.AppPath + "/" + sOpenTmp);
+            Report.BeforePostRecord += new grproLib._IGridppReportEvents_BeforePostRecordEventHandler(ReportBeforePostRecord);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecordByDataTable);
+        }
         #endregion
 
 

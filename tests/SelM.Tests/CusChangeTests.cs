@@ -54,7 +54,7 @@ namespace SelM.Tests
         }
 
         [Fact]
-        public void CusStatusChangeBill_SavesTwoLines_BrowsesAndChecks()
+        public void CusStatusChangeBill_SavesTwoLines_BrowsesChecksAndPreviews()
         {
             PlanM.Xs_CusStatusChangeBill f = Fixture.Open(new PlanM.Xs_CusStatusChangeBill(), "timer1");
             Reflect.Call(f, "Sub_AddBill");
@@ -83,6 +83,10 @@ namespace SelM.Tests
             Reflect.Click(f, "sh_Click");
             Assert.Equal("admin", Reflect.Get<Label>(f, "txtHChecker").Text);
             Assert.Equal("admin", Fixture.Query("select HChecker from Xs_CusStatusChangeBillMain where HBillNo='" + sNo + "'").Rows[0][0]);
+            //预览：表头值印在每个表体行上
+            string sPreview = Fixture.Preview(f, "Report/1409/客户状态变更单.grf");
+            Assert.StartsWith(sNo + "\t", sPreview.Split('\n')[4]);
+            Assert.Contains("\t北京安泰工程\t销售二部\t王五\t暂停\t正常\t欠款已还清\t\tadmin\t2\t2\t", sPreview);
             f.Close();
         }
 
