@@ -64,13 +64,16 @@ namespace Pub_Class
                 if (i < 0 && int.TryParse(s, out n) && n >= 0 && n < ogrdMain.ColumnCount) i = n;
                 if (i >= 0) oIdx.Add(i);
             }
+            List<DataGridViewRow> oRows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow r in ogrdMain.Rows)
+                if (!r.IsNewRow && !IsSubTotal(r)) oRows.Add(r);
             DataGridViewRow oSum = oGridsum.Rows[0];
             foreach (DataGridViewCell c in oSum.Cells) c.Value = null;
             foreach (int i in oIdx)
             {
                 double d = 0;
-                foreach (DataGridViewRow r in ogrdMain.Rows)
-                    if (!r.IsNewRow && !IsSubTotal(r)) d += ClsPub.isDoule(r.Cells[i].Value);
+                foreach (DataGridViewRow r in oRows)
+                    d += ClsPub.isDoule(r.Cells[i].Value);
                 oSum.Cells[i].Value = ClsPub.isDoule(d, 4);
             }
             foreach (DataGridViewColumn c in DBUtility.Xt_BaseBillFun.DisplayCols(ogrdMain))

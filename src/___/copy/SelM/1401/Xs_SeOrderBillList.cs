@@ -484,6 +484,7 @@ namespace SelM
         }
         private void ReportBeforePostRecord()//打印前调用
         {
+            if (grdMain.CurrentRow == null) return;
             Report.FieldByName("单据号").AsString = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("单据号")].Value);
         }
 
