@@ -823,8 +823,8 @@ namespace SelM
 
                     modelSub.HPrice = ClsPub.isDoule(this.grdMain.Rows[iRow].Cells[10].Value);
                     modelSub.HTaxRate = ClsPub.isSingle(this.grdMain.Rows[iRow].Cells[12].Value);
-                    modelSub.HTaxMoney = ClsPub.isDoule(this.grdMain.Rows[iRow].Cells[13].Value);
-                    modelSub.HlineTotal = ClsPub.isDoule(this.grdMain.Rows[iRow].Cells[14].Value);
+                    modelSub.HTaxMoney = (this.redblue.Checked ? -1 : 1) * ClsPub.isDoule(this.grdMain.Rows[iRow].Cells[13].Value);
+                    modelSub.HlineTotal = (this.redblue.Checked ? -1 : 1) * ClsPub.isDoule(this.grdMain.Rows[iRow].Cells[14].Value);
                     modelSub.HPOOrderInterID = ClsPub.isLong(this.grdMain.Rows[iRow].Cells[15].Value);
                     modelSub.HPOOrderEntryID = ClsPub.isLong(this.grdMain.Rows[iRow].Cells[16].Value);
                     modelSub.HPOOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[iRow].Cells[17].Value);

@@ -1554,8 +1554,8 @@ namespace SelM
                 oCells[HPriceCol].Value = oSub.HPrice.ToString();
                 oCells[HMoneyCol].Value = (dSign * oSub.HMoney).ToString();
                 oCells[HTaxRateCol].Value = oSub.HTaxRate.ToString();
-                oCells[HTaxMoneyCol].Value = oSub.HTaxMoney.ToString();
-                oCells[HlineTotalCol].Value = oSub.HlineTotal.ToString();
+                oCells[HTaxMoneyCol].Value = (dSign * oSub.HTaxMoney).ToString();
+                oCells[HlineTotalCol].Value = (dSign * oSub.HlineTotal).ToString();
                 oCells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
                 oCells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
                 oCells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
