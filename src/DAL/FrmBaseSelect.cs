@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DAL
@@ -85,7 +86,7 @@ namespace DAL
         /// <summary>按代码或名称过滤</summary>
         private void Sub_Filter()
         {
-            string s = txtFilter.Text.Trim().Replace("'", "''");
+            string s = Regex.Replace(txtFilter.Text.Trim().Replace("'", "''"), @"[\*%\[\]]", "[$0]");
             dv.RowFilter = s == "" ? "" : "HNumber like '%" + s + "%' or HName like '%" + s + "%'";
         }
     }
