@@ -236,6 +236,10 @@ namespace SelM
  
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(Xs_SeOutStockBillList.ModRightNameDelete, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             long MainIndex = 0;
             if (grdMain.CurrentRow == null)
             {
