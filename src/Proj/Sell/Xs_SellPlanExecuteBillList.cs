@@ -219,7 +219,7 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
-            if (ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName) == false) return;
+            if (ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName) == false) return;
 
             Int64 lngID = 0;
             if (this.grdMain.CurrentRow == null)
