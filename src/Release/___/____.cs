@@ -205,6 +205,8 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, (int)Pub_Class.ClsPub.Enum_Log_Type.EL_Right_Check, true, Pub_Class.ClsPub.CurUserName))
+                return;
             long lngMainID = 0;
             if (grdMain.CurrentRow == null)
                 return;
