@@ -857,6 +857,7 @@ namespace SelM
             if (BillStatus == ClsPub.Enum_BillStatus.新增)
             {
                 SeBillNo = BillNew.omodel.HBillNo;
+                BillOld.omodel.HInterID = BillNew.omodel.HInterID;
                 Sub_ShowBill();
                 BillStatus = ClsPub.Enum_BillStatus.浏览;
             }
