@@ -365,6 +365,10 @@ namespace SelM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             Int64 intHMainID = 0;
             if (grdMain.CurrentRow == null) return;
 
@@ -582,7 +586,7 @@ namespace SelM
         /// </summary>
         private void Sub_AbandonCheck()
         {
-            if (!ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName))
+            if (!ClsPub.Security_Log(ModRightNameLastCheck, 1, true, ClsPub.CurUserName))
             {
                  return;
             }
