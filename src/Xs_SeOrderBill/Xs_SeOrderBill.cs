@@ -1562,6 +1562,7 @@ namespace SelM
 
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return;
             String sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
@@ -1590,6 +1591,7 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
             String sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
