@@ -870,6 +870,10 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, ClsPub.Enum_LogType.Security, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             Int64 ihMainId = 0;
             if (grdMain.CurrentRow == null)
             {
