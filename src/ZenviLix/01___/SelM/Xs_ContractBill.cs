@@ -1460,7 +1460,7 @@ namespace SelM
         private void grdMainSec_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGridSec);
-            RowCount(e.RowIndex, 0);
+            RowCount(e.RowIndex, 1);
             if (EditingControl != null)
             {
                 EditingControl.KeyDown -= new KeyEventHandler(EditingControl_KeyDownSec);
