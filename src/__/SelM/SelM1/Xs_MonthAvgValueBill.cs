@@ -947,6 +947,7 @@ namespace SelM
                 {
                     grdMain.Rows[sRow].Cells[HQty_GLFTCol].Value = ClsPub.isDoule((ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) / SumQty2) * ClsPub.isDoule(txtHQty.Text),2);
                     grdMain.Rows[sRow].Cells[HSumTotalCol].Value = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) + ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQty_GLFTCol].Value);
+                    if (ClsPub.isDoule(grdMain.Rows[sRow].Cells[HSumTotalCol].Value) != 0)
                     grdMain.Rows[sRow].Cells[HAvgValue2Col].Value = ClsPub.isDoule(ClsPub.isDoule(grdMain.Rows[sRow].Cells[HSumValueCol].Value) / ClsPub.isDoule(grdMain.Rows[sRow].Cells[HSumTotalCol].Value),4);
                 }
             }
@@ -995,6 +996,7 @@ namespace SelM
                 {
                     grdMain.Rows[sRow].Cells[HQty_GLFTCol].Value = ClsPub.isDoule((ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) / SumQty2) * ClsPub.isDoule(txtHQty.Text),2);
                     grdMain.Rows[sRow].Cells[HSumTotalCol].Value = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) + ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQty_GLFTCol].Value);
+                    if (ClsPub.isDoule(grdMain.Rows[sRow].Cells[HSumTotalCol].Value) != 0)
                     grdMain.Rows[sRow].Cells[HAvgValue2Col].Value = ClsPub.isDoule(ClsPub.isDoule(grdMain.Rows[sRow].Cells[HSumValueCol].Value) / ClsPub.isDoule(grdMain.Rows[sRow].Cells[HSumTotalCol].Value),4);
                 }
             }
