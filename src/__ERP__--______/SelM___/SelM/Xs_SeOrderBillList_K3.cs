@@ -193,7 +193,7 @@ namespace SelM
         //删除单据
         private void Sub_DeleteBill()
         {
-            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
             {
                 return;
             }
