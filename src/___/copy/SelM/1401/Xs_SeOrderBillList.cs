@@ -217,6 +217,10 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             long i = 0;
             if (grdMain.CurrentRow == null)
             {
