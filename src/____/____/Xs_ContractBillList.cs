@@ -177,6 +177,8 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
+                return;
             long ID = 0;
             if (grdMain.CurrentRow == null)
             {
