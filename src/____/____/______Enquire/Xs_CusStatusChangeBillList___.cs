@@ -197,7 +197,7 @@ namespace PlanM
         }
         private void Sub_DeleteBill()
         {
-            if (ClsPub.Security_Log(Xs_CusStatusChangeBillList.ModRightNameEdit, ClsPub.SecurityLog.Edit, true, ClsPub.CurUserName) == false)
+            if (ClsPub.Security_Log(Xs_CusStatusChangeBillList.ModRightNameDelete, ClsPub.SecurityLog.Edit, true, ClsPub.CurUserName) == false)
             {
                 return;
             }
