@@ -177,6 +177,11 @@ namespace SelM
 		}
 		private void Sub_DeleteBill()
 		{
+			//检查权限
+			if (!ClsPub.Security_Log(Xs_SeOutStockBillQuery.ModRightNameDelete, 1, true, ClsPub.CurUserName))
+			{
+				return;
+			}
 			long nID = 0;
 			if (grdMain.CurrentRow == null) return;
 			nID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
