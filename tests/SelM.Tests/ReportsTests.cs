@@ -70,6 +70,7 @@ namespace SelM.Tests
 
             Xs_ShouldIncomeReport f = Open<Xs_ShouldIncomeReport>();
             Xs_ShouldIncomeReportDlg oDlg = Reflect.Get<Xs_ShouldIncomeReportDlg>(f, "oDlg");
+            Reflect.Get<Timer>(oDlg, "timer1").Enabled = false;
             oDlg.dtpHBDate.Value = new DateTime(2026, 11, 1);
             oDlg.dtpHEDate.Value = new DateTime(2026, 11, 30);
             oDlg.txtHBCusID.Text = oDlg.txtHECusID.Text = "YC" + lID;

@@ -147,7 +147,8 @@ namespace SelM.Tests
             string sOut = File.ReadAllText(ClsPub.AppPath + "/Report/1401/销售订单.grf.preview.txt");
             Assert.Contains("单据号=" + sNo, sOut);
             Assert.Contains("M002", sOut);
-            //翻页：末张、上张按单据号
+            //翻页：末张、上张按单据号（另加一张，末张之前总有一张）
+            AddOrder(NewNo());
             Reflect.Call(f, "Sub_Last");
             Assert.Equal(Fixture.Query("select max(HBillNo) from Xs_SeOrderBillMain").Rows[0][0], Reflect.Get<TextBox>(f, "txtHBillNo").Text);
             Reflect.Call(f, "Sub_Prev");

@@ -57,7 +57,7 @@ namespace SelM.Tests
             oBill.omodel.HSSID = 1;
             oBill.omodel.HWHID = 1;
             oBill.omodel.HAddress = "上海";
-            oBill.DetailColl.Add(new ClsXs_SeOutStockBillSub { HMaterID = 1, HUnitID = 1, HQty = 10, HPrice = 5, HMoney = 50, HWHID = 1, HSeOrderInterID = 7, HSeOrderEntryID = 1, HSeOrderBillNo = "DD7" });
+            oBill.DetailColl.Add(new ClsXs_SeOutStockBillSub { HMaterID = 1, HUnitID = 1, HQty = 10, HPrice = 5, HMoney = 50, HWHID = 1, HSeOrderInterID = 999000007, HSeOrderEntryID = 1, HSeOrderBillNo = "DD7" });
             oBill.DetailColl.Add(new ClsXs_SeOutStockBillSub { HMaterID = 2, HUnitID = 1, HQty = 4, HPrice = 2.5, HMoney = 10, HWHID = 1 });
             Assert.True(oBill.AddBill(ref sErr), sErr);
             return oBill;
