@@ -853,8 +853,8 @@ namespace SelM
                     }
                     sub.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
                     sub.HTaxRate = ClsPub.isSingle(grdMain.Rows[i].Cells[HTaxRateCol].Value);
-                    sub.HTaxMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HTaxMoneyCol].Value);
-                    sub.HlineTotal = ClsPub.isDoule(grdMain.Rows[i].Cells[HlineTotalCol].Value);
+                    sub.HTaxMoney = (redblue.Checked ? -1 : 1) * ClsPub.isDoule(grdMain.Rows[i].Cells[HTaxMoneyCol].Value);
+                    sub.HlineTotal = (redblue.Checked ? -1 : 1) * ClsPub.isDoule(grdMain.Rows[i].Cells[HlineTotalCol].Value);
                     sub.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value);
                     sub.HPOOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value);
                     sub.HPOOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value);
