@@ -1422,7 +1422,7 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
-            if (!ClsPub.Security_Log(Xs_SellPlanBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            if (!ClsPub.Security_Log(Xs_SellPlanBill.ModRightNameDelete, 1, true, ClsPub.CurUserName))
             {
                 return;
             }

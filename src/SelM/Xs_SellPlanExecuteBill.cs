@@ -119,7 +119,7 @@ namespace SelM
         private void Sub_DeleteBill()
         {
 
-            if (!ClsPub.Security_Log(Xs_SellPlanExecuteBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            if (!ClsPub.Security_Log(Xs_SellPlanExecuteBill.ModRightNameDelete, 1, true, ClsPub.CurUserName))
             {
                 return;
             }

@@ -253,8 +253,8 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
-            //编辑权限检查
-            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            //删除权限检查
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
             {
                 return;
             }

@@ -211,7 +211,7 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
-            if (!ClsPub.Security_Log(ModRightNameEdit,1,true,ClsPub.CurUserName))
+            if (!ClsPub.Security_Log(ModRightNameDelete,1,true,ClsPub.CurUserName))
             {
                 return;
             }
