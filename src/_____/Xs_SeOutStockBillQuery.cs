@@ -672,7 +672,7 @@ namespace SelM
         private void Sub_AbandonCheck()
         {
 
-            if (!ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName))
+            if (!ClsPub.Security_Log(ModRightNameLastCheck, 1, true, ClsPub.CurUserName))
             {
                 return;
             }

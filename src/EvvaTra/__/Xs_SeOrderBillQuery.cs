@@ -568,7 +568,7 @@ namespace SelM
         private void Sub_AbandonCheck()
         {
 
-            if (!ClsPub.Security_Log(Xs_SeOrderBillQuery.ModRightNameCheck, 1, true, ClsPub.CurUserName) == true)
+            if (!ClsPub.Security_Log(Xs_SeOrderBillQuery.ModRightNameLastCheck, 1, true, ClsPub.CurUserName) == true)
             {
                 return;
             }

@@ -382,7 +382,7 @@ namespace SelM
         }
         private void Sub_AbandonCheck()
         {
-            if (!ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName)) return;//没有审核权限对不起
+            if (!ClsPub.Security_Log(ModRightNameLastCheck, 1, true, ClsPub.CurUserName)) return;//没有反审核权限对不起
             Int64 HMainID = 0;
 
             if (grdMain.CurrentRow == null) return;

@@ -1062,7 +1062,7 @@ namespace SelM
         }
         private void Sub_AbandonCheck()//反审核
         {
-            if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameLastCheck, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
 
             long iHMainID = 0;
