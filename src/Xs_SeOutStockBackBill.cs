@@ -84,6 +84,10 @@ namespace SelM
 
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, Pub_Class.ClsPub.Enum_FunPara.FunPer, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
@@ -118,6 +122,10 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, Pub_Class.ClsPub.Enum_FunPara.FunPer, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             bool blnDele;
             string sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))

@@ -195,6 +195,10 @@ namespace SelM
         #region  准备编辑(编辑时界面锁定，使之只能输入)
         private void Sub_EditBill()
         {
+            if (ClsPub.Security_Log(ModRightNameEdit, (int)ClsPub.Enum_FunctionType.NormalType, true, ClsPub.CurUserName) != true)
+            {
+                return;
+            }
             BillStatus = ClsPub.Enum_BillStatus.浏览;
             Sub_OperStatus();
             this.txtHUpDater.Text = ClsPub.CurUserName;
@@ -205,6 +209,10 @@ namespace SelM
         #region  删除单据
         private void Sub_DeleteBill()
         {
+            if (ClsPub.Security_Log(ModRightNameDelete, (int)ClsPub.Enum_FunctionType.NormalType, true, ClsPub.CurUserName) != true)
+            {
+                return;
+            }
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 if (BillOld.DeleteBill(BillOld.omodel.HItemID, ref ClsPub.sExeReturnInfo) == false)

@@ -91,6 +91,7 @@ namespace SelM
 
         private void Sub_EditBill()
         {
+            if (Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName) == false) return;
             string sErrInfo = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo) == false)
             {
@@ -121,6 +122,7 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
+            if (Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName) == false) return;
             string sErrInfo = "";
 
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo) == false)

@@ -366,6 +366,10 @@ namespace SelM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(Xs_SeOrderBillQuery.ModRightNameDelete, 1, true, ClsPub.CurUserName) == true)
+            {
+                return;
+            }
             long HMainID = 0;
             if (grdMain.CurrentRow == null)
             {

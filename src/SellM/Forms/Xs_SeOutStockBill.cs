@@ -93,6 +93,10 @@ namespace SelM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string Err = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref  Err))
             {
@@ -124,6 +128,10 @@ namespace SelM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string Err = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref  Err))
             {

@@ -108,6 +108,7 @@ namespace SelM
 
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return;
             string bbb="";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref bbb))
             {
@@ -136,6 +137,7 @@ namespace SelM
 
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
             string bbb="";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref bbb))
             {

@@ -250,6 +250,7 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
             Int64 iHMainID = 0;
 
 

@@ -104,6 +104,10 @@ namespace SelM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, (short)ClsPub.SecurityLog_Style.SecuritystyleWrite, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sMessage = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sMessage) == false)
             {
@@ -135,6 +139,10 @@ namespace SelM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, (short)ClsPub.SecurityLog_Style.SecuritystyleWrite, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sMessage = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sMessage) == false)
             {

@@ -91,6 +91,7 @@ namespace SelM
         //修改
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return;
             string sInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo))
             {
@@ -123,6 +124,7 @@ namespace SelM
         //删除 
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
             string sInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo))
             {

@@ -894,6 +894,8 @@ namespace SelM
         }
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
             long iHMainID = 0;
             if (grdMain.CurrentRow == null)
                 return;
