@@ -144,7 +144,10 @@ namespace SelM.Tests
             Fixture.SetRef(f, "txtHCusID", "上海宏达机电", 1);
             Reflect.Get<TextBox>(f, "txtHReason").Text = "订单增加";
             Reflect.Get<ComboBox>(f, "cmbHFinanceCheckStatus").Text = "通过";
+            Reflect.Get<DateTimePicker>(f, "dtpHDate").Value = new DateTime(2026, 3, 15);
             Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
+            //会计年、期间取单据日期的
+            Assert.Equal("2026|3", Fixture.Query("select concat(HYear,'|',HPeriod) from Xs_CusRatingChangeBillMain where HBillNo='" + sNo + "'").Rows[0][0]);
 
             DataRow r = Fixture.Query("select * from h_v_Xs_CusRatingChangeBillList where 单据号='" + sNo + "'").Rows[0];
             Assert.Equal(150000.0, ClsPub.isDoule(r["新额度"]));
@@ -258,6 +261,14 @@ namespace SelM.Tests
             string sPreview = Fixture.Preview(f, "Report/1414/月度人均产值表.grf");
             Assert.Contains("单据号=" + sNo, sPreview);
             Assert.Contains("制造三部", sPreview);
+
+            //一行人数为零：不按 0/0 算月人均产值2，单据照常保存
+            Reflect.Click(f, "xg_Click");
+            foreach (int iCol in new[] { Xs_MonthAvgValueBill.HQty_JJGCol, Xs_MonthAvgValueBill.HQty_ZPCol, Xs_MonthAvgValueBill.HQty_ZZYBCol, Xs_MonthAvgValueBill.HQty_ZZSBCol })
+                grd.Rows[3].Cells[iCol].Value = "0";
+            Dialogs.Answer(() => Reflect.Click(f, "cs_Click"));
+            Assert.False(grd.Rows[3].Cells[Xs_MonthAvgValueBill.HAvgValue2Col].Value is double d && double.IsNaN(d));
+            Assert.Contains(Dialogs.Answer(() => Reflect.Click(f, "bc_Click")), t => t.Contains("单据存盘完毕"));
             f.Close();
         }
 

@@ -123,14 +123,17 @@ namespace SelM.Tests
             Assert.True(Reflect.Get<ToolStripButton>(f, "redblue").Checked);
             SetHead(f, true);
             SetLine(f, 0, 1, 2, 120);
+            Reflect.Get<DataGridView>(f, "grdMain").Rows[0].Cells[Xs_InvoiceBill.HTaxMoneyCol].Value = "40.8";   //税额、价税合计手工录入
+            Reflect.Get<DataGridView>(f, "grdMain").Rows[0].Cells[Xs_InvoiceBill.HlineTotalCol].Value = "280.8";
             SetLine(f, 1, 3, 10, 15);
             Assert.Contains("单据存盘完毕", Save(f));
             string sBillNo = Reflect.Get<TextBox>(f, "txtHBillNo").Text;
             f.Close();
-            DataTable dt = Fixture.Query("select m.HRedBlueFlag, sum(s.HQty) q, sum(s.HMoney) a from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' group by m.HInterID");
+            DataTable dt = Fixture.Query("select m.HRedBlueFlag, sum(s.HQty) q, sum(s.HMoney) a, sum(s.HTaxMoney) x, sum(s.HlineTotal) t from Xs_InvoiceBillMain m join Xs_InvoiceBillSub s on s.HInterID=m.HInterID where m.HBillNo='" + sBillNo + "' group by m.HInterID");
             Assert.True(Convert.ToBoolean(dt.Rows[0]["HRedBlueFlag"]));
             Assert.Equal(-12.0, ClsPub.isDoule(dt.Rows[0]["q"]));
             Assert.Equal(-390.0, ClsPub.isDoule(dt.Rows[0]["a"]));
+            Assert.Equal("-40.8|-280.8", ClsPub.isDoule(dt.Rows[0]["x"]) + "|" + ClsPub.isDoule(dt.Rows[0]["t"]));
 
             Xs_InvoiceBillList l = new Xs_InvoiceBillList();
             l.sDlgWhere = " and 单据号='" + sBillNo + "'";
@@ -141,15 +144,16 @@ namespace SelM.Tests
             Assert.Equal(-240.0, ClsPub.isDoule(g.Rows[0].Cells["金额"].Value));
 
             //打开单据：红字发票在窗体上显示为正数
-            string sQty = null;
+            string sLine = null;
             Dialogs.Answer(() => Reflect.Click(l, "dj_Click"), d =>
             {
                 if (!(d is Xs_InvoiceBill)) return false;
                 if (Reflect.Get<System.Windows.Forms.Timer>(d, "timer1").Enabled) return true;
-                sQty = ClsPub.isStrNull(Reflect.Get<DataGridView>(d, "grdMain").Rows[0].Cells[9].Value);
+                DataGridViewRow r = Reflect.Get<DataGridView>(d, "grdMain").Rows[0];
+                sLine = r.Cells[9].Value + "|" + r.Cells[Xs_InvoiceBill.HTaxMoneyCol].Value + "|" + r.Cells[Xs_InvoiceBill.HlineTotalCol].Value;
                 return false;
             });
-            Assert.Equal("2", sQty);
+            Assert.Equal("2|40.8|280.8", sLine);
 
             Dialogs.Answer(() => Reflect.Click(l, "作废ToolStripMenuItem_Click"));
             Assert.Equal(ClsPub.CurUserName, Fixture.Query("select HDeleteMan from Xs_InvoiceBillMain where HBillNo='" + sBillNo + "'").Rows[0][0]);

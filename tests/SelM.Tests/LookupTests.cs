@@ -30,6 +30,15 @@ namespace SelM.Tests
             });
             Assert.Equal("TC" + lID, txt.Text);
             Assert.Equal(lID.ToString(), txt.Tag);
+
+            //过滤文字中的 * % [ ] 按原字符比较
+            Fixture.Query("insert into Gy_Customer (HItemID,HNumber,HName) values (" + (lID + 1) + ",'TD" + lID + "','测试[客户]*%" + lID + "')");
+            Dialogs.Answer(() => ClsBaseSelect.SetTextByCus(txt), f =>
+            {
+                ((FrmBaseSelect)f).txtFilter.Text = "[客户]*%" + lID;
+                return false;
+            });
+            Assert.Equal("TD" + lID, txt.Text);
         }
 
         [Fact]

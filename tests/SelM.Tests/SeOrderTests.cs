@@ -92,6 +92,11 @@ namespace SelM.Tests
             Assert.Equal("admin", Reflect.Get<Label>(f, "txtHDeleteMan").Text);
             Reflect.Call(f, "Sub_AbandonCancelltion");
             Assert.Equal("", Fixture.Query("select concat(HChecker,HCloseMan,HDeleteMan) from Xs_SeOrderBillMain where HInterID=" + lID).Rows[0][0]);
+            //没有删除权限的用户删不掉
+            ClsPub.CurUserName = "guest";
+            Assert.Contains(Dialogs.Answer(() => Reflect.Call(f, "Sub_DeleteBill")), s => s.Contains("没有[Xs_SeOrderBill_Delete]的权限"));
+            ClsPub.CurUserName = "admin";
+            Assert.Equal(2L, ClsPub.isLong(Fixture.Query("select count(*) from Xs_SeOrderBillSub where HInterID=" + lID).Rows[0][0]));
             Dialogs.Answer(() => Reflect.Call(f, "Sub_DeleteBill"));
             Assert.Equal(0L, ClsPub.isLong(Fixture.Query("select count(*) from Xs_SeOrderBillSub where HInterID=" + lID).Rows[0][0]));
         }
