@@ -109,8 +109,8 @@ namespace SelM
         private void Sub_EditBill()
         {
             if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return;
-            string bbb="";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref bbb))
+            string sErr="";
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
                 MessageBox.Show("此单据有错误！", "提示");
             }
@@ -122,9 +122,9 @@ namespace SelM
             {
                 MessageBox.Show("此单据处于不可编辑状态，不允许修改", "提示");
             }
-            else if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld,ref bbb))
+            else if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld,ref sErr))
             {
-                MessageBox.Show(bbb+ "，不允许修改", "提示");
+                MessageBox.Show(sErr+ "，不允许修改", "提示");
             }
             else
             {
@@ -138,8 +138,8 @@ namespace SelM
         private void Sub_DeleteBill()
         {
             if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName)) return;
-            string bbb="";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref bbb))
+            string sErr="";
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
                 MessageBox.Show("此单据有错误！", "提示");
             }
@@ -151,9 +151,9 @@ namespace SelM
             {
                 MessageBox.Show("此单据处于不可删除状态，不允许删除", "提示");
             }
-            else if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref bbb))
+            else if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref sErr))
             {
-                MessageBox.Show(bbb + "，不允许删除", "提示");
+                MessageBox.Show(sErr + "，不允许删除", "提示");
             }
             else
             {
@@ -305,10 +305,10 @@ namespace SelM
         {
             if (ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName))
             {
-                string bbb = "";
-                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld,ref bbb))
+                string sErr = "";
+                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld,ref sErr))
                 {
-                    MessageBox.Show(bbb + "，不允许审核", "提示");
+                    MessageBox.Show(sErr + "，不允许审核", "提示");
                 }
                 else if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
@@ -326,10 +326,10 @@ namespace SelM
         {
             if (ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName))
             {
-                string bbb = "";
-                if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref bbb))
+                string sErr = "";
+                if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref sErr))
                 {
-                    MessageBox.Show(bbb + "，不允许反审核", "提示");
+                    MessageBox.Show(sErr + "，不允许反审核", "提示");
                 }
                 else if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
@@ -347,10 +347,10 @@ namespace SelM
         {
             if (ClsPub.Security_Log(ModRightNameClose, 1, true, ClsPub.CurUserName))
             {
-                string bbb = "";
-                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref bbb))
+                string sErr = "";
+                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref sErr))
                 {
-                    MessageBox.Show(bbb + "，不允许关闭", "提示");
+                    MessageBox.Show(sErr + "，不允许关闭", "提示");
                 }
                 else if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
@@ -368,10 +368,10 @@ namespace SelM
         {
             if (ClsPub.Security_Log(ModRightNameClose, 1, true, ClsPub.CurUserName))
             {
-                string bbb = "";
-                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref bbb))
+                string sErr = "";
+                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref sErr))
                 {
-                    MessageBox.Show(bbb + "，不允许恢复", "提示");
+                    MessageBox.Show(sErr + "，不允许恢复", "提示");
                 }
                 else if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
@@ -389,10 +389,10 @@ namespace SelM
         {
             if (ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
             {
-                string bbb = "";
-                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref bbb))
+                string sErr = "";
+                if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref sErr))
                 {
-                    MessageBox.Show(bbb + "，不允许作废", "提示");
+                    MessageBox.Show(sErr + "，不允许作废", "提示");
                 }
                 else if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
@@ -410,10 +410,10 @@ namespace SelM
         {
             if (ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
             {
-                string bbb = "";
-                if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref bbb))
+                string sErr = "";
+                if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref sErr))
                 {
-                    MessageBox.Show(bbb + "，不允许恢复正常", "提示");
+                    MessageBox.Show(sErr + "，不允许恢复正常", "提示");
                 }
                 else if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
@@ -788,12 +788,12 @@ namespace SelM
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
 
-            string bbb = "";
+            string sErr = "";
             int sYear = 0;
             int sPeriod = 0;
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value,ref sYear,ref sPeriod,ref bbb))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value,ref sYear,ref sPeriod,ref sErr))
             {
-                MessageBox.Show(bbb, "提示");
+                MessageBox.Show(sErr, "提示");
                 return false;
             }
             BillNew.omodel.HYear = sYear;

@@ -718,16 +718,16 @@ namespace SelM
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
             }
-            bool bb = false;
+            bool bHasLine = false;
             for (int iRow = 0; iRow < this.grdMain.RowCount; iRow++)
             {
                 if (!IsNullRow(iRow))
                 {
-                    bb = true;
+                    bHasLine = true;
                     break;
                 }
             }
-            if (bb == false)
+            if (bHasLine == false)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
