@@ -217,10 +217,10 @@ namespace  SelM
 			}
             grdMain.DataSource = oExeReturn.Tables[0].DefaultView;
 
-            string smj = "";
-            smj = DBUtility.Gy_BaseFun.GetTotalCols(oExeReturn);
-            string[] mjj = smj.Split(Convert.ToChar(","));
-            oSumGrid.BuildTotalCols(mjj);
+            string sTotalCols = "";
+            sTotalCols = DBUtility.Gy_BaseFun.GetTotalCols(oExeReturn);
+            string[] aTotalCols = sTotalCols.Split(Convert.ToChar(","));
+            oSumGrid.BuildTotalCols(aTotalCols);
 
             DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, Name, "是", 0);
             DBUtility.Xt_BaseBillFun.GetGrid(grdMain, Name);

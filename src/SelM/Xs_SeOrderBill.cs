@@ -2292,10 +2292,10 @@ namespace SelM
                 grdMain.Rows[sRow].Cells[HlineTotalCol].Value = ClsPub.isDoule(dtotal, 2); //价税合计
                 if (ClsPub.isDoule(txtHExRate.Text) > 0)
                 {
-                    double dbb = 0;
-                    dbb = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) * ClsPub.isDoule(txtHExRate.Text);
+                    double dTotalBB = 0;
+                    dTotalBB = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) * ClsPub.isDoule(txtHExRate.Text);
 
-                    grdMain.Rows[sRow].Cells[HlineTotalBBCol].Value = ClsPub.isDoule(dbb, 2);//价本位币税合计
+                    grdMain.Rows[sRow].Cells[HlineTotalBBCol].Value = ClsPub.isDoule(dTotalBB, 2);//价本位币税合计
                 }
                 else
                 {
@@ -2327,10 +2327,10 @@ namespace SelM
                 grdMain.Rows[sRow].Cells[HlineTotalCol].Value = ClsPub.isDoule(dtotal, 2); //价税合计
                 if (ClsPub.isDoule(txtHExRate.Text) > 0)
                 {
-                    double dbb = 0;
-                    dbb = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) * ClsPub.isDoule(txtHExRate.Text);
+                    double dTotalBB = 0;
+                    dTotalBB = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HlineTotalCol].Value) * ClsPub.isDoule(txtHExRate.Text);
 
-                    grdMain.Rows[sRow].Cells[HlineTotalBBCol].Value = ClsPub.isDoule(dbb, 2);//本位币价税合计
+                    grdMain.Rows[sRow].Cells[HlineTotalBBCol].Value = ClsPub.isDoule(dTotalBB, 2);//本位币价税合计
                 }
                 else
                 {

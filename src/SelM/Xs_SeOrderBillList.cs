@@ -76,10 +76,10 @@ namespace SelM
             Xt_BaseBillFun.CancelFrozenCol(grdMain);
             grdMain.DataSource = oS.Tables[0].DefaultView;
 
-            string sDgST = "";
-            sDgST = Gy_BaseFun.GetTotalCols(oS);
+            string sTotalCols = "";
+            sTotalCols = Gy_BaseFun.GetTotalCols(oS);
 
-            oSumGrid.BuildTotalCols(sDgST.Split(Convert.ToChar(",")));
+            oSumGrid.BuildTotalCols(sTotalCols.Split(Convert.ToChar(",")));
 
             int IntFrozenCol = ClsPub.isInt(frmCondition.txtFrozenCol.Text);
             string CmbHComplete = frmCondition.cmbHComplete.Text;

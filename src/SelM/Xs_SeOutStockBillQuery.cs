@@ -494,46 +494,46 @@ namespace SelM
         #region 过滤框确定
         private void Sub_FastQuery()
         {
-            string aa = "";
+            string sWhere = "";
             if (cmbHStatus.Text != "全部" && cmbHStatus.Text != "")
             {
                 if (cmbHStatus.Text == "未审核")
                 {
-                    aa += " and 审核人='' ";
+                    sWhere += " and 审核人='' ";
                 }
                 if (cmbHStatus.Text == "已审核")
                 {
-                    aa += " and 审核人<>'' ";
+                    sWhere += " and 审核人<>'' ";
                 }
                 if (cmbHStatus.Text == "未关闭")
                 {
-                    aa += " and 关闭人='' ";
+                    sWhere += " and 关闭人='' ";
                 }
                 if (cmbHStatus.Text == "已关闭")
                 {
-                    aa += " and 关闭人<>'' ";
+                    sWhere += " and 关闭人<>'' ";
                 }
 
             }
 
             if (dtpHBDate.Checked)
             {
-                aa = aa + " and 日期>='" + dtpHBDate.Value.ToShortDateString() + "'";
+                sWhere = sWhere + " and 日期>='" + dtpHBDate.Value.ToShortDateString() + "'";
             }
             if (dtpHEDate.Checked)
             {
-                aa = aa + " and 日期<='" + dtpHEDate.Value.ToShortDateString() + "'";
+                sWhere = sWhere + " and 日期<='" + dtpHEDate.Value.ToShortDateString() + "'";
             }
             if (txtHBillNo.Text.Trim() != "")
             {
-                aa = aa + " and 单据号 like '%" + txtHBillNo.Text.Replace("'", "''") + "%'";
+                sWhere = sWhere + " and 单据号 like '%" + txtHBillNo.Text.Replace("'", "''") + "%'";
             }
             if (txtHSupID.Text.Trim() != "")
             {
-                aa = aa + " and 客户 like '%" + txtHSupID.Text.Replace("'", "''") + "%'";
+                sWhere = sWhere + " and 客户 like '%" + txtHSupID.Text.Replace("'", "''") + "%'";
             }
             
-            if (aa.Trim() == "")
+            if (sWhere.Trim() == "")
             {
                 MessageBox.Show("没有输入条件!"); 
       
@@ -541,7 +541,7 @@ namespace SelM
             else
             {
 
-                sDlgWhere = aa;
+                sDlgWhere = sWhere;
 
                 Display();
                 sDlgWhere = "";
