@@ -1203,9 +1203,9 @@ namespace SelM
             int i = -1;
             foreach (BillSelect oR in oList)
             {
-                i++;
                 if (oR.BillType == "1205") //--销售出库单
                 {
+                    i++;
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     v_Ds = oCN.RunProcReturn("select * from h_v_Kf_SellOutBillList where hmainid=" + ClsPub.isLong(oR.BillMainID) + " and hsubid=" + ClsPub.isLong(oR.BillSubID), "h_v_Kf_SellOutBillList");

@@ -1236,9 +1236,9 @@ namespace SelM
             int Rowindex = -1;
             foreach (BillSelect oBillSelect in oList)
             {
-                Rowindex = Rowindex + 1;
                 if (oBillSelect.BillType == "1205")
                 {
+                    Rowindex = Rowindex + 1;
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     ds = cn.RunProcReturn("select * from h_v_Kf_SellOutBillList where hmainid=" + oBillSelect.BillMainID + " and hsubid=" + oBillSelect.BillSubID, "h_v_Kf_SellOutBillList");

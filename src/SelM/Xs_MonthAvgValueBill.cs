@@ -1195,9 +1195,9 @@ namespace SelM
             int i = -1;
             foreach (BillSelect ov in oList)
             {
-                i = i + 1;
                 if (ov.BillType == "1401")//销售订单
                 {
+                    i = i + 1;
                     grdMain.Rows.Add();
                     Application.DoEvents();
 

@@ -2544,9 +2544,9 @@ namespace SelM
             int iSub = -1;
             foreach (DBUtility.BillSelect item in oList)
             {
-                iSub = iSub + 1;
                 if (item.BillType == "3708")
                 {
+                    iSub = iSub + 1;
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     ds = ocn.RunProcReturn("select * from " +

@@ -1176,9 +1176,9 @@ namespace SelM
             i = -1;
             foreach (DBUtility.BillSelect oModel in oList)
             {
-                i = i + 1;
                 if (oModel.BillType == "1402")
                 {
+                    i = i + 1;
                     grdMain.Rows.Add();
                     System.Windows.Forms.Application.DoEvents();
                     oSql = "select * from h_v_Xs_SeOutStockBillList where hmainid=" + Pub_Class.ClsPub.isLong(oModel.BillMainID) + " and hsubid=" + Pub_Class.ClsPub.isLong(oModel.BillSubID);

@@ -1373,9 +1373,9 @@ namespace SelM
             int RowNo=-1;
             foreach (BillSelect omodel in oList)
             {
-                RowNo = RowNo + 1;
                 if (omodel.BillType == "1401"  )
                 {
+                    RowNo = RowNo + 1;
                     grdMain.Rows.Add();
                     Application.DoEvents();
 

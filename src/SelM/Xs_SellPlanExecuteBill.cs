@@ -1221,9 +1221,9 @@ namespace SelM
             int iRowCount = -1;
             foreach (BillSelect oS in oList)
             {
-                iRowCount = iRowCount + 1;
                 if (oS.BillType == "1415")
                 {
+                    iRowCount = iRowCount + 1;
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     ds = oCN.RunProcReturn("select * from h_v_Xs_SellPlanBillList_Source where hmainid=" + ClsPub.isLong(oS.BillMainID) + " and hsubid=" + ClsPub.isLong(oS.BillSubID), "h_v_Xs_SellPlanBillList_Source");
